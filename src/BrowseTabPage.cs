@@ -1360,7 +1360,7 @@ namespace SelnoRa.View
                 raceName = raceName.Substring(at).TrimStart();
             }
 
-            SelnoRa.View.Cloud.PublishController pc = new PublishController(mTrackDataList, raceName, PublishState.Initial);
+            SelnoRa.View.Cloud.PublishController pc = new PublishController(mTrackDataList, raceName, PublishState.Initial, "");
             SelnoRa.View.Cloud.CloudServiceForm cf = new CloudServiceForm(pc);
             // The publish form is only shown when already logged in. No login is offered here.
             if (WebServer.LoggedIn)

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using SelnoRa.Model;
 using SelnoRa.Framework;
 using SelnoRa.View.Cloud;
-using SelnoRa.Properties;
 
 
 namespace SelnoRa.View

@@ -3,10 +3,6 @@ using System.Security.Permissions;
 using SelnoRa.Model;
 using SelnoRa.Framework;
 using SelnoRa.Framework.Modules;
-using SelnoRa.Model.CSV;
-using Device2;
-using Reports;
-using TT.Reports;
 
 namespace SelnoRa.View {
    /// <summary>

@@ -311,10 +311,10 @@ namespace SelnoRa.View
             // A one-time migration. A user who still has the old default background is moved to
             // the new default pair. The two colours change together so the text stays readable on
             // the new background.
-            if (Settings.BackGroundColor == "DarkSlateGray")
+            if (Framework.Settings.BackGroundColor == "DarkSlateGray")
             {// LightBlue is new default colour scheme
-                Settings.BackGroundColor = "LightBlue";
-                Settings.ForeGroundColor = "MidnightBlue";
+                Framework.Settings.BackGroundColor = "LightBlue";
+                Framework.Settings.ForeGroundColor = "MidnightBlue";
             }
 
             // hide the buttons
@@ -622,7 +622,7 @@ namespace SelnoRa.View
         {
             OpenFileDialog ofd = new OpenFileDialog();
 
-            string path = Settings.FilePath;// restore from persisted value
+            string path = Framework.Settings.FilePath;// restore from persisted value
             // If no folder is stored, for example on the first run, the dialog opens in the user's
             // Documents folder.
             if (string.IsNullOrEmpty(path))
@@ -639,7 +639,7 @@ namespace SelnoRa.View
                 return;
 
             // save the current directory for next time
-            Settings.FilePath = Path.GetDirectoryName(ofd.FileName);
+            Framework.Settings.FilePath = Path.GetDirectoryName(ofd.FileName);
 
             // Existing tracks are cleared only after the user confirms a file. Cancelling the
             // dialog keeps the current data. A failed load, however, leaves the list empty.

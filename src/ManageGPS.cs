@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using SelnoRa.Device;
 using SelnoRa.Framework;
 using SelnoRa.Model;
-using SelnoRa.Model.Trackee;
+using static SelnoRa.Model.Trackee;
 
 namespace SelnoRa.View
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using SelnoRa.Framework;
 using SelnoRa.Model;
-using SelnoRa.Model.CSV;
 
 namespace SelnoRa.View {
    class NavStats {

@@ -1,6 +1,6 @@
 using System.Linq;
 using SelnoRa.Model;
-using SelnoRa.Model.WebDeviceService;
+using static SelnoRa.Model.WebDeviceService;
 
 namespace SelnoRa.View
     {

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using SelnoRa.Model;
-using SelnoRa.Model.CSV;
 using SelnoRa.Framework;
 using SelnoRa.Framework.Modules;
 using SelnoRa.View.Cloud;

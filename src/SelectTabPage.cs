@@ -3,11 +3,10 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using SelnoRa.Framework;
-using SelnoRa.Framework.Settings;
+using static SelnoRa.Framework.Settings;
 using SelnoRa.Framework.Modules;
 
 using SelnoRa.Model;
-using SelnoRa.Model.Settings;
 
 namespace SelnoRa.View
 {

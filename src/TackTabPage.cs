@@ -128,11 +128,11 @@ namespace SelnoRa.View
         {
             Populate();
         }
-        protected override Modules.Feature[] Feature()
+        protected override SelnoRa.Framework.Modules.Feature[] Feature()
         {
-            return new Modules.Feature[]
+            return new SelnoRa.Framework.Modules.Feature[]
             {
-                    Modules.Feature.History
+                    SelnoRa.Framework.Modules.Feature.History
             };
         }
         

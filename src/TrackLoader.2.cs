@@ -1,4 +1,3 @@
-using SelnoRa.Cloud;
 using System;
 using System.Linq;
 using System.Windows.Forms;

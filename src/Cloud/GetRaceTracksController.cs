@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using SelnoRa.Framework;
 using SelnoRa.Model;
 using SelnoRa.Model.MapServer;
-using SelnoRa.Model.Server;
 using SelnoRa.View;
 
 namespace SelnoRa.View.Cloud

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SelnoRa.Model;
 using SelnoRa.Model.MapServer;
-using SelnoRa.Model.WebCloudService;
+using static SelnoRa.Model.WebCloudService;
 using SelnoRa.Framework;
 using System.Collections;
 

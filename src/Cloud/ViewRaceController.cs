@@ -5,7 +5,6 @@ namespace SelnoRa.View.Cloud
 
     using SelnoRa.Framework;
     using SelnoRa.Model;
-    using SelnoRa.Model.Cloud;
 
     /// <summary>
     /// Loads one race from the cloud service into the track list and shows its progress in a
@@ -16,7 +15,7 @@ namespace SelnoRa.View.Cloud
         string mRaceName;
         TrackDataList mTdList;
 
-        public ViewRaceController(TrackDataList aTdList, int aRaceId, string aRaceName) : base((int)CloudServiceForm.Action.ViewRace, "Loading Race from Cloud")
+        public ViewRaceController(TrackDataList aTdList, int aRaceId, string aRaceName) : base(1, "Loading Race from Cloud")
         {
             mRaceName = aRaceName;
             mTdList = aTdList;

@@ -1,6 +1,6 @@
 namespace SelnoRa
 {
-    partial class Form_ChangeDateTime
+    partial class Form_ChangeDateTime : System.Windows.Forms.Form
     {
         /// <summary>
         /// Required designer variable.

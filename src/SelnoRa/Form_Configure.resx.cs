@@ -1,6 +1,6 @@
 namespace SelnoRa
 {
-    partial class Form_Configure
+    partial class Form_Configure : System.Windows.Forms.Form
     {
         /// <summary>
         /// Required designer variable.

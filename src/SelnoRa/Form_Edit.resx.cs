@@ -1,6 +1,6 @@
 namespace SelnoRa
 {
-    partial class Form_Edit
+    partial class Form_Edit : System.Windows.Forms.Form
     {
         /// <summary>
         /// Required designer variable.

@@ -1,6 +1,6 @@
 namespace SelnoRa
 {
-    partial class Form_Message
+    partial class Form_Message : System.Windows.Forms.Form
     {
         /// <summary>
         /// Required designer variable.

@@ -1,6 +1,6 @@
 namespace SelnoRa
 {
-    partial class Form_Test
+    partial class Form_Test : System.Windows.Forms.Form
     {
         /// <summary>
         /// Required designer variable.

@@ -1333,7 +1333,7 @@ namespace SelnoRa
           for (int ix = 0; ix < mTrackDataList.Count; ix++)
           {
             TrackData td = mTrackDataList[ix];
-            Track track = td.CurrentTrack;
+            track = td.CurrentTrack;
             bool inRange = track != null && track.FirstRecord.utc <= now && track.LastRecord.utc >= now;
             if (inRange)
             {
@@ -1361,7 +1361,7 @@ namespace SelnoRa
             for (int ix = 0; ix < mTrackDataList.Count; ix++)
             {
               TrackData td = mTrackDataList[ix];
-              Track track = td.CurrentTrack;
+              track = td.CurrentTrack;
               if (td.IsActive && track != null && track.FirstRecord.utc < viewStart && track.LastRecord.utc > viewEnd)
               {
                 Color lineColor = Color.FromName(td.Trackee.LineColor);
@@ -2966,7 +2966,7 @@ namespace SelnoRa
                 }
 
                 // Add the mainsail / sloop sails
-                PointF[] mainSail = BoatModel.SailPoints(totals);
+                Point[] mainSail = BoatModel.SailPoints(totals);
                 aGraphics.DrawCurve(p, mainSail);
               }
 

@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using SelnoRa.Framework;
+using SelnoRa.Model;
+
+namespace SelnoRa.View
+{
+    /// <summary>
+    /// TrackLoader panel; must implement ITrackLoaderPanel.
+    /// </summary>
+    public partial class CreateRaces2 : UserControl, ITrackLoaderPanel
+    {
+        /// <summary>
+        /// Creates the CreateRaces2.
+        /// </summary>
+        public CreateRaces2(RaceEditor raceEditor, TrackLoader.PanelType nextPanel)
+        {
+        }
+
+        /// <summary>
+        /// Cleanup.
+        /// </summary>
+        public void Cleanup()
+        {
+            throw new NotImplementedException();
+        }
+
+        /// <summary>
+        /// Group.
+        /// </summary>
+        public TrackLoader.PanelGroup Group { get; set; }
+
+        /// <summary>
+        /// Type.
+        /// </summary>
+        public TrackLoader.PanelType Type { get; set; }
+    }
+}

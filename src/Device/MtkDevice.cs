@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using SelnoRa.Framework;
+using SelnoRa.Model;
+
+namespace SelnoRa.Device
+{
+    /// <summary>
+    /// Only its nested delegate is referenced.
+    /// </summary>
+    public class MtkDevice
+    {
+        /// <summary>
+        /// EraseComplete.
+        /// </summary>
+        public delegate void EraseComplete();
+    }
+}
