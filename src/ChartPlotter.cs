@@ -91,7 +91,7 @@ namespace SelnoRa.View
                             lP[0].X = 0;
                             if (lX - lOldX != 0)
                             {
-                                lP[0].Y = lOldY + ((lY - lOldY) * lX / (lX - lOldX));
+                                lP[0].Y = lOldY + ((lY - lOldY) * -lOldX / (lX - lOldX));
                             }
                         }
                         lP[j] = new Point(lX, lY);

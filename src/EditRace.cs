@@ -728,7 +728,7 @@ namespace SelnoRa.View
 			mInOperation = true;
 			// Changing the lead-in changes the splitter's first segment, so the splitter is
 			// rebuilt.
-			mEventData.TrimMinutes = (int)nudSplitBeforeStart.Value;
+			mEventData.TrimMinutesPriorStart = (int)nudSplitBeforeStart.Value;
 			PopulateTimeSplitter();
 			mInOperation = false;
 		}

@@ -496,7 +496,7 @@ namespace SelnoRa.View
             // process the command line arguments
             foreach (string str in args)
             {
-                if (ConverterFactory.GetGpsSourceType(str) == GpsSourceType.GRT
+                if ((ConverterFactory.GetGpsSourceType(str) == GpsSourceType.SelnoRaTTX || ConverterFactory.GetGpsSourceType(str) == GpsSourceType.SelnoRaTTZ)
                     && File.Exists(str))
                 {// open the first race file passed in, e.g. by double-click or from Desktop
                     mBrowseTabPage.InputGpsData(str, TrackSplitMode.NoSplit);

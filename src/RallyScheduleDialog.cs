@@ -383,7 +383,7 @@ namespace SelnoRa.View
         private void HandleOK(object sender, EventArgs e)
         {
             ApplyChanges();
-            this.Close();            
+            this.DialogResult = DialogResult.OK;
         }
 
         private void HandleApply(object sender, EventArgs e)

@@ -177,8 +177,7 @@ namespace SelnoRa.View
 
         mGrid.Rows.Add(lRow);
       }
-      // Sets SelectedRow to the track index. Skipped non-competitors can make this differ from the
-      // row position.
+      // SelectedRow is the track index of the selected boat, whatever its row position.
       mGrid.SelectedRow = mTrackDataList.CurrentIndex;
 
       HandleEventDataChanged();
@@ -311,7 +310,7 @@ namespace SelnoRa.View
       {
         mbInOperation = true;
         // Row Tag is used so the correct track is made current after the grid is sorted.
-        int lIndex = (int)mGrid.Rows[mGrid.SelectedRow].Tag;
+        int lIndex = mGrid.SelectedRow;
         mTrackDataList.CurrentIndex = lIndex;
         mbInOperation = false;
       }

@@ -1,65 +1,79 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.View
 {
     /// <summary>
-    /// Abstract base of the *TabPage controllers: ctor(TabControl, TabPage), Page, IsVisible, Enable/Disable, virtual TabPageSelected(), protected virtual Feature[] Feature().
+    /// Base of the objects that fill the main window's tab pages: it holds the page, tells whether
+    /// the page is the one shown, enables or disables it, and calls TabPageSelected when its tab
+    /// control selects it. Feature() names the features the page belongs to; no feature hides or
+    /// disables a page here (the licence checks are the Register.AppCode tests of the pages).
     /// </summary>
     public abstract class TabPageBase
     {
+        private TabControl mTabControl;
+
         /// <summary>
-        /// Creates the TabPageBase.
+        /// Takes aTabPage of aTabControl and follows the control's selection.
         /// </summary>
-        public TabPageBase(TabControl tabControl, TabPage tabPage)
+        public TabPageBase(TabControl aTabControl, TabPage aTabPage)
         {
+            mTabControl = aTabControl;
+            Page = aTabPage;
+            mTabControl.SelectedIndexChanged += HandleSelectedIndexChanged;
         }
 
         /// <summary>
-        /// Disable.
+        /// The tab page.
         /// </summary>
-        public void Disable()
+        public TabPage Page { get; private set; }
+
+        /// <summary>
+        /// True while the page is the selected page of its tab control and that control is shown.
+        /// </summary>
+        public bool IsVisible
         {
-            throw new NotImplementedException();
+            get { return mTabControl.SelectedTab == Page && mTabControl.Visible; }
         }
 
         /// <summary>
-        /// Enable.
+        /// Lets the user work on the page's controls.
         /// </summary>
         public void Enable()
         {
-            throw new NotImplementedException();
+            Page.Enabled = true;
         }
 
         /// <summary>
-        /// Feature.
+        /// Greys out the page's controls.
         /// </summary>
-        protected virtual SelnoRa.Framework.Modules.Feature[] Feature()
+        public void Disable()
         {
-            throw new NotImplementedException();
+            Page.Enabled = false;
         }
 
         /// <summary>
-        /// IsVisible.
-        /// </summary>
-        public bool IsVisible { get; set; }
-
-        /// <summary>
-        /// Page.
-        /// </summary>
-        public TabPage Page { get; set; }
-
-        /// <summary>
-        /// TabPageSelected.
+        /// Called when the tab control selects the page; a page that shows data refreshes it here.
+        /// The base has nothing to refresh.
         /// </summary>
         public virtual void TabPageSelected()
         {
-            throw new NotImplementedException();
+        }
+
+        /// <summary>
+        /// The features the page belongs to; the base page belongs to none.
+        /// </summary>
+        protected virtual SelnoRa.Framework.Modules.Feature[] Feature()
+        {
+            return new SelnoRa.Framework.Modules.Feature[0];
+        }
+
+        private void HandleSelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (mTabControl.SelectedTab == Page)
+            {
+                TabPageSelected();
+            }
         }
     }
 }

@@ -1,28 +1,50 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.View.Cloud
 {
     /// <summary>
-    /// Cloud wizard panel (PublishController is internal).
+    /// First panel of the publish wizard: publish the race to one of the user's regattas, or to
+    /// the user's home page.
     /// </summary>
     internal partial class CloudServicePanelPublish1 : UserControl
     {
+        PublishController mController;
+        Panel pnDialog;
+        Label lbTitle;
+        RadioButton rbRegatta;
+        RadioButton rbHomePage;
+        Button btNext;
+
         /// <summary>
-        /// Creates the CloudServicePanelPublish1.
+        /// Creates the panel; the regatta choice is preselected.
         /// </summary>
         public CloudServicePanelPublish1(PublishController arg0)
         {
+            mController = arg0;
+            pnDialog = new Panel { BorderStyle = BorderStyle.Fixed3D, BackColor = Color.Transparent, Location = new Point(0, 0), Size = new Size(520, 190) };
+            lbTitle = new Label { AutoSize = true, Font = new Font("Microsoft Sans Serif", 12F), Location = new Point(14, 8), Text = "Publish Race" };
+            rbRegatta = new RadioButton { AutoSize = true, Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold), Location = new Point(32, 52), Text = "Publish to a regatta", Checked = true };
+            rbHomePage = new RadioButton { AutoSize = true, Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold), Location = new Point(32, 82), Text = "Publish to my home page" };
+            btNext = new Button { Image = Properties.Resources.next, ImageAlign = ContentAlignment.MiddleRight, Location = new Point(427, 147), Size = new Size(75, 26), Text = "Next" };
+            btNext.Click += btNext_Click;
+            pnDialog.Controls.AddRange(new Control[] { lbTitle, rbRegatta, rbHomePage, btNext });
+            Controls.Add(pnDialog);
+            Size = new Size(520, 190);
         }
 
         /// <summary>
-        /// PublishRegatta.
+        /// True when the race goes to a regatta.
         /// </summary>
-        public bool PublishRegatta { get; set; }
+        public bool PublishRegatta
+        {
+            get { return rbRegatta.Checked; }
+        }
+
+        void btNext_Click(object sender, EventArgs e)
+        {
+            mController.ReportResponse(true);
+        }
     }
 }

@@ -1,36 +1,31 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Framework
 {
     /// <summary>
-    /// int constants used with Register.AppCode & AppCode.X (TrackTools.cs) - must be int, not an enum.
+    /// Named licence bits of Register.AppCode, beside the numbered ones the files test (16, 32, 64,
+    /// 256).
     /// </summary>
     public static class AppCode
     {
         /// <summary>
-        /// RaceAnalysis.
+        /// Race viewing.
         /// </summary>
-        public static int RaceAnalysis { get; set; }
+        public const int RaceView = 1;
 
         /// <summary>
-        /// RaceView.
+        /// Race analysis.
         /// </summary>
-        public static int RaceView { get; set; }
+        public const int RaceAnalysis = 2;
 
         /// <summary>
-        /// ReplayView.
+        /// Replay viewing.
         /// </summary>
-        public static int ReplayView { get; set; }
+        public const int ReplayView = 4;
 
         /// <summary>
-        /// TrackImport.
+        /// Track import.
         /// </summary>
-        public static int TrackImport { get; set; }
+        public const int TrackImport = 8;
     }
 }

@@ -1,27 +1,28 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
-
 namespace SelnoRa.Framework
 {
     /// <summary>
-    /// Namespace chosen among Framework/Model (both imported wherever used).
+    /// The kind of a GPS file, told by ConverterFactory.GetGpsSourceType and returned by
+    /// TrackLibrarian.LoadFile.
     /// </summary>
     public enum GpsSourceType
     {
-        /// <summary>SelnoRaTTX</summary>
-        SelnoRaTTX,
-        /// <summary>SelnoRaTTZ</summary>
-        SelnoRaTTZ,
-        /// <summary>Unknown</summary>
+        /// <summary>Not a file the program reads.</summary>
         Unknown,
-        /// <summary>SelnoRaRts</summary>
+        /// <summary>A SelnoRa race file: the event and its tracks in XML.</summary>
+        SelnoRaTTX,
+        /// <summary>A SelnoRa race file zipped.</summary>
+        SelnoRaTTZ,
+        /// <summary>A raw track the program stored (CSV that begins with its trackee line).</summary>
         SelnoRaRts,
-        /// <summary>GRT</summary>
-        GRT,
+        /// <summary>A QStarz logger CSV file.</summary>
+        QStarzCsv,
+        /// <summary>A GPX file.</summary>
+        Gpx,
+        /// <summary>An NMEA 0183 log.</summary>
+        Nmea,
+        /// <summary>A Velocitek VCC file.</summary>
+        Vcc,
+        /// <summary>A Locosys GT-31 SBP file.</summary>
+        Sbp,
     }
 }

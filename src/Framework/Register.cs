@@ -1,26 +1,23 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Framework
 {
     /// <summary>
-    /// Licence registration: AppCode bit mask (16 publisher, 32 analyst, 64 rally...) and Id.
+    /// The licence registration of this installation: the licence bit mask AppCode (16 publisher,
+    /// 32 analyst/club tools, 64 navigation rally, 256 track loader, and the AppCode constants) and
+    /// the registration Id. Both come only from a licence that the licence server grants; no
+    /// licence is granted here, so an installation runs with AppCode 0 and an empty Id.
     /// </summary>
     public static class Register
     {
         /// <summary>
-        /// AppCode.
+        /// The licence bit mask; 0 without a granted licence.
         /// </summary>
-        public static int AppCode { get; set; }
+        public static int AppCode { get; private set; }
 
         /// <summary>
-        /// Id.
+        /// The registration id of the licence; empty without a granted licence.
         /// </summary>
-        public static string Id { get; set; }
+        public static string Id { get; private set; } = string.Empty;
     }
 }

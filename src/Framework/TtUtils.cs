@@ -1,32 +1,36 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Framework
 {
     /// <summary>
-    /// Unit localisation.
+    /// Distances and speeds in the units chosen in Settings.
     /// </summary>
     public static class TtUtils
     {
+        private const double KmhPerMph = 1.609344;
+
         /// <summary>
-        /// LocalizedDistance.
+        /// A distance in meters in Settings.DefaultLengthUnits.
         /// </summary>
-        public static double LocalizedDistance(double distanceToLead)
+        public static double LocalizedDistance(double aMeter)
         {
-            throw new NotImplementedException();
+            return Settings.DefaultLengthUnits == Settings.LengthUnits.Feet ? TtMath.LengthFeet(aMeter) : aMeter;
         }
 
         /// <summary>
-        /// LocalizedSpeed.
+        /// A speed in km/h in Settings.DefaultSpeedUnits.
         /// </summary>
         public static double LocalizedSpeed(double aSpeedKmh)
         {
-            throw new NotImplementedException();
+            switch (Settings.DefaultSpeedUnits)
+            {
+                case Settings.SpeedUnits.Kmph:
+                    return aSpeedKmh;
+                case Settings.SpeedUnits.Mph:
+                    return aSpeedKmh / KmhPerMph;
+                default:
+                    return aSpeedKmh / TtMath.SpeedKmh(1.0);
+            }
         }
     }
 }

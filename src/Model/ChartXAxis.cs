@@ -1,76 +1,83 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
-
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Chart axis scaling (GetX).
+    /// Time axis of a chart: maps milliseconds from the chart's first time to pixels of a plot
+    /// that may be wider than the chart and scrolled.
     /// </summary>
     public class ChartXAxis
     {
         /// <summary>
-        /// Creates the ChartXAxis.
+        /// Creates the axis named aName for a chart aWidth by aHeight pixels, drawn at height
+        /// aYPosition, for times aMinMs to aMaxMs in units of aDivisor milliseconds per label
+        /// unit, on a plot xWidth pixels wide scrolled by xOffset pixels.
         /// </summary>
-        public ChartXAxis(string arg0, int width, int height, int arg3, int arg4, int maxMs, int arg6, int xOffset, int xWidth)
+        public ChartXAxis(string aName, int width, int height, int aYPosition, int aMinMs, int maxMs, int aDivisor, int xOffset, int xWidth)
         {
+            Name = aName;
+            Width = width;
+            YPosition = aYPosition;
+            mMinMs = aMinMs;
+            Range = System.Math.Max(1, maxMs - aMinMs);
+            Divisor = aDivisor;
+            Start = xOffset;
+            DisplayWidth = System.Math.Max(1, xWidth);
+            Factor = 100.0 * Range / DisplayWidth;
+            LabelOffset = 2;
         }
 
-        /// <summary>
-        /// DisplayWidth.
-        /// </summary>
-        public double DisplayWidth { get; set; }
+        private int mMinMs;
 
         /// <summary>
-        /// Divisor.
+        /// Width in pixels of the whole plot.
         /// </summary>
-        public double Divisor { get; set; }
+        public double DisplayWidth { get; private set; }
 
         /// <summary>
-        /// Factor.
+        /// Milliseconds per label unit (1000: seconds).
         /// </summary>
-        public double Factor { get; set; }
+        public double Divisor { get; private set; }
 
         /// <summary>
-        /// GetX.
+        /// A hundred times the milliseconds per pixel.
+        /// </summary>
+        public double Factor { get; private set; }
+
+        /// <summary>
+        /// The x pixel of the chart for totalMilliseconds after the chart's first time.
         /// </summary>
         public int GetX(int totalMilliseconds)
         {
-            throw new NotImplementedException();
+            return (int)((totalMilliseconds - mMinMs) * DisplayWidth / Range) - Start;
         }
 
         /// <summary>
-        /// LabelOffset.
+        /// Pixels between the axis and its label.
         /// </summary>
-        public int LabelOffset { get; set; }
+        public int LabelOffset { get; private set; }
 
         /// <summary>
-        /// Name.
+        /// The axis label.
         /// </summary>
-        public string Name { get; set; }
+        public string Name { get; private set; }
 
         /// <summary>
-        /// Range.
+        /// Milliseconds the whole plot spans.
         /// </summary>
-        public double Range { get; set; }
+        public double Range { get; private set; }
 
         /// <summary>
-        /// Start.
+        /// Pixels the plot is scrolled by.
         /// </summary>
-        public int Start { get; set; }
+        public int Start { get; private set; }
 
         /// <summary>
-        /// Width.
+        /// Width of the chart in pixels.
         /// </summary>
-        public int Width { get; set; }
+        public int Width { get; private set; }
 
         /// <summary>
-        /// YPosition.
+        /// Height in pixels at which the axis is drawn.
         /// </summary>
-        public int YPosition { get; set; }
+        public int YPosition { get; private set; }
     }
 }

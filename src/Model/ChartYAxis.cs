@@ -1,71 +1,81 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
-
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Chart axis scaling (GetY).
+    /// Value axis of a chart: maps the chart's scaled whole values (value times Divisor) to
+    /// pixels, leaving room under the plot for the time axis label.
     /// </summary>
     public class ChartYAxis
     {
         /// <summary>
-        /// Creates the ChartYAxis.
+        /// Margin in pixels above the highest value.
+        /// </summary>
+        private const int TopMargin = 4;
+
+        /// <summary>
+        /// Creates the axis named longname for a chart width by height pixels showing minValue to
+        /// maxValue, which are values times divisor.
         /// </summary>
         public ChartYAxis(string longname, int width, int height, int minValue, int maxValue, int divisor)
         {
+            Name = longname;
+            Height = height;
+            Min = minValue;
+            Max = maxValue > minValue ? maxValue : minValue + 1;
+            Divisor = divisor;
+            YOffset = 16;
+            LabelOffset = 2;
         }
 
         /// <summary>
-        /// Divisor.
+        /// Scale of the values (a value of 1 is stored as Divisor).
         /// </summary>
-        public int Divisor { get; set; }
+        public int Divisor { get; private set; }
 
         /// <summary>
-        /// GetY.
+        /// The y pixel of scaled value aValue.
         /// </summary>
-        public int GetY(int arg0)
+        public int GetY(int aValue)
         {
-            throw new NotImplementedException();
+            int lSpan = Height - YOffset - TopMargin;
+            return TopMargin + (int)((long)(Max - aValue) * lSpan / (Max - Min));
         }
 
         /// <summary>
-        /// Height.
+        /// Height of the chart in pixels.
         /// </summary>
-        public int Height { get; set; }
+        public int Height { get; private set; }
 
         /// <summary>
-        /// LabelOffset.
+        /// Pixels between the axis panel's edge and the labels.
         /// </summary>
-        public int LabelOffset { get; set; }
+        public int LabelOffset { get; private set; }
 
         /// <summary>
-        /// Max.
+        /// Highest scaled value.
         /// </summary>
-        public int Max { get; set; }
+        public int Max { get; private set; }
 
         /// <summary>
-        /// Min.
+        /// Lowest scaled value.
         /// </summary>
-        public int Min { get; set; }
+        public int Min { get; private set; }
 
         /// <summary>
-        /// Name.
+        /// The axis label.
         /// </summary>
-        public string Name { get; set; }
+        public string Name { get; private set; }
 
         /// <summary>
-        /// XOffset.
+        /// X pixel of the axis line in the axis panel.
         /// </summary>
-        public static float XOffset { get; set; }
+        public static float XOffset
+        {
+            get { return 23; }
+        }
 
         /// <summary>
-        /// YOffset.
+        /// Pixels under the lowest value left for the time axis label.
         /// </summary>
-        public int YOffset { get; set; }
+        public int YOffset { get; private set; }
     }
 }

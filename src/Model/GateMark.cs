@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
 using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Base class CourseMark is inferred (GateMark values are passed/compared where CourseMark is expected).
+    /// A gate: two marks, GateA and GateB, passed between. The gate itself sits at their middle and
+    /// is laid once both ends are laid.
     /// </summary>
     public class GateMark : CourseMark
     {
@@ -21,24 +18,71 @@ namespace SelnoRa.Model
         {
             GateA = aGateA;
             GateB = aGateB;
+            GateA.CourseMarkDraggedEvent += HandleEndDragged;
+            GateB.CourseMarkDraggedEvent += HandleEndDragged;
         }
 
         /// <summary>
-        /// GateA.
+        /// First end of the gate.
         /// </summary>
-        public CourseMark GateA { get; set; }
+        public CourseMark GateA { get; private set; }
 
         /// <summary>
-        /// GateB.
+        /// Second end of the gate.
         /// </summary>
-        public CourseMark GateB { get; set; }
+        public CourseMark GateB { get; private set; }
 
         /// <summary>
-        /// IsGateMark.
+        /// True for a course entry naming a gate, such as "2A-2B".
         /// </summary>
         public static bool IsGateMark(string legMark)
         {
-            throw new NotImplementedException();
+            return legMark.IndexOf('-') > 0;
+        }
+
+        /// <summary>
+        /// True once both ends are laid.
+        /// </summary>
+        public override bool IsLaid
+        {
+            get { return GateA.IsLaid && GateB.IsLaid; }
+        }
+
+        /// <summary>
+        /// Latitude of the middle of the gate.
+        /// </summary>
+        public override double Lat
+        {
+            get { return (GateA.Lat + GateB.Lat) / 2; }
+        }
+
+        /// <summary>
+        /// Longitude of the middle of the gate.
+        /// </summary>
+        public override double Lon
+        {
+            get { return (GateA.Lon + GateB.Lon) / 2; }
+        }
+
+        /// <summary>
+        /// Moves the whole gate so that its middle is at the position; the ends keep their offsets.
+        /// </summary>
+        public override void Lay(double lat, double lon)
+        {
+            double dLat = lat - Lat;
+            double dLon = lon - Lon;
+            GateA.Lay(GateA.Lat + dLat, GateA.Lon + dLon);
+            GateB.Lay(GateB.Lat + dLat, GateB.Lon + dLon);
+        }
+
+        /// <summary>
+        /// Passes a move of an end on as a move of the gate.
+        /// </summary>
+        private void HandleEndDragged(CourseMark aEnd, double aOldLat, double aOldLon)
+        {
+            double otherLat = aEnd == GateA ? GateB.Lat : GateA.Lat;
+            double otherLon = aEnd == GateA ? GateB.Lon : GateA.Lon;
+            RaiseDragged((aOldLat + otherLat) / 2, (aOldLon + otherLon) / 2);
         }
     }
 }

@@ -1,51 +1,43 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
-
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// ILandMark.
+    /// A fixed place kept by the user and drawn on the plot: a mark, a path or an overlay image.
     /// </summary>
     public interface ILandMark
     {
         /// <summary>
-        /// Color.
+        /// The colour name it is drawn in (one of LandMarks.Colors).
         /// </summary>
         string Color { get; }
 
         /// <summary>
-        /// ColorIx.
+        /// The index of Color in LandMarks.Colors (0 when it is not listed).
         /// </summary>
         int ColorIx { get; }
 
         /// <summary>
-        /// IsEmpty.
+        /// True when there is nothing to draw.
         /// </summary>
         bool IsEmpty { get; }
 
         /// <summary>
-        /// Lat.
+        /// Latitude of the place (the middle of a path or image).
         /// </summary>
         double Lat { get; }
 
         /// <summary>
-        /// Lon.
+        /// Longitude of the place (the middle of a path or image).
         /// </summary>
         double Lon { get; }
 
         /// <summary>
-        /// Name.
+        /// The name shown on the map and in the lists.
         /// </summary>
         string Name { get; }
 
         /// <summary>
-        /// ToArray.
+        /// The cells of its row in the landmark grid: type, name, latitude, longitude, colour.
         /// </summary>
-        object ToArray();
+        object[] ToArray();
     }
 }

@@ -1,61 +1,75 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
 using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Implements ILandMark (inferred from assignments).
+    /// A landmark at one position. Its name and position are given when it is made; an edit
+    /// replaces it with a new one.
     /// </summary>
     public class LandMark : ILandMark
     {
         /// <summary>
-        /// Creates the LandMark.
+        /// Creates a landmark named lmName at lat, lon, drawn in the colour named color.
         /// </summary>
         public LandMark(string lmName, double lat, double lon, string color)
         {
+            Name = lmName;
+            Lat = lat;
+            Lon = lon;
+            Color = color;
         }
 
         /// <summary>
-        /// Color.
+        /// The colour name it is drawn in.
         /// </summary>
-        public string Color { get; set; }
+        public string Color { get; private set; }
 
         /// <summary>
-        /// ColorIx.
+        /// The index of Color in LandMarks.Colors (0 when it is not listed).
         /// </summary>
-        public int ColorIx { get; set; }
-
-        /// <summary>
-        /// IsEmpty.
-        /// </summary>
-        public bool IsEmpty { get; set; }
-
-        /// <summary>
-        /// Lat.
-        /// </summary>
-        public double Lat { get; set; }
-
-        /// <summary>
-        /// Lon.
-        /// </summary>
-        public double Lon { get; set; }
-
-        /// <summary>
-        /// Name.
-        /// </summary>
-        public string Name { get; set; }
-
-        /// <summary>
-        /// ToArray.
-        /// </summary>
-        public object ToArray()
+        public int ColorIx
         {
-            throw new NotImplementedException();
+            get { return Math.Max(0, Array.IndexOf(LandMarks.Colors, Color)); }
+        }
+
+        /// <summary>
+        /// True when it has no name or no position.
+        /// </summary>
+        public bool IsEmpty
+        {
+            get { return string.IsNullOrEmpty(Name) || double.IsNaN(Lat) || double.IsNaN(Lon); }
+        }
+
+        /// <summary>
+        /// Latitude in decimal degrees.
+        /// </summary>
+        public double Lat { get; private set; }
+
+        /// <summary>
+        /// Longitude in decimal degrees.
+        /// </summary>
+        public double Lon { get; private set; }
+
+        /// <summary>
+        /// The name shown on the map.
+        /// </summary>
+        public string Name { get; private set; }
+
+        /// <summary>
+        /// The cells of its row in the landmark grid.
+        /// </summary>
+        public object[] ToArray()
+        {
+            return new object[] { "Mark", Name, TtMath.FormatLatitude(Lat), TtMath.FormatLongitude(Lon), Color };
+        }
+
+        /// <summary>
+        /// The name, as the landmark lists show it.
+        /// </summary>
+        public override string ToString()
+        {
+            return Name;
         }
     }
 }

@@ -1,32 +1,28 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Plain coordinate pair (lower-case lat/lon).
+    /// A position in decimal degrees, north and east positive.
     /// </summary>
     public class LatLon
     {
         /// <summary>
-        /// Creates the LatLon.
+        /// Creates a position from latitude and longitude in decimal degrees.
         /// </summary>
         public LatLon(double lat, double lon)
         {
+            this.lat = lat;
+            this.lon = lon;
         }
 
         /// <summary>
-        /// lat.
+        /// Latitude in decimal degrees, north positive.
         /// </summary>
         public double lat { get; set; }
 
         /// <summary>
-        /// lon.
+        /// Longitude in decimal degrees, east positive.
         /// </summary>
         public double lon { get; set; }
     }

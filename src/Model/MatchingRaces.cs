@@ -1,61 +1,43 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// JSON DTO returned by GetMatchingRaces.
+    /// Answer of the cloud service to a matching-races search: the races that the sent tracks fit
+    /// in time (an empty array when none do).
     /// </summary>
     public class MatchingRaces
     {
         /// <summary>
-        /// races.
+        /// The matching races.
         /// </summary>
-        public MatchingRaces.RaceMeta[] races { get; set; }
+        public MatchingRaces.RaceMeta[] races { get; set; } = new MatchingRaces.RaceMeta[0];
 
         /// <summary>
-        /// RaceMeta.
+        /// One matching race: its id and name, the names of the sent tracks that fit it, and its
+        /// area as tile indexes at WebServer.TileZoom.
         /// </summary>
         public class RaceMeta
         {
-            /// <summary>
-            /// maxtilex.
-            /// </summary>
+            /// <summary>Last tile column of the race area.</summary>
             public int maxtilex { get; set; }
 
-            /// <summary>
-            /// maxtiley.
-            /// </summary>
+            /// <summary>Last tile row of the race area.</summary>
             public int maxtiley { get; set; }
 
-            /// <summary>
-            /// mintilex.
-            /// </summary>
+            /// <summary>First tile column of the race area.</summary>
             public int mintilex { get; set; }
 
-            /// <summary>
-            /// mintiley.
-            /// </summary>
+            /// <summary>First tile row of the race area.</summary>
             public int mintiley { get; set; }
 
-            /// <summary>
-            /// name.
-            /// </summary>
+            /// <summary>Name of the race.</summary>
             public string name { get; set; }
 
-            /// <summary>
-            /// raceid.
-            /// </summary>
+            /// <summary>Id of the race on the service.</summary>
             public int raceid { get; set; }
 
-            /// <summary>
-            /// tracks.
-            /// </summary>
+            /// <summary>Names of the sent tracks that fit the race in time.</summary>
             public string[] tracks { get; set; }
         }
     }

@@ -1,20 +1,28 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Note.
+    /// One author's note on an event or a leg.
     /// </summary>
     public class Note
     {
         /// <summary>
-        /// Text.
+        /// Creates an author's note.
+        /// </summary>
+        internal Note(string aAuthor, string aText)
+        {
+            Author = aAuthor;
+            Text = aText;
+        }
+
+        /// <summary>
+        /// Licence id of the note's author.
+        /// </summary>
+        internal string Author { get; private set; }
+
+        /// <summary>
+        /// Text of the note.
         /// </summary>
         public string Text { get; set; }
     }

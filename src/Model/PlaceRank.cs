@@ -1,26 +1,28 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
-
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// PlaceRank.
+    /// One competitor's entry in a ranking: its track index and the score it is ranked by.
     /// </summary>
     public class PlaceRank
     {
         /// <summary>
-        /// Index.
+        /// Creates the entry of the track at aIndex with score aScore.
         /// </summary>
-        public int Index { get; set; }
+        public PlaceRank(int aIndex, double aScore)
+        {
+            Index = aIndex;
+            Score = aScore;
+        }
 
         /// <summary>
-        /// Score.
+        /// Index of the track in the TrackDataList.
         /// </summary>
-        public double Score { get; set; }
+        public int Index { get; private set; }
+
+        /// <summary>
+        /// Ranking score (lower is better): remaining distance for elapsed ranking, or corrected
+        /// seconds for handicap ranking.
+        /// </summary>
+        public double Score { get; private set; }
     }
 }

@@ -1,24 +1,25 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Serialise(PlayerSettings) - persistence.
+    /// Writes PlayerSettings: to the working folder, where the next start reads them, and to the
+    /// folder of the event they belong to.
     /// </summary>
     public static class PlayerSettingsExtension
     {
         /// <summary>
-        /// Serialise.
+        /// Writes aSettings to PlayerSettings.FileName in the working folder and, when an event is
+        /// loaded and its folder exists, in the event's folder.
         /// </summary>
-        public static void Serialise(PlayerSettings playerSettings)
+        public static void Serialise(this PlayerSettings aSettings)
         {
-            throw new NotImplementedException();
+            aSettings.ToXml().Save(PlayerSettings.FileName);
+            if (aSettings.EventPath != null && Directory.Exists(aSettings.EventPath))
+            {
+                aSettings.ToXml().Save(Path.Combine(aSettings.EventPath, PlayerSettings.FileName));
+            }
         }
     }
 }

@@ -1,36 +1,98 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Used like a smart-enum: static instances Initial/Hidden/Postponed/RaceInProgress.
+    /// State of a published race on the cloud service: Initial, RaceInProgress, Postponed or
+    /// Hidden. The four instances are compared by name, so a state read back from storage equals
+    /// the instance of the same name.
     /// </summary>
     public class PublishState
     {
-        /// <summary>
-        /// Hidden.
-        /// </summary>
-        public static PublishState Hidden { get; set; }
+        readonly string mText;
+
+        PublishState(string aName, string aText)
+        {
+            Name = aName;
+            mText = aText;
+        }
 
         /// <summary>
-        /// Initial.
+        /// Hidden from the public race list.
         /// </summary>
-        public static PublishState Initial { get; set; }
+        public static PublishState Hidden { get; } = new PublishState("Hidden", "Hidden");
 
         /// <summary>
-        /// Postponed.
+        /// Published for the first time (from the Library).
         /// </summary>
-        public static PublishState Postponed { get; set; }
+        public static PublishState Initial { get; } = new PublishState("Initial", "Published");
 
         /// <summary>
-        /// RaceInProgress.
+        /// Postponed, with a message.
         /// </summary>
-        public static PublishState RaceInProgress { get; set; }
+        public static PublishState Postponed { get; } = new PublishState("Postponed", "Postponed");
+
+        /// <summary>
+        /// Racing, or about to start.
+        /// </summary>
+        public static PublishState RaceInProgress { get; } = new PublishState("RaceInProgress", "Race in progress");
+
+        /// <summary>
+        /// Name of the state as the service takes it.
+        /// </summary>
+        public string Name { get; }
+
+        /// <summary>
+        /// The state of a name; an unknown or empty name gives Initial.
+        /// </summary>
+        public static PublishState FromName(string aName)
+        {
+            foreach (PublishState ps in new[] { Hidden, Postponed, RaceInProgress })
+            {
+                if (ps.Name == aName) return ps;
+            }
+            return Initial;
+        }
+
+        /// <summary>
+        /// Readable text of the state.
+        /// </summary>
+        public override string ToString()
+        {
+            return mText;
+        }
+
+        /// <summary>
+        /// States are equal when their names are.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            PublishState other = obj as PublishState;
+            return other != null && other.Name == Name;
+        }
+
+        /// <summary>
+        /// Hash of the name.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return Name.GetHashCode();
+        }
+
+        /// <summary>
+        /// States are equal when their names are.
+        /// </summary>
+        public static bool operator ==(PublishState a, PublishState b)
+        {
+            return ReferenceEquals(a, null) ? ReferenceEquals(b, null) : a.Equals(b);
+        }
+
+        /// <summary>
+        /// States differ when their names do.
+        /// </summary>
+        public static bool operator !=(PublishState a, PublishState b)
+        {
+            return !(a == b);
+        }
     }
 }

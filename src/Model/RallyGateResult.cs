@@ -1,36 +1,49 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// RallyGateResult.
+    /// The score of one boat at one gate: when it should have crossed, when it did, and the
+    /// points it got there.
     /// </summary>
     public class RallyGateResult
     {
         /// <summary>
-        /// ActualUtc.
+        /// When the track crossed the gate (UTC); DateTime.MinValue when it missed the gate.
         /// </summary>
         public DateTime ActualUtc { get; set; }
 
         /// <summary>
-        /// ExpectedUtc.
+        /// When the boat should have crossed the gate at its declared speed (UTC).
         /// </summary>
         public DateTime ExpectedUtc { get; set; }
 
         /// <summary>
-        /// Gate.
+        /// The gate.
         /// </summary>
         public GateMark Gate { get; set; }
 
         /// <summary>
-        /// Score.
+        /// True when the track did not cross the gate.
+        /// </summary>
+        public bool IsMissed
+        {
+            get { return ActualUtc == DateTime.MinValue; }
+        }
+
+        /// <summary>
+        /// Points of the gate: time (or miss) points plus XTD points.
         /// </summary>
         public int Score { get; set; }
+
+        /// <summary>
+        /// Distance in meters between the crossing and the point where the course line crosses the gate.
+        /// </summary>
+        public double XtdMeter { get; set; }
+
+        /// <summary>
+        /// The part of Score that comes from the XTD penalty.
+        /// </summary>
+        public int XtdScore { get; set; }
     }
 }

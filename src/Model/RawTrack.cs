@@ -1,50 +1,50 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Downloaded/loaded raw track metadata.
+    /// One track of the Track Loader's store, as loaded from a logger, a file or the cloud: the CSV
+    /// file that holds its fixes, with its trackee, start and length kept beside it.
     /// </summary>
     public class RawTrack
     {
         /// <summary>
-        /// Downloaded.
+        /// True when the track came from the cloud.
         /// </summary>
         public bool Downloaded { get; set; }
 
         /// <summary>
-        /// Duration.
+        /// Time from the first fix to the last.
         /// </summary>
         public TimeSpan Duration { get; set; }
 
         /// <summary>
-        /// FilePath.
+        /// The CSV file holding the fixes.
         /// </summary>
         public string FilePath { get; set; }
 
         /// <summary>
-        /// FirstTime.
+        /// Local time of the first fix.
         /// </summary>
         public DateTime FirstTime { get; set; }
 
         /// <summary>
-        /// Name.
+        /// The track's name in the store: its file name without extension, e.g.
+        /// "2024-03-09 120000 Spray".
         /// </summary>
-        public string Name { get; set; }
+        public string Name
+        {
+            get { return Path.GetFileNameWithoutExtension(FilePath); }
+        }
 
         /// <summary>
-        /// Trackee.
+        /// The boat or person whose track it is.
         /// </summary>
         public Trackee Trackee { get; set; }
 
         /// <summary>
-        /// Uploaded.
+        /// True once the track has been sent to the cloud.
         /// </summary>
         public bool Uploaded { get; set; }
     }

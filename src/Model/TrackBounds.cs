@@ -1,89 +1,125 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Lat/lon bounding box with AddLatLon/AddMargin/AddTdList.
+    /// The smallest latitude/longitude box holding a set of positions.
     /// </summary>
     public class TrackBounds
     {
+        private const double MetersPerDegree = 111320.0;
+
         /// <summary>
-        /// Creates the TrackBounds.
+        /// Creates an empty box.
         /// </summary>
         public TrackBounds()
         {
+            Initialize();
         }
 
         /// <summary>
-        /// AddLatLon.
+        /// Widens the box to hold the given position.
         /// </summary>
         public void AddLatLon(double lat, double lon)
         {
-            throw new NotImplementedException();
+            if (IsEmpty)
+            {
+                MinLat = MaxLat = lat;
+                MinLon = MaxLon = lon;
+                IsEmpty = false;
+                return;
+            }
+            MinLat = Math.Min(MinLat, lat);
+            MaxLat = Math.Max(MaxLat, lat);
+            MinLon = Math.Min(MinLon, lon);
+            MaxLon = Math.Max(MaxLon, lon);
         }
 
         /// <summary>
-        /// AddMargin.
+        /// Widens a non-empty box on every side by aMeters plus aPercent of its height and width.
         /// </summary>
-        public void AddMargin(int arg0, int arg1)
+        public void AddMargin(int aMeters, int aPercent)
         {
-            throw new NotImplementedException();
+            if (IsEmpty)
+                return;
+            double latMargin = aMeters / MetersPerDegree + (MaxLat - MinLat) * aPercent / 100.0;
+            double lonMargin = aMeters / (MetersPerDegree * Math.Cos(CenterLat * Math.PI / 180.0))
+                + (MaxLon - MinLon) * aPercent / 100.0;
+            MinLat -= latMargin;
+            MaxLat += latMargin;
+            MinLon -= lonMargin;
+            MaxLon += lonMargin;
         }
 
         /// <summary>
-        /// AddTdList.
+        /// Widens the box to hold the shown part (first to last index) of every loaded track; with
+        /// no track position, the current landmark (a landmark or a searched place being shown).
         /// </summary>
         public void AddTdList(TrackDataList trackDataList)
         {
-            throw new NotImplementedException();
+            for (int i = 0; i < trackDataList.Count; i++)
+            {
+                Track track = trackDataList[i].CurrentTrack;
+                if (track == null)
+                    continue;
+                for (int j = track.FirstIndex; j <= track.LastIndex; j++)
+                {
+                    AddLatLon(track[j].lat, track[j].lon);
+                }
+            }
+            if (IsEmpty && trackDataList.CurrentLandMark != null)
+            {
+                AddLatLon(trackDataList.CurrentLandMark.Lat, trackDataList.CurrentLandMark.Lon);
+            }
         }
 
         /// <summary>
-        /// CenterLat.
+        /// Latitude of the middle of the box.
         /// </summary>
-        public double CenterLat { get; set; }
+        public double CenterLat
+        {
+            get { return (MinLat + MaxLat) / 2.0; }
+        }
 
         /// <summary>
-        /// CenterLon.
+        /// Longitude of the middle of the box.
         /// </summary>
-        public double CenterLon { get; set; }
+        public double CenterLon
+        {
+            get { return (MinLon + MaxLon) / 2.0; }
+        }
 
         /// <summary>
-        /// Initialize.
+        /// Empties the box.
         /// </summary>
         public void Initialize()
         {
-            throw new NotImplementedException();
+            MinLat = MaxLat = MinLon = MaxLon = 0;
+            IsEmpty = true;
         }
 
         /// <summary>
-        /// IsEmpty.
+        /// True until a position is added.
         /// </summary>
-        public bool IsEmpty { get; set; }
+        public bool IsEmpty { get; private set; }
 
         /// <summary>
-        /// MaxLat.
+        /// Northern edge in degrees.
         /// </summary>
         public double MaxLat { get; set; }
 
         /// <summary>
-        /// MaxLon.
+        /// Eastern edge in degrees.
         /// </summary>
         public double MaxLon { get; set; }
 
         /// <summary>
-        /// MinLat.
+        /// Southern edge in degrees.
         /// </summary>
         public double MinLat { get; set; }
 
         /// <summary>
-        /// MinLon.
+        /// Western edge in degrees.
         /// </summary>
         public double MinLon { get; set; }
     }

@@ -1,44 +1,61 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
+using System.Linq;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// One competitor's track (records, trackee, source); track processing: Smooth, Thin, Resize, StripPOI.
+    /// One trackee's track: its fixes in time order, where they came from, and a Track cursor
+    /// over them; track processing: Smooth, Thin, Resize, StripPOI.
     /// </summary>
     public class TrackData
     {
         /// <summary>
-        /// Creates the TrackData.
+        /// Creates a track of an unknown trackee from fixes in time order; a fix not later than
+        /// the one before it is dropped. The file readers have already split the file's tracks as
+        /// the split mode asks. With no fix left, CurrentTrack is null.
         /// </summary>
         public TrackData(TrackData.GpsSource source, string gpsFile, List<LogRecord> records, TrackSplitMode fullTrack)
         {
+            Source = source;
+            GpsFile = gpsFile;
+            Records = new List<LogRecord>(records.Count);
+            foreach (LogRecord record in records)
+            {
+                if (Records.Count == 0 || record.utc > Records[Records.Count - 1].utc)
+                    Records.Add(record);
+            }
+            StatKeys = new HashSet<string>(Records.SelectMany(r => r.StatKeys));
+            Trackee = new Trackee(Trackee.UnknownTrackee, "", "White");
+            IsActive = true;
+            if (Records.Count > 0)
+                CurrentTrack = new Track(Records);
         }
 
         /// <summary>
-        /// CurrentTrack.
+        /// The cursor over the fixes, or null when there are none.
         /// </summary>
         public Track CurrentTrack { get; set; }
 
         /// <summary>
-        /// GpsFile.
+        /// The file or device the fixes came from.
         /// </summary>
         public string GpsFile { get; set; }
 
         /// <summary>
-        /// IsActive.
+        /// True when the track is selected for replay.
         /// </summary>
         public bool IsActive { get; set; }
 
         /// <summary>
-        /// Records.
+        /// The fixes in time order.
         /// </summary>
         public List<LogRecord> Records { get; set; }
+
+        /// <summary>
+        /// The keys of the custom stats the fixes hold.
+        /// </summary>
+        public HashSet<string> StatKeys { get; private set; }
 
         /// <summary>
         /// Resize.
@@ -57,7 +74,7 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Source.
+        /// Whether the fixes came from a file or straight from a logger.
         /// </summary>
         public TrackData.GpsSource Source { get; set; }
 
@@ -78,17 +95,19 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Trackee.
+        /// The boat or person the track belongs to.
         /// </summary>
         public Trackee Trackee { get; set; }
 
         /// <summary>
-        /// GpsSource.
+        /// Where the fixes came from.
         /// </summary>
         public enum GpsSource
         {
-            /// <summary>Hardware</summary>
+            /// <summary>Downloaded from a logger.</summary>
             Hardware,
+            /// <summary>Read from a file.</summary>
+            File,
         }
 
         /// <summary>

@@ -1,146 +1,241 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
+using System.Globalization;
 using System.IO;
-using System.Windows.Forms;
 using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Static helpers for the on-disk library layout (year/month/event folders, paths, invalid chars, delete).
+    /// Static helpers for the on-disk race library. The library lives in the folder "Races" of the
+    /// working folder, beside SaveData.xml, which the program also keeps there; a test points it at
+    /// a temporary folder by making that folder the current directory. Below the root each race is
+    /// a folder "year/month/event", e.g. "2024/Jun/Sat7 Heat 1", named from the local start time
+    /// (EventPrefix) and the race name; it holds the race's event data file and one file per track.
+    /// Competitor schedules, backups and the autoplay list sit beside the year folders.
     /// </summary>
     public static class TrackLibrary
     {
         /// <summary>
-        /// BackupDir.
+        /// Name of the event data file inside an event folder.
         /// </summary>
-        public static string BackupDir { get; set; }
+        internal const string EventDataFileName = "Event.xml";
 
         /// <summary>
-        /// CreateEventPath.
+        /// Characters that a race or track name may not hold, because it names a file.
+        /// </summary>
+        private static readonly char[] mInvalidChars = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|' };
+
+        /// <summary>
+        /// Folder for the error log and other backups, made on first use.
+        /// </summary>
+        public static string BackupDir
+        {
+            get { return Directory.CreateDirectory(Path.Combine(LocalTrackRoot, "Backup")).FullName; }
+        }
+
+        /// <summary>
+        /// Makes the folder of a new event started at the local time aEventStart and returns its path.
         /// </summary>
         public static string CreateEventPath(DateTime eventStart, string eventName)
         {
-            throw new NotImplementedException();
+            string path = GetEventPath(eventStart.ToString("yyyy"), eventStart.ToString("MMM"), EventPrefix(eventStart) + " " + eventName);
+            Directory.CreateDirectory(path);
+            return path;
         }
 
         /// <summary>
-        /// DeleteEvent.
+        /// Deletes an event folder with everything in it.
         /// </summary>
         public static void DeleteEvent(string oldPath)
         {
-            throw new NotImplementedException();
+            if (Directory.Exists(oldPath))
+            {
+                Directory.Delete(oldPath, true);
+            }
         }
 
         /// <summary>
-        /// DeleteEvent.
+        /// Deletes the event folder of a year, month and event folder name.
         /// </summary>
         public static void DeleteEvent(string year, string month, string eventName)
         {
-            throw new NotImplementedException();
+            DeleteEvent(GetEventPath(year, month, eventName));
         }
 
         /// <summary>
-        /// DeleteTrack.
+        /// Deletes one track file of an event.
         /// </summary>
         public static void DeleteTrack(string trackName)
         {
-            throw new NotImplementedException();
+            File.Delete(trackName);
         }
 
         /// <summary>
-        /// EventFolders.
+        /// The event folder names of a month, in order of the day and then of the name, so that
+        /// "Sat7 Heat 2" comes before "Sat7 Heat 10".
         /// </summary>
         public static string[] EventFolders(string yearFolder, string monthFolder)
         {
-            throw new NotImplementedException();
+            List<string> names = SubFolders(Path.Combine(LocalTrackRoot, yearFolder, monthFolder));
+            names.Sort(delegate (string a, string b)
+            {
+                int result = DayOf(a).CompareTo(DayOf(b));
+                if (result == 0)
+                {
+                    result = a.Length.CompareTo(b.Length);
+                }
+                return result != 0 ? result : string.CompareOrdinal(a, b);
+            });
+            return names.ToArray();
         }
 
         /// <summary>
-        /// EventPrefix.
+        /// The start of an event folder name: the local weekday and day of the month, e.g. "Sat7".
         /// </summary>
         public static string EventPrefix(DateTime aEventStart)
         {
-            throw new NotImplementedException();
+            return aEventStart.ToString("ddd%d");
         }
 
         /// <summary>
-        /// GetEventDataPath.
+        /// Path of the event data file of an event folder.
         /// </summary>
         public static string GetEventDataPath(string eventPath)
         {
-            throw new NotImplementedException();
+            return Path.Combine(eventPath, EventDataFileName);
         }
 
         /// <summary>
-        /// GetEventDataPath.
+        /// Path of the event data file of a year, month and event folder name.
         /// </summary>
         public static string GetEventDataPath(string year, string month, string eventName)
         {
-            throw new NotImplementedException();
+            return GetEventDataPath(GetEventPath(year, month, eventName));
         }
 
         /// <summary>
-        /// GetEventPath.
+        /// Path of the event folder of a year, month and event folder name.
         /// </summary>
         public static string GetEventPath(string yearFolder, string monthFolder, string eventFolder)
         {
-            throw new NotImplementedException();
+            return Path.Combine(LocalTrackRoot, yearFolder, monthFolder, eventFolder);
         }
 
         /// <summary>
-        /// HasInvalidChars.
+        /// True when a name holds a character that a file name may not hold.
         /// </summary>
         public static bool HasInvalidChars(string name)
         {
-            throw new NotImplementedException();
+            return name.IndexOfAny(mInvalidChars) >= 0;
         }
 
         /// <summary>
-        /// ListInvalidChars.
+        /// The characters a name may not hold, for a message.
         /// </summary>
         public static string ListInvalidChars()
         {
-            throw new NotImplementedException();
+            return " " + string.Join(" ", Array.ConvertAll(mInvalidChars, c => c.ToString()));
         }
 
         /// <summary>
-        /// LoadedTrackPath.
+        /// A new file path in the Track Loader's store for a track of trackee aName whose first fix
+        /// is at local time aFirstTime, e.g. "Loaded Tracks/2024-03-09 120000 Spray.csv"; a track
+        /// of the same name and start already there gets " (2)", " (3)" ... added.
         /// </summary>
-        public static string LoadedTrackPath(DateTime firstTime, string name)
+        public static string LoadedTrackPath(DateTime aFirstTime, string aName)
         {
-            throw new NotImplementedException();
+            string stem = Path.Combine(RawTracks.Folder, aFirstTime.ToString("yyyy-MM-dd HHmmss", CultureInfo.InvariantCulture) + " " + aName);
+            string path = stem + ".csv";
+            for (int i = 2; File.Exists(path); i++)
+            {
+                path = stem + " (" + i + ").csv";
+            }
+            return path;
         }
 
         /// <summary>
-        /// LocalTrackRoot.
+        /// Root folder of the library, ending with a folder separator.
         /// </summary>
-        public static string LocalTrackRoot { get; set; }
+        public static string LocalTrackRoot
+        {
+            get { return Path.Combine(Directory.GetCurrentDirectory(), "Races") + Path.DirectorySeparatorChar; }
+        }
 
         /// <summary>
-        /// RootFolders.
+        /// The year folders of the library, oldest first.
         /// </summary>
         public static string[] RootFolders()
         {
-            throw new NotImplementedException();
+            List<string> years = SubFolders(LocalTrackRoot).FindAll(name => name.Length == 4 && int.TryParse(name, out int year));
+            years.Sort(string.CompareOrdinal);
+            return years.ToArray();
         }
 
         /// <summary>
-        /// SecondaryFolders.
+        /// The month folders of a year, in calendar order.
         /// </summary>
         public static string[] SecondaryFolders(string yearFolder)
         {
-            throw new NotImplementedException();
+            List<string> months = SubFolders(Path.Combine(LocalTrackRoot, yearFolder));
+            months.Sort((a, b) => MonthOf(a).CompareTo(MonthOf(b)));
+            return months.ToArray();
         }
 
         /// <summary>
-        /// ValidateCandidateEventName.
+        /// Checks a race name for a race starting at the local time eventStart: the name is returned
+        /// trimmed, or empty when it is empty, holds an invalid character or is already taken by a
+        /// race of that day.
         /// </summary>
         public static string ValidateCandidateEventName(DateTime eventStart, string arg1)
         {
-            throw new NotImplementedException();
+            string name = arg1.Trim();
+            if (name.Length == 0 || HasInvalidChars(name) ||
+                Directory.Exists(GetEventPath(eventStart.ToString("yyyy"), eventStart.ToString("MMM"), EventPrefix(eventStart) + " " + name)))
+            {
+                return string.Empty;
+            }
+            return name;
+        }
+
+        /// <summary>
+        /// Names of the sub-folders of a folder; none when it does not exist.
+        /// </summary>
+        private static List<string> SubFolders(string aPath)
+        {
+            List<string> names = new List<string>();
+            if (Directory.Exists(aPath))
+            {
+                foreach (string folder in Directory.GetDirectories(aPath))
+                {
+                    names.Add(Path.GetFileName(folder));
+                }
+            }
+            return names;
+        }
+
+        /// <summary>
+        /// Day of the month in an event folder name such as "Sat7 Heat 1"; 0 when there is none.
+        /// </summary>
+        private static int DayOf(string aEventFolder)
+        {
+            string prefix = aEventFolder.Split(' ')[0];
+            int start = prefix.Length;
+            while (start > 0 && char.IsDigit(prefix[start - 1]))
+            {
+                start--;
+            }
+            int day;
+            return int.TryParse(prefix.Substring(start), out day) ? day : 0;
+        }
+
+        /// <summary>
+        /// Month number of a month folder name such as "Jun"; 13 for other names, which go last.
+        /// </summary>
+        private static int MonthOf(string aMonthFolder)
+        {
+            DateTime date;
+            return DateTime.TryParseExact(aMonthFolder, "MMM", CultureInfo.CurrentCulture, DateTimeStyles.None, out date) ? date.Month : 13;
         }
     }
 }

@@ -1,35 +1,30 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
-
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// None vs NoSplit vs FullTrack overlap; suspicious.
+    /// How a file's tracks are cut into loaded tracks. A GPX track may hold several segments:
+    /// BakedIn and SplitTracks load each segment as a track of its own, every other mode joins
+    /// the segments of a track into one. LoadedFile, SplitTracks and Grouped also tell the raw
+    /// track store how to file what it is given.
     /// </summary>
     public enum TrackSplitMode
     {
-        /// <summary>None</summary>
+        /// <summary>Each of the file's tracks whole.</summary>
         None,
-        /// <summary>SM_IgnoreBreaks</summary>
+        /// <summary>The same as None.</summary>
+        NoSplit = None,
+        /// <summary>Each of the file's tracks whole, for tracks of the library.</summary>
         SM_IgnoreBreaks,
-        /// <summary>FullTrack</summary>
+        /// <summary>Each of the file's tracks whole, for a raw track.</summary>
         FullTrack,
-        /// <summary>SplitTracks</summary>
+        /// <summary>Each segment of the file as a track of its own.</summary>
         SplitTracks,
-        /// <summary>BakedIn</summary>
+        /// <summary>Each segment of the file as a track of its own, as the file holds them.</summary>
         BakedIn,
-        /// <summary>LoadedFile</summary>
+        /// <summary>A track just loaded from a file.</summary>
         LoadedFile,
-        /// <summary>Grouped</summary>
+        /// <summary>A logger's download, holding all its sessions.</summary>
         Grouped,
-        /// <summary>NoSplit</summary>
-        NoSplit,
-        /// <summary>Natural</summary>
+        /// <summary>Each of the file's tracks whole, as stored.</summary>
         Natural,
     }
 }

@@ -1,30 +1,79 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
+using System.Globalization;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Boat/person being tracked: name, craft, colour, length, speed, ORC handicap values per course type (Get/Set Tcc/Tod/Plt/Pld...).
+    /// The boat or person a track belongs to: name, details, line colour, craft, length, expected
+    /// speed and handicap values per course type. ToString gives a one-line form that the string
+    /// constructor reads back.
     /// </summary>
     public class Trackee
     {
+        private const char Separator = '|';
+        private const int HandicapCount = 7; // Tcc, Tod, Plt, Pld, TccLow, TccMed, TccHigh
+        private static readonly double[] mHandicapDefaults = { 1.0, 0.0, 1.0, 0.0, 1.0, 1.0, 1.0 };
+        private Dictionary<int, double[]> mHandicaps = new Dictionary<int, double[]>();
+
         /// <summary>
-        /// Creates the Trackee.
+        /// Reads a trackee back from the form ToString gives; a plain name gives a white trackee
+        /// of that name.
         /// </summary>
         public Trackee(string toString)
+            : this("", "", "White")
         {
+            string[] parts = toString.Split(Separator);
+            Name = parts[0];
+            if (parts.Length < 9)
+                return;
+            Details = parts[1];
+            LineColor = parts[2];
+            CraftType = (Craft)int.Parse(parts[3], CultureInfo.InvariantCulture);
+            LengthMeter = double.Parse(parts[4], CultureInfo.InvariantCulture);
+            SpeedKmh = double.Parse(parts[5], CultureInfo.InvariantCulture);
+            OrcReference = parts[6];
+            StartOffsetSeconds = double.Parse(parts[7], CultureInfo.InvariantCulture);
+            foreach (string entry in parts[8].Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] values = entry.Split(' ');
+                double[] handicaps = new double[HandicapCount];
+                for (int i = 0; i < HandicapCount; i++)
+                    handicaps[i] = double.Parse(values[i + 1], CultureInfo.InvariantCulture);
+                mHandicaps[int.Parse(values[0], CultureInfo.InvariantCulture)] = handicaps;
+            }
         }
 
         /// <summary>
-        /// Creates the Trackee.
+        /// Creates a trackee with a name, details and a line colour name.
         /// </summary>
         public Trackee(string arg0, string arg1, string arg2)
         {
+            Name = arg0;
+            Details = arg1;
+            LineColor = arg2;
+            OrcReference = String.Empty;
+        }
+
+        /// <summary>
+        /// The one-line form: name, details, colour, craft, length, speed, ORC reference, start
+        /// offset and handicaps, separated by '|' (a character no trackee name may hold).
+        /// </summary>
+        public override string ToString()
+        {
+            List<string> handicaps = new List<string>();
+            foreach (KeyValuePair<int, double[]> pair in mHandicaps)
+            {
+                string entry = pair.Key.ToString(CultureInfo.InvariantCulture);
+                foreach (double val in pair.Value)
+                    entry += " " + val.ToString("R", CultureInfo.InvariantCulture);
+                handicaps.Add(entry);
+            }
+            return String.Join(Separator.ToString(), new string[] { Name, Details, LineColor,
+                ((int)CraftType).ToString(CultureInfo.InvariantCulture),
+                LengthMeter.ToString("R", CultureInfo.InvariantCulture),
+                SpeedKmh.ToString("R", CultureInfo.InvariantCulture), OrcReference,
+                StartOffsetSeconds.ToString("R", CultureInfo.InvariantCulture), String.Join(";", handicaps) });
         }
 
         /// <summary>
@@ -36,238 +85,278 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Colors.
+        /// Names of the colours offered for track lines.
         /// </summary>
-        public static string[] Colors { get; set; }
+        public static string[] Colors { get; } = { "Red", "Blue", "Yellow", "Lime", "Orange", "Magenta", "Cyan",
+            "White", "HotPink", "Gold", "DeepSkyBlue", "Violet", "SpringGreen", "Coral", "Khaki", "Chocolate" };
 
         /// <summary>
-        /// CraftType.
+        /// The kind of craft, which gives the boat shape drawn.
         /// </summary>
         public Trackee.Craft CraftType { get; set; }
 
         /// <summary>
-        /// Details.
+        /// Free text such as a sail number or class.
         /// </summary>
         public string Details { get; set; }
 
         /// <summary>
-        /// GetPld.
+        /// Performance line distance handicap for the course type.
         /// </summary>
         public double GetPld(EventData.CourseType cType)
         {
-            throw new NotImplementedException();
+            return GetHandicap(cType, 3);
         }
 
         /// <summary>
-        /// GetPlt.
+        /// Performance line time handicap for the course type.
         /// </summary>
         public double GetPlt(EventData.CourseType cType)
         {
-            throw new NotImplementedException();
+            return GetHandicap(cType, 2);
         }
 
         /// <summary>
-        /// GetTcc.
+        /// Time correction coefficient for the course type.
         /// </summary>
         public double GetTcc(EventData.CourseType cType)
         {
-            throw new NotImplementedException();
+            return GetHandicap(cType, 0);
         }
 
         /// <summary>
-        /// GetTccHigh.
+        /// Time correction coefficient in strong wind for the course type.
         /// </summary>
         public double GetTccHigh(EventData.CourseType cType)
         {
-            throw new NotImplementedException();
+            return GetHandicap(cType, 6);
         }
 
         /// <summary>
-        /// GetTccLow.
+        /// Time correction coefficient in light wind for the course type.
         /// </summary>
         public double GetTccLow(EventData.CourseType cType)
         {
-            throw new NotImplementedException();
+            return GetHandicap(cType, 4);
         }
 
         /// <summary>
-        /// GetTccMed.
+        /// Time correction coefficient in medium wind for the course type.
         /// </summary>
         public double GetTccMed(EventData.CourseType cType)
         {
-            throw new NotImplementedException();
+            return GetHandicap(cType, 5);
         }
 
         /// <summary>
-        /// GetTod.
+        /// Time on distance handicap (seconds per mile) for the course type.
         /// </summary>
         public double GetTod(EventData.CourseType cType)
         {
-            throw new NotImplementedException();
+            return GetHandicap(cType, 1);
         }
 
         /// <summary>
-        /// IsCompetitor.
+        /// True for a racing craft, false for marks and spectators.
         /// </summary>
-        public bool IsCompetitor { get; set; }
+        public bool IsCompetitor
+        {
+            get { return CraftType != Craft.Marker && CraftType != Craft.OrMarker && CraftType != Craft.Spectator; }
+        }
 
         /// <summary>
-        /// IsSpeedSet.
+        /// True when an expected speed is set.
         /// </summary>
-        public bool IsSpeedSet { get; set; }
+        public bool IsSpeedSet
+        {
+            get { return SpeedKmh > 0; }
+        }
 
         /// <summary>
-        /// LengthFeet.
+        /// Length in feet.
         /// </summary>
-        public double LengthFeet { get; set; }
+        public double LengthFeet
+        {
+            get { return LengthMeter / 0.3048; }
+            set { LengthMeter = value * 0.3048; }
+        }
 
         /// <summary>
-        /// LengthMeter.
+        /// Length in metres.
         /// </summary>
         public double LengthMeter { get; set; }
 
         /// <summary>
-        /// LineColor.
+        /// Name of the colour the track is drawn in.
         /// </summary>
         public string LineColor { get; set; }
 
         /// <summary>
-        /// Moniker.
+        /// The name shown for the trackee, or UnknownTrackee when it has none.
         /// </summary>
-        public string Moniker { get; set; }
+        public string Moniker
+        {
+            get { return String.IsNullOrEmpty(Name) ? UnknownTrackee : Name; }
+        }
 
         /// <summary>
-        /// Name.
+        /// Name of the boat or person.
         /// </summary>
         public string Name { get; set; }
 
         /// <summary>
-        /// OrcReference.
+        /// Reference of the boat's ORC certificate.
         /// </summary>
         public string OrcReference { get; set; }
 
         /// <summary>
-        /// SetLineColor.
+        /// Sets the line colour.
         /// </summary>
         public void SetLineColor(string aColor)
         {
-            throw new NotImplementedException();
+            LineColor = aColor;
         }
 
         /// <summary>
-        /// SetPld.
+        /// Sets the performance line distance handicap for the course type.
         /// </summary>
         public void SetPld(EventData.CourseType handicapCourseType, double val)
         {
-            throw new NotImplementedException();
+            SetHandicap(handicapCourseType, 3, val);
         }
 
         /// <summary>
-        /// SetPlt.
+        /// Sets the performance line time handicap for the course type.
         /// </summary>
         public void SetPlt(EventData.CourseType handicapCourseType, double val)
         {
-            throw new NotImplementedException();
+            SetHandicap(handicapCourseType, 2, val);
         }
 
         /// <summary>
-        /// SetTcc.
+        /// Sets the time correction coefficient for the course type.
         /// </summary>
         public void SetTcc(EventData.CourseType handicapCourseType, double val)
         {
-            throw new NotImplementedException();
+            SetHandicap(handicapCourseType, 0, val);
         }
 
         /// <summary>
-        /// SetTccHigh.
+        /// Sets the strong-wind time correction coefficient for the course type.
         /// </summary>
         public void SetTccHigh(EventData.CourseType handicapCourseType, double val)
         {
-            throw new NotImplementedException();
+            SetHandicap(handicapCourseType, 6, val);
         }
 
         /// <summary>
-        /// SetTccLow.
+        /// Sets the light-wind time correction coefficient for the course type.
         /// </summary>
         public void SetTccLow(EventData.CourseType handicapCourseType, double val)
         {
-            throw new NotImplementedException();
+            SetHandicap(handicapCourseType, 4, val);
         }
 
         /// <summary>
-        /// SetTccMed.
+        /// Sets the medium-wind time correction coefficient for the course type.
         /// </summary>
         public void SetTccMed(EventData.CourseType handicapCourseType, double val)
         {
-            throw new NotImplementedException();
+            SetHandicap(handicapCourseType, 5, val);
         }
 
         /// <summary>
-        /// SetTod.
+        /// Sets the time on distance handicap for the course type.
         /// </summary>
         public void SetTod(EventData.CourseType handicapCourseType, double val)
         {
-            throw new NotImplementedException();
+            SetHandicap(handicapCourseType, 1, val);
         }
 
         /// <summary>
-        /// SpeedKmh.
+        /// Expected speed in km/h, or 0 when not set.
         /// </summary>
         public double SpeedKmh { get; set; }
 
         /// <summary>
-        /// StartOffsetSeconds.
+        /// Seconds after the race start at which this trackee starts.
         /// </summary>
         public double StartOffsetSeconds { get; set; }
 
         /// <summary>
-        /// UnknownTrackee.
+        /// The name of a trackee nobody has named yet (lower case).
         /// </summary>
-        public static string UnknownTrackee { get; set; }
-
-        /// <summary>
-        /// Update.
-        /// </summary>
-        public void Update(string arg0, string arg1, string s, Trackee.Craft craftType)
+        public static string UnknownTrackee
         {
-            throw new NotImplementedException();
+            get { return "unknown"; }
         }
 
         /// <summary>
-        /// [Flags] (designer ORs values).
+        /// Sets name, details, line colour and craft.
+        /// </summary>
+        public void Update(string arg0, string arg1, string s, Trackee.Craft craftType)
+        {
+            Name = arg0;
+            Details = arg1;
+            LineColor = s;
+            CraftType = craftType;
+        }
+
+        private double GetHandicap(EventData.CourseType aType, int aIndex)
+        {
+            double[] handicaps;
+            return mHandicaps.TryGetValue((int)aType, out handicaps) ? handicaps[aIndex] : mHandicapDefaults[aIndex];
+        }
+
+        private void SetHandicap(EventData.CourseType aType, int aIndex, double aValue)
+        {
+            double[] handicaps;
+            if (!mHandicaps.TryGetValue((int)aType, out handicaps))
+            {
+                handicaps = (double[])mHandicapDefaults.Clone();
+                mHandicaps[(int)aType] = handicaps;
+            }
+            handicaps[aIndex] = aValue;
+        }
+
+        /// <summary>
+        /// Kind of craft, which gives the outline drawn. The sailing crafts come first, up to Cat
+        /// (BoatModel.IsYacht). Marker and OrMarker both name the track of a mark boat. The older
+        /// names that designer files combine (CRAFT_...) and SailingYachtOnly name the crafts they
+        /// mean, so that a combination of them is no craft of its own and shows as the default.
         /// </summary>
         public enum Craft
         {
-            /// <summary>CRAFT_BOAT_KEELBOAT</summary>
-            CRAFT_BOAT_KEELBOAT,
-            /// <summary>CRAFT_BOAT_DINGHY</summary>
-            CRAFT_BOAT_DINGHY,
-            /// <summary>CRAFT_NAV_MARK_BUOY_1</summary>
-            CRAFT_NAV_MARK_BUOY_1,
-            /// <summary>SailingYachtOnly</summary>
-            SailingYachtOnly,
-            /// <summary>SmallMono</summary>
-            SmallMono,
-            /// <summary>LargeMono</summary>
-            LargeMono,
-            /// <summary>Board</summary>
-            Board,
-            /// <summary>Cat</summary>
-            Cat,
-            /// <summary>MotorBoat</summary>
-            MotorBoat,
-            /// <summary>Vehicle</summary>
-            Vehicle,
-            /// <summary>Bike</summary>
-            Bike,
-            /// <summary>Marker</summary>
-            Marker,
-            /// <summary>Spectator</summary>
-            Spectator,
-            /// <summary>OrMarker</summary>
-            OrMarker,
-            /// <summary>Yawl</summary>
-            Yawl,
+            /// <summary>A small monohull (dinghy); the default.</summary>
+            SmallMono = 0,
+            /// <summary>A large monohull (keelboat).</summary>
+            LargeMono = 1,
+            /// <summary>A yawl.</summary>
+            Yawl = 2,
+            /// <summary>A sailboard.</summary>
+            Board = 3,
+            /// <summary>A catamaran.</summary>
+            Cat = 4,
+            /// <summary>A motor boat.</summary>
+            MotorBoat = 5,
+            /// <summary>A vehicle.</summary>
+            Vehicle = 6,
+            /// <summary>A bike.</summary>
+            Bike = 7,
+            /// <summary>A mark boat, whose track shows a mark.</summary>
+            Marker = 8,
+            /// <summary>A mark boat, as the plot names it.</summary>
+            OrMarker = Marker,
+            /// <summary>A spectator boat.</summary>
+            Spectator = 16,
+            /// <summary>A keelboat, as designer files name it.</summary>
+            CRAFT_BOAT_KEELBOAT = LargeMono,
+            /// <summary>A dinghy, as designer files name it.</summary>
+            CRAFT_BOAT_DINGHY = SmallMono,
+            /// <summary>A mark buoy, as designer files name it.</summary>
+            CRAFT_NAV_MARK_BUOY_1 = Marker,
+            /// <summary>A sailing yacht, as the Race Editor's designer names its default.</summary>
+            SailingYachtOnly = SmallMono,
         }
     }
 }

@@ -1,26 +1,32 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
+using System.Linq;
+using System.Xml.Linq;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Result DTO of WebOrcService (ORC certificate lookup).
+    /// Result of an ORC certificate lookup: how many certificates matched and the first of them.
     /// </summary>
     public class TrackeeOrcData
     {
         /// <summary>
-        /// Count.
+        /// Reads the service's answer, e.g. &lt;orc count="1"&gt;&lt;record RefNo="..." .../&gt;&lt;/orc&gt;.
         /// </summary>
-        public int Count { get; set; }
+        internal TrackeeOrcData(XElement aOrc)
+        {
+            Count = (int)aOrc.Attribute("count");
+            XElement first = aOrc.Elements("record").FirstOrDefault();
+            if (first != null) FirstRecord = new TrackeeOrcRecord(first);
+        }
 
         /// <summary>
-        /// FirstRecord.
+        /// Number of matching certificates.
         /// </summary>
-        public TrackeeOrcRecord FirstRecord { get; set; }
+        public int Count { get; }
+
+        /// <summary>
+        /// The first matching certificate; null when there is none.
+        /// </summary>
+        public TrackeeOrcRecord FirstRecord { get; }
     }
 }

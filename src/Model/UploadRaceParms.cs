@@ -1,53 +1,116 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
+using System.Xml.Serialization;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Parameters sent with a race upload.
+    /// How a race is published on the cloud service, kept with the event so that the race can be
+    /// published again: the client, name, comment, access, the race id the service gave (0 before
+    /// the first upload), the regatta and sequence number, whether the tracks are replaced, and
+    /// the state with its message. Every value has a setter so the event's storage can keep it.
     /// </summary>
     public class UploadRaceParms
     {
         /// <summary>
-        /// Creates the UploadRaceParms.
+        /// Creates empty parameters (for storage readers).
         /// </summary>
-        public UploadRaceParms(int clientId, string name, string arg2, bool arg3, bool arg4, int raceid, int rgid, int seq, bool replace, PublishState state, string message)
+        public UploadRaceParms()
         {
+            State = PublishState.Initial;
         }
 
         /// <summary>
-        /// Description.
+        /// Creates the parameters of one upload.
         /// </summary>
-        public string Description { get; set; }
+        public UploadRaceParms(int clientId, string name, string arg2, bool arg3, bool arg4, int raceid, int rgid, int seq, bool replace, PublishState state, string message)
+        {
+            ClientId = clientId;
+            Name = name;
+            Comment = arg2;
+            Locked = arg3;
+            Private = arg4;
+            RaceId = raceid;
+            Rgid = rgid;
+            Seq = seq;
+            Replace = replace;
+            State = state;
+            Message = message;
+        }
 
-        /// <summary>
-        /// Message.
-        /// </summary>
-        public string Message { get; set; }
+        /// <summary>Client id of the installation that published the race.</summary>
+        public int ClientId { get; set; }
 
-        /// <summary>
-        /// RaceId.
-        /// </summary>
+        /// <summary>Name of the race on the service.</summary>
+        public string Name { get; set; }
+
+        /// <summary>Comment shown with the race.</summary>
+        public string Comment { get; set; }
+
+        /// <summary>True when others may not add tracks to the race.</summary>
+        public bool Locked { get; set; }
+
+        /// <summary>True when only friends may see the race.</summary>
+        public bool Private { get; set; }
+
+        /// <summary>Id of the race on the service; 0 until the first upload has been answered.</summary>
         public int RaceId { get; set; }
 
-        /// <summary>
-        /// Rgid.
-        /// </summary>
+        /// <summary>Regatta of the race; 0 for the home page.</summary>
         public int Rgid { get; set; }
 
-        /// <summary>
-        /// State.
-        /// </summary>
+        /// <summary>Sequence number of the race in its regatta.</summary>
+        public int Seq { get; set; }
+
+        /// <summary>True when an upload with tracks replaces all tracks of the race.</summary>
+        public bool Replace { get; set; }
+
+        /// <summary>Message shown with the state, e.g. why the race is postponed.</summary>
+        public string Message { get; set; }
+
+        /// <summary>State of the race.</summary>
+        [XmlIgnore]
         public PublishState State { get; set; }
 
+        /// <summary>Name of the state, for storage.</summary>
+        public string StateKey
+        {
+            get { return State.Name; }
+            set { State = PublishState.FromName(value); }
+        }
+
         /// <summary>
-        /// StateName.
+        /// Readable text of the state.
         /// </summary>
-        public object StateName { get; set; }
+        public object StateName
+        {
+            get { return State.ToString(); }
+        }
+
+        /// <summary>
+        /// One line on where and how the race is published.
+        /// </summary>
+        public string Description
+        {
+            get
+            {
+                return "\"" + Name + "\" published " + (Rgid != 0 ? "to regatta " + Rgid + " as race " + Seq : "to the home page")
+                    + (RaceId != 0 ? " with id " + RaceId : "") + ", " + State + (Private ? ", friends only" : "")
+                    + (Locked ? ", locked" : "");
+            }
+        }
+
+        /// <summary>
+        /// The values as the query of an upload request.
+        /// </summary>
+        internal string Query
+        {
+            get
+            {
+                return "clientid=" + ClientId + "&name=" + Uri.EscapeDataString(Name ?? "") + "&comment=" + Uri.EscapeDataString(Comment ?? "")
+                    + "&locked=" + (Locked ? 1 : 0) + "&private=" + (Private ? 1 : 0) + "&raceid=" + RaceId + "&rgid=" + Rgid
+                    + "&seq=" + Seq + "&replace=" + (Replace ? 1 : 0) + "&state=" + State.Name
+                    + "&message=" + Uri.EscapeDataString(Message ?? "");
+            }
+        }
     }
 }

@@ -1,139 +1,492 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Linq;
+using System.Xml.Serialization;
 using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Singleton async client of the program's cloud service (HTTP): login/profile, upload/download tracks and races, regatta data, trackee schedules; completion via RequestCompleteEvent.
+    /// The program's client of its cloud service (HTTP). Every call queues one request and returns
+    /// its id at once; the request runs on a worker thread and its completion is raised through
+    /// RequestCompleteEvent on the thread that queued it (the window's thread), with a
+    /// WebCloudConnection that holds the id, kind, status, description and result. Tracks travel
+    /// as the program's CSV track files (ConvertCsv), inside a small XML envelope.
     /// </summary>
     public class WebCloudService
     {
-        /// <summary>
-        /// Cancel.
-        /// </summary>
-        public void Cancel(int id)
-        {
-            throw new NotImplementedException();
-        }
+        static WebCloudService sInstance;
+        static int sLastId;
+        readonly HashSet<int> mCancelled = new HashSet<int>();
 
         /// <summary>
-        /// GetDeviceTracks.
-        /// </summary>
-        public void GetDeviceTracks(TrackDataList trackDataList, string deviceId)
-        {
-            throw new NotImplementedException();
-        }
-
-        /// <summary>
-        /// GetMatchingRaces.
-        /// </summary>
-        public int GetMatchingRaces(IList<RawTrack> rawTracks)
-        {
-            throw new NotImplementedException();
-        }
-
-        /// <summary>
-        /// GetMyTracks.
-        /// </summary>
-        public int GetMyTracks(TrackDataList trackDataList, DateTime arg1, TimeSpan arg2)
-        {
-            throw new NotImplementedException();
-        }
-
-        /// <summary>
-        /// GetProfile.
-        /// </summary>
-        public int GetProfile()
-        {
-            throw new NotImplementedException();
-        }
-
-        /// <summary>
-        /// GetRegattaData.
-        /// </summary>
-        public int GetRegattaData(int arg0)
-        {
-            throw new NotImplementedException();
-        }
-
-        /// <summary>
-        /// GetTracks.
-        /// </summary>
-        public int GetTracks(TrackDataList tdList, DateTime start, TimeSpan finish, int xlatLon, int ylatLat, int zoomLevel)
-        {
-            throw new NotImplementedException();
-        }
-
-        /// <summary>
-        /// Instance.
+        /// The one service of the process.
         /// </summary>
         public static WebCloudService Instance()
         {
-            throw new NotImplementedException();
+            if (sInstance == null) sInstance = new WebCloudService();
+            return sInstance;
         }
 
         /// <summary>
-        /// LoadRace.
-        /// </summary>
-        public int LoadRace(TrackDataList tdList, int raceId, string raceName)
-        {
-            throw new NotImplementedException();
-        }
-
-        /// <summary>
-        /// Logout.
-        /// </summary>
-        public void Logout()
-        {
-            throw new NotImplementedException();
-        }
-
-        /// <summary>
-        /// Raised: RequestCompleteEvent.
+        /// Raised on the window's thread when a request has completed.
         /// </summary>
         public event WebCloudService.RequestComplete RequestCompleteEvent;
 
         /// <summary>
-        /// UploadRace.
-        /// </summary>
-        public int UploadRace(TrackDataList raceOnlyList, UploadRaceParms parms)
-        {
-            throw new NotImplementedException();
-        }
-
-        /// <summary>
-        /// UploadTrack.
-        /// </summary>
-        public int UploadTrack(RawTrack arg0, bool arg1, int[] arg2)
-        {
-            throw new NotImplementedException();
-        }
-
-        /// <summary>
-        /// UploadTrackeeSchedule.
-        /// </summary>
-        public int UploadTrackeeSchedule(int aRaceId, WebCloudService.UploadTrackeeScheduleAction aAction, string aJson)
-        {
-            throw new NotImplementedException();
-        }
-
-        /// <summary>
-        /// RequestComplete.
+        /// Signature of RequestCompleteEvent; aContext is the connection's Context.
         /// </summary>
         public delegate void RequestComplete(SelnoRa.Model.WebCloudConnection aWcc, object aContext);
 
         /// <summary>
-        /// UploadTrackeeScheduleAction.
+        /// What an uploaded competitor schedule does to the race's schedule, in the order the
+        /// upload dialog offers them.
         /// </summary>
         public enum UploadTrackeeScheduleAction
         {
-            /// <summary>Update</summary>
+            /// <summary>Update the trackers already scheduled.</summary>
             Update,
+            /// <summary>Add new trackers and update the others.</summary>
+            Add,
+            /// <summary>Replace the schedule with the list.</summary>
+            Replace,
         }
+
+        #region requests
+
+        /// <summary>
+        /// Drops the completion of a queued request: it is not raised.
+        /// </summary>
+        public void Cancel(int id)
+        {
+            mCancelled.Add(id);
+        }
+
+        /// <summary>
+        /// Completes a sign-in: takes the session cookie the sign-in page set ("session=..."),
+        /// marks the user signed in and fetches the profile and photo; completes as Login.
+        /// </summary>
+        internal int Login(string aSessionCookie)
+        {
+            Uri uri = new Uri(WebServer.CloudUrl);
+            foreach (string part in aSessionCookie.Split(';'))
+            {
+                string[] kv = part.Trim().Split(new[] { '=' }, 2);
+                if (kv.Length == 2) WebCloudConnection.Cookies.Add(uri, new Cookie(kv[0], kv[1], "/"));
+            }
+            WebServer.LoggedIn = true;
+            return Queue(WebServer.ServiceType.Login, "Sign in", null, FetchProfile, null);
+        }
+
+        /// <summary>
+        /// Signs out at once and tells the service; completes as Logout.
+        /// </summary>
+        public void Logout()
+        {
+            string cookie = WebCloudConnection.Cookies.GetCookieHeader(new Uri(WebServer.CloudUrl));
+            WebCloudConnection.Cookies = new CookieContainer();
+            WebServer.LoggedIn = false;
+            WebServer.Profile = new WebProfile();
+            Queue(WebServer.ServiceType.Logout, "Sign out", null, delegate(WebCloudConnection aWcc)
+            {
+                CookieContainer session = new CookieContainer();
+                if (cookie.Length > 0) session.SetCookies(new Uri(WebServer.CloudUrl), cookie.Replace("; ", ","));
+                aWcc.Run("service/logout", null, null, session);
+            }, null);
+        }
+
+        /// <summary>
+        /// Fetches the signed-in user's name and photo into WebServer.Profile; completes as Profile.
+        /// </summary>
+        public int GetProfile()
+        {
+            return Queue(WebServer.ServiceType.Profile, "Get profile", null, FetchProfile, null);
+        }
+
+        /// <summary>
+        /// Gets the signed-in user's tracks that overlap the time window into aTdList; completes
+        /// as Get with the filled list as context.
+        /// </summary>
+        public int GetMyTracks(TrackDataList trackDataList, DateTime arg1, TimeSpan arg2)
+        {
+            return Queue(WebServer.ServiceType.Get, "Get my tracks", trackDataList,
+                Get("service/tracks?mine=1&start=" + Iso(arg1) + "&span=" + (int)arg2.TotalSeconds),
+                delegate(WebCloudConnection aWcc) { AddTracks(trackDataList, XElement.Parse(aWcc.ResponseText)); });
+        }
+
+        /// <summary>
+        /// Gets the tracks the user may see (own and public) that overlap the time window and the
+        /// tiles xlatLon±zoomLevel, ylatLat±zoomLevel at WebServer.TileZoom into tdList; completes
+        /// as Get2 with the filled list as context.
+        /// </summary>
+        public int GetTracks(TrackDataList tdList, DateTime start, TimeSpan finish, int xlatLon, int ylatLat, int zoomLevel)
+        {
+            return Queue(WebServer.ServiceType.Get2, "Get tracks", tdList,
+                Get("service/tracks?start=" + Iso(start) + "&span=" + (int)finish.TotalSeconds + "&x=" + xlatLon
+                    + "&y=" + ylatLat + "&z=" + zoomLevel + "&zoom=" + WebServer.TileZoom),
+                delegate(WebCloudConnection aWcc) { AddTracks(tdList, XElement.Parse(aWcc.ResponseText)); });
+        }
+
+        /// <summary>
+        /// Adds all tracks of a tracking device to trackDataList; completes as DeviceTracks.
+        /// </summary>
+        public void GetDeviceTracks(TrackDataList trackDataList, string deviceId)
+        {
+            Queue(WebServer.ServiceType.DeviceTracks, "Get tracks of " + deviceId, trackDataList,
+                Get("service/device/" + Uri.EscapeDataString(deviceId) + "/tracks"),
+                delegate(WebCloudConnection aWcc)
+                {
+                    trackDataList.StopNotifications();
+                    AddTracks(trackDataList, XElement.Parse(aWcc.ResponseText));
+                    trackDataList.ResumeNotifications();
+                    trackDataList.AnalyseFull();
+                });
+        }
+
+        /// <summary>
+        /// Asks which races on the service the raw tracks fit in time; completes as RaceTrackList
+        /// with a MatchingRaces as context.
+        /// </summary>
+        public int GetMatchingRaces(IList<RawTrack> rawTracks)
+        {
+            List<string> lines = new List<string>();
+            foreach (RawTrack rt in rawTracks)
+            {
+                TrackData td = new ConvertCsv(rt.FilePath).ConvertToTrackData(TrackSplitMode.NoSplit);
+                Track t = td.CurrentTrack;
+                lines.Add(rt.Name + "|" + Iso(t[t.FirstIndex].utc) + "|" + Iso(t[t.LastIndex].utc));
+            }
+            string body = string.Join("\n", lines);
+            return Queue(WebServer.ServiceType.RaceTrackList, "Find matching races", null,
+                delegate(WebCloudConnection aWcc) { aWcc.Run("service/matchraces?zoom=" + WebServer.TileZoom, body, "text/plain"); },
+                delegate(WebCloudConnection aWcc) { aWcc.Context = Deserialize<MatchingRaces>(aWcc.ResponseText); });
+        }
+
+        /// <summary>
+        /// Sends a raw track, public or for friends only, into the given races. Completes as
+        /// UploadTrack (the same value as Send) with the raw track as context. Returns 0 when the
+        /// track file can't be read.
+        /// </summary>
+        public int UploadTrack(RawTrack arg0, bool arg1, int[] arg2)
+        {
+            TrackData td = new ConvertCsv(arg0.FilePath).ConvertToTrackData(TrackSplitMode.NoSplit);
+            if (td == null || td.CurrentTrack == null || td.CurrentTrack.Count == 0) return 0;
+            string path = "service/track?name=" + Uri.EscapeDataString(arg0.Name) + "&private=" + (arg1 ? 1 : 0)
+                + "&raceids=" + string.Join(",", arg2) + MetaQuery(td);
+            string csv = File.ReadAllText(arg0.FilePath);
+            return Queue(WebServer.ServiceType.UploadTrack, "Upload track " + arg0.Name, arg0,
+                delegate(WebCloudConnection aWcc) { aWcc.Run(path, csv, "text/csv"); }, null);
+        }
+
+        /// <summary>
+        /// Loads a race by id into tdList: its event and its tracks. Completes as LoadRace; the
+        /// context is the service's text when it has no such race, the list otherwise.
+        /// </summary>
+        public int LoadRace(TrackDataList tdList, int raceId, string raceName)
+        {
+            return Queue(WebServer.ServiceType.LoadRace, "View " + raceName, tdList, Get("service/race/" + raceId),
+                delegate(WebCloudConnection aWcc)
+                {
+                    if (!aWcc.ResponseText.StartsWith("<race"))
+                    {
+                        aWcc.Context = aWcc.ResponseText;
+                        return;
+                    }
+                    XElement race = XElement.Parse(aWcc.ResponseText);
+                    tdList.StopNotifications();
+                    tdList.Clear(0, "cloud race " + raceId);
+                    tdList.EventData = ReadEvent(race);
+                    AddTracks(tdList, race.Element("tracks"));
+                    tdList.ResumeNotifications();
+                    tdList.AnalyseFull();
+                });
+        }
+
+        /// <summary>
+        /// Publishes a race: its event and the tracks of the list (none for a list without tracks),
+        /// as a new race when parms.RaceId is 0, otherwise as an update. Completes as UploadRace
+        /// with the service's reply text, e.g. "Race saved (1234)", as context.
+        /// </summary>
+        public int UploadRace(TrackDataList raceOnlyList, UploadRaceParms parms)
+        {
+            EventData ed = raceOnlyList.EventData;
+            XElement race = new XElement("race", new XElement("event", EventText(raceOnlyList)));
+            XElement tracks = new XElement("tracks");
+            race.Add(tracks);
+            for (int i = 0; i < raceOnlyList.Count; i++)
+            {
+                tracks.Add(TrackElement(raceOnlyList[i]));
+            }
+            TrackBounds tb = ed.CourseBounds;
+            string path = "service/race?" + parms.Query + "&start=" + Iso(ed.StartTime) + "&span=" + (int)ed.Span.TotalSeconds
+                + (tb.IsEmpty ? "" : "&minlat=" + Num(tb.MinLat) + "&minlon=" + Num(tb.MinLon) + "&maxlat=" + Num(tb.MaxLat) + "&maxlon=" + Num(tb.MaxLon));
+            string body = race.ToString();
+            return Queue(WebServer.ServiceType.UploadRace, "Upload race " + parms.Name, null,
+                delegate(WebCloudConnection aWcc) { aWcc.Run(path, body, "text/xml"); },
+                delegate(WebCloudConnection aWcc) { aWcc.Context = aWcc.ResponseText; });
+        }
+
+        /// <summary>
+        /// Gets the signed-in user's regattas with their races (arg0 0 = all); completes as
+        /// GetRegattaData with a WebRegattaData as context.
+        /// </summary>
+        public int GetRegattaData(int arg0)
+        {
+            return Queue(WebServer.ServiceType.GetRegattaData, "Get regattas", null, Get("service/regattas?rgid=" + arg0),
+                delegate(WebCloudConnection aWcc) { aWcc.Context = Deserialize<WebRegattaData>(aWcc.ResponseText); });
+        }
+
+        /// <summary>
+        /// Uploads a competitor schedule (JSON) to a race; completes as UploadTrackeeSchedule.
+        /// </summary>
+        public int UploadTrackeeSchedule(int aRaceId, WebCloudService.UploadTrackeeScheduleAction aAction, string aJson)
+        {
+            return Queue(WebServer.ServiceType.UploadTrackeeSchedule, "Upload competitor schedule", null,
+                delegate(WebCloudConnection aWcc) { aWcc.Run("service/schedule?raceid=" + aRaceId + "&action=" + aAction, aJson, "application/json"); },
+                null);
+        }
+
+        /// <summary>
+        /// Lists the signed-in user's races on the service as (id, name) pairs; completes as
+        /// ScheduledRaces with the list as context.
+        /// </summary>
+        internal int GetScheduledRaces()
+        {
+            return Queue(WebServer.ServiceType.ScheduledRaces, "Get my races", null, Get("service/races?mine=1"),
+                delegate(WebCloudConnection aWcc)
+                {
+                    aWcc.Context = XElement.Parse(aWcc.ResponseText).Elements("race")
+                        .Select(r => new KeyValuePair<int, string>((int)r.Attribute("id"), (string)r.Attribute("name"))).ToList();
+                });
+        }
+
+        /// <summary>
+        /// Fetches the fixes received so far of the published race of tdList and puts them in its
+        /// tracks; the list's live status follows the race's start and state. Completes as
+        /// LiveUpdate.
+        /// </summary>
+        internal int GetLiveUpdate(TrackDataList tdList)
+        {
+            int raceId = tdList.EventData.UploadParms.RaceId;
+            return Queue(WebServer.ServiceType.LiveUpdate, "Live update", tdList, Get("service/race/" + raceId + "/live"),
+                delegate(WebCloudConnection aWcc)
+                {
+                    XElement race = XElement.Parse(aWcc.ResponseText);
+                    DateTime start = ParseIso((string)race.Attribute("start"));
+                    string state = (string)race.Attribute("state");
+                    tdList.EventData.UploadParms.State = PublishState.FromName(state);
+                    tdList.EventData.UploadParms.Message = (string)race.Attribute("message");
+                    Dictionary<string, int> byName = new Dictionary<string, int>();
+                    for (int i = 0; i < tdList.Count; i++) byName[tdList[i].Trackee.Name] = i;
+                    tdList.StopNotifications();
+                    foreach (XElement e in race.Element("tracks").Elements("track"))
+                    {
+                        TrackData td = TrackOf(e);
+                        int at;
+                        if (td == null) continue;
+                        if (byName.TryGetValue(td.Trackee.Name, out at))
+                        {
+                            td.Trackee = tdList[at].Trackee;
+                            tdList[at] = td;
+                        }
+                        else
+                        {
+                            tdList.Add(td);
+                        }
+                    }
+                    tdList.ResumeNotifications();
+                    tdList.AnalyseFull();
+                    if (state == PublishState.Postponed.Name || DateTime.UtcNow < start)
+                        tdList.Status = TrackDataList.LiveStatus.NotStarted;
+                    else if (DateTime.UtcNow < start + tdList.EventData.Span)
+                        tdList.Status = TrackDataList.LiveStatus.Live;
+                    else
+                        tdList.Status = TrackDataList.LiveStatus.Replay;
+                });
+        }
+
+        #endregion
+
+        #region engine
+
+        /// <summary>
+        /// Runs aWork for the connection on a worker thread, then raises the completion on the
+        /// calling thread's synchronisation context. aDone, if given, runs first on that thread
+        /// to turn a 200 answer into the result. Returns the connection's id.
+        /// </summary>
+        internal int Queue(WebServer.ServiceType aType, string aDescription, object aContext, Action<WebCloudConnection> aWork, Action<WebCloudConnection> aDone)
+        {
+            WebCloudConnection wcc = new WebCloudConnection(Interlocked.Increment(ref sLastId), aType, aDescription, aContext);
+            RunInBackground(delegate { aWork(wcc); }, delegate { Complete(wcc, aDone); });
+            return wcc.Id;
+        }
+
+        /// <summary>
+        /// Runs aWork on a worker thread and then aDone on the calling thread (the window's
+        /// thread, whose message loop runs it).
+        /// </summary>
+        internal static void RunInBackground(Action aWork, Action aDone)
+        {
+            SynchronizationContext ctx = SynchronizationContext.Current ?? new WindowsFormsSynchronizationContext();
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                aWork();
+                ctx.Post(delegate { aDone(); }, null);
+            });
+        }
+
+        void Complete(WebCloudConnection aWcc, Action<WebCloudConnection> aDone)
+        {
+            if (mCancelled.Remove(aWcc.Id)) return;
+            if (aWcc.StatusCode == HttpStatusCode.OK && aDone != null)
+            {
+                try
+                {
+                    aDone(aWcc);
+                }
+                catch (Exception ex)
+                {
+                    // An answer that can't be read counts as a failed request.
+                    aWcc.StatusCode = HttpStatusCode.InternalServerError;
+                    aWcc.StatusDescription = ex.Message;
+                }
+            }
+            if (RequestCompleteEvent != null) RequestCompleteEvent(aWcc, aWcc.Context);
+        }
+
+        static Action<WebCloudConnection> Get(string aPath)
+        {
+            return delegate(WebCloudConnection aWcc) { aWcc.Run(aPath, null); };
+        }
+
+        /// <summary>
+        /// Reads the profile and its photo into WebServer.Profile (on the worker thread).
+        /// </summary>
+        static void FetchProfile(WebCloudConnection aWcc)
+        {
+            aWcc.Run("service/profile", null);
+            if (aWcc.StatusCode != HttpStatusCode.OK) return;
+            XElement profile = XElement.Parse(aWcc.ResponseText);
+            WebProfile wp = new WebProfile { UserName = (string)profile.Element("username") };
+            WebCloudConnection photo = new WebCloudConnection(0, aWcc.ServiceType, "Get photo", null);
+            photo.Run((string)profile.Element("photo"), null);
+            if (photo.StatusCode == HttpStatusCode.OK)
+            {
+                wp.Photo = new Bitmap(new MemoryStream(photo.ResponseBytes));
+            }
+            WebServer.Profile = wp;
+        }
+
+        #endregion
+
+        #region payloads
+
+        static string Iso(DateTime aUtc)
+        {
+            return aUtc.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", CultureInfo.InvariantCulture);
+        }
+
+        static DateTime ParseIso(string aText)
+        {
+            return DateTime.ParseExact(aText.Substring(0, 19), "yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
+        }
+
+        static string Num(double aValue)
+        {
+            return aValue.ToString("R", CultureInfo.InvariantCulture);
+        }
+
+        static T Deserialize<T>(string aXml)
+        {
+            return (T)new XmlSerializer(typeof(T)).Deserialize(new StringReader(aXml));
+        }
+
+        /// <summary>
+        /// Time window and bounds of a track as query parameters.
+        /// </summary>
+        static string MetaQuery(TrackData aTd)
+        {
+            Track t = aTd.CurrentTrack;
+            TrackBounds tb = t.GetTrackBounds();
+            return "&start=" + Iso(t[t.FirstIndex].utc) + "&end=" + Iso(t[t.LastIndex].utc) + "&minlat=" + Num(tb.MinLat)
+                + "&minlon=" + Num(tb.MinLon) + "&maxlat=" + Num(tb.MaxLat) + "&maxlon=" + Num(tb.MaxLon);
+        }
+
+        /// <summary>
+        /// A track as an envelope element: its name, window and bounds as attributes, its CSV
+        /// track file as text.
+        /// </summary>
+        static XElement TrackElement(TrackData aTd)
+        {
+            string file = Path.Combine(TempFolder(), Guid.NewGuid().ToString("N") + ".csv");
+            new ConvertCsv(file).ConvertFromTrackData(aTd);
+            XElement e = new XElement("track", new XAttribute("name", aTd.Trackee.Name), File.ReadAllText(file));
+            foreach (string pair in MetaQuery(aTd).Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] kv = pair.Split('=');
+                e.SetAttributeValue(kv[0], kv[1]);
+            }
+            File.Delete(file);
+            return e;
+        }
+
+        /// <summary>
+        /// The track of an envelope element, read by ConvertCsv and named as sent; null when it
+        /// holds no fixes.
+        /// </summary>
+        static TrackData TrackOf(XElement aTrack)
+        {
+            string file = Path.Combine(TempFolder(), Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(file, aTrack.Value);
+            TrackData td = new ConvertCsv(file).ConvertToTrackData(TrackSplitMode.NoSplit);
+            if (td == null || td.CurrentTrack == null || td.CurrentTrack.Count == 0) return null;
+            td.Trackee.Name = (string)aTrack.Attribute("name");
+            return td;
+        }
+
+        static void AddTracks(TrackDataList aTdList, XElement aTracks)
+        {
+            foreach (XElement e in aTracks.Elements("track"))
+            {
+                TrackData td = TrackOf(e);
+                if (td != null) aTdList.Add(td);
+            }
+        }
+
+        /// <summary>
+        /// Folder for the CSV files of tracks on their way to and from the service.
+        /// </summary>
+        static string TempFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "SelnoRaCloud");
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>
+        /// The event of a race list as the text the library keeps it in.
+        /// </summary>
+        static string EventText(TrackDataList aTdList)
+        {
+            throw new NotImplementedException();
+        }
+
+        /// <summary>
+        /// The event of a race envelope, read as the library reads it, with the publish
+        /// parameters the service holds.
+        /// </summary>
+        static EventData ReadEvent(XElement aRace)
+        {
+            throw new NotImplementedException();
+        }
+
+        #endregion
     }
 }

@@ -1,36 +1,42 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
+using System.Net;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Singleton client: tracker-device subscriptions (CountTrackersScheduled).
+    /// Asks the cloud service about the tracking devices scheduled for a published race.
     /// </summary>
     public class WebDeviceService
     {
-        /// <summary>
-        /// CountTrackersScheduled.
-        /// </summary>
-        public void CountTrackersScheduled(int raceId)
-        {
-            throw new NotImplementedException();
-        }
+        static WebDeviceService sInstance;
 
         /// <summary>
-        /// Instance.
+        /// The one device service of the process.
         /// </summary>
         public static WebDeviceService Instance()
         {
-            throw new NotImplementedException();
+            if (sInstance == null) sInstance = new WebDeviceService();
+            return sInstance;
         }
 
         /// <summary>
-        /// Raised: RequestCompleteEvent.
+        /// Counts the trackers scheduled for a race; completes as CountSubscribers with the count
+        /// (an int) as context, or null when the service could not answer.
+        /// </summary>
+        public void CountTrackersScheduled(int raceId)
+        {
+            WebCloudConnection wcc = new WebCloudConnection(0, WebServer.ServiceType.CountSubscribers, "Count trackers", null);
+            WebCloudService.RunInBackground(delegate { wcc.Run("service/schedule/count/" + raceId, null); },
+                delegate
+                {
+                    int count;
+                    if (wcc.StatusCode == HttpStatusCode.OK && int.TryParse(wcc.ResponseText, out count)) wcc.Context = count;
+                    if (RequestCompleteEvent != null) RequestCompleteEvent(wcc, wcc.Context);
+                });
+        }
+
+        /// <summary>
+        /// Raised on the window's thread when a count has completed.
         /// </summary>
         public event Action<WebCloudConnection, object> RequestCompleteEvent;
     }

@@ -1,35 +1,41 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
+using System.Net;
+using System.Xml.Linq;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// ORC handicap certificate lookup by reference number (web call).
+    /// Looks up ORC handicap certificates on the cloud service by reference number.
     /// </summary>
     public class WebOrcService
     {
         /// <summary>
-        /// Creates the WebOrcService.
+        /// Creates the lookup.
         /// </summary>
         public WebOrcService()
         {
         }
 
         /// <summary>
-        /// GetDataByRefNumber.
+        /// Looks up a certificate; completes as OrcByRefNumber with a TrackeeOrcData, or with the
+        /// reason as a string when the service could not answer.
         /// </summary>
         public void GetDataByRefNumber(string reference)
         {
-            throw new NotImplementedException();
+            WebCloudConnection wcc = new WebCloudConnection(0, WebServer.ServiceType.OrcByRefNumber, "ORC lookup " + reference, null);
+            WebCloudService.RunInBackground(delegate { wcc.Run("service/orc?ref=" + Uri.EscapeDataString(reference), null); },
+                delegate
+                {
+                    if (wcc.StatusCode == HttpStatusCode.OK)
+                        wcc.Context = new TrackeeOrcData(XElement.Parse(wcc.ResponseText));
+                    else
+                        wcc.Context = wcc.StatusDescription;
+                    if (RequestCompleteEvent != null) RequestCompleteEvent(wcc, wcc.Context);
+                });
         }
 
         /// <summary>
-        /// Raised: RequestCompleteEvent.
+        /// Raised on the window's thread when a lookup has completed.
         /// </summary>
         public event Action<WebCloudConnection, object> RequestCompleteEvent;
     }

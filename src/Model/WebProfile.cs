@@ -1,26 +1,21 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// WebProfile.
+    /// Profile of the signed-in cloud user: the user name (empty until fetched) and the photo.
     /// </summary>
     public class WebProfile
     {
         /// <summary>
-        /// Photo.
+        /// The user's photo; null when there is none.
         /// </summary>
         public Image Photo { get; set; }
 
         /// <summary>
-        /// UserName.
+        /// The user name; empty until the profile has been fetched.
         /// </summary>
-        public string UserName { get; set; }
+        public string UserName { get; set; } = string.Empty;
     }
 }

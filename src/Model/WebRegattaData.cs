@@ -1,73 +1,69 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// JSON DTO (lower-case field names) with nested RegattaInfo/RaceMeta/RegattaMeta.
+    /// Answer of the cloud service with the signed-in user's regattas and their races.
     /// </summary>
     public class WebRegattaData
     {
         /// <summary>
-        /// regattas.
+        /// The regattas.
         /// </summary>
         public WebRegattaData.RegattaInfo[] regattas { get; set; }
 
         /// <summary>
-        /// RaceMeta.
+        /// A race of a regatta.
         /// </summary>
         public class RaceMeta
         {
-            /// <summary>
-            /// name.
-            /// </summary>
+            /// <summary>Name of the race.</summary>
             public string name { get; set; }
 
-            /// <summary>
-            /// raceid.
-            /// </summary>
+            /// <summary>Id of the race on the service.</summary>
             public int raceid { get; set; }
 
-            /// <summary>
-            /// seq.
-            /// </summary>
+            /// <summary>Sequence number of the race in its regatta.</summary>
             public int seq { get; set; }
+
+            /// <summary>
+            /// The race's name, as lists show it.
+            /// </summary>
+            public override string ToString()
+            {
+                return name;
+            }
         }
 
         /// <summary>
-        /// RegattaInfo.
+        /// A regatta with its races (an empty array when it has none).
         /// </summary>
         public class RegattaInfo
         {
-            /// <summary>
-            /// races.
-            /// </summary>
-            public WebRegattaData.RaceMeta[] races { get; set; }
+            /// <summary>The races of the regatta.</summary>
+            public WebRegattaData.RaceMeta[] races { get; set; } = new WebRegattaData.RaceMeta[0];
+
+            /// <summary>Id and name of the regatta.</summary>
+            public WebRegattaData.RegattaMeta rgmeta { get; set; }
 
             /// <summary>
-            /// rgmeta.
+            /// The regatta's name, as lists show it.
             /// </summary>
-            public WebRegattaData.RegattaMeta rgmeta { get; set; }
+            public override string ToString()
+            {
+                return rgmeta.name;
+            }
         }
 
         /// <summary>
-        /// Type name invented; only .name and .rgid are used on RegattaInfo.rgmeta.
+        /// Id and name of a regatta.
         /// </summary>
         public class RegattaMeta
         {
-            /// <summary>
-            /// name.
-            /// </summary>
+            /// <summary>Name of the regatta.</summary>
             public string name { get; set; }
 
-            /// <summary>
-            /// rgid.
-            /// </summary>
+            /// <summary>Id of the regatta on the service.</summary>
             public int rgid { get; set; }
         }
     }

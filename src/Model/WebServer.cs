@@ -1,52 +1,53 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
+using System.Configuration;
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("SelnoRa.Tests")]
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Static cloud-session state: CloudUrl, LoggedIn, Profile, TileZoom; ServiceType enum tags requests.
+    /// Static state of the cloud session: the service address, whether the user is signed in, the
+    /// signed-in user's profile and the tile zoom the service uses for areas. ServiceType tags each
+    /// request so that the listeners of the shared completion event can tell them apart.
     /// </summary>
     public static class WebServer
     {
         /// <summary>
-        /// CloudUrl.
+        /// Base address of the cloud service, ending with a slash. It is read from the
+        /// "WebServer.CloudUrl" setting of App.config.
         /// </summary>
-        public static string CloudUrl { get; set; }
+        public static string CloudUrl { get; set; } = ConfigurationManager.AppSettings["WebServer.CloudUrl"];
 
         /// <summary>
-        /// LoggedIn.
+        /// True while a session cookie from a sign-in is held.
         /// </summary>
         public static bool LoggedIn { get; set; }
 
         /// <summary>
-        /// Profile.
+        /// Profile of the signed-in user; an empty user name means it has not been fetched.
         /// </summary>
-        public static WebProfile Profile { get; set; }
+        public static WebProfile Profile { get; set; } = new WebProfile();
 
         /// <summary>
-        /// TileZoom.
+        /// Zoom level of the slippy-map tiles in which the service gives and takes areas.
         /// </summary>
-        public static int TileZoom { get; set; }
+        public static int TileZoom { get; set; } = 14;
 
         /// <summary>
-        /// ServiceType.
+        /// Kind of a cloud request, given back in its completion.
         /// </summary>
         public enum ServiceType
         {
             /// <summary>UploadTrackeeSchedule</summary>
             UploadTrackeeSchedule,
-            /// <summary>Send</summary>
+            /// <summary>A raw track sent to the service.</summary>
             Send,
-            /// <summary>Get</summary>
+            /// <summary>My tracks in a time window.</summary>
             Get,
-            /// <summary>Get2</summary>
+            /// <summary>Tracks in a time window and area.</summary>
             Get2,
-            /// <summary>Login</summary>
+            /// <summary>Sign-in, completed when the profile and photo are in.</summary>
             Login,
             /// <summary>OrcByRefNumber</summary>
             OrcByRefNumber,
@@ -60,8 +61,18 @@ namespace SelnoRa.Model
             UploadRace,
             /// <summary>RaceTrackList</summary>
             RaceTrackList,
-            /// <summary>UploadTrack</summary>
-            UploadTrack,
+            /// <summary>A race by id.</summary>
+            LoadRace,
+            /// <summary>The tracks of a device.</summary>
+            DeviceTracks,
+            /// <summary>Sign-out.</summary>
+            Logout,
+            /// <summary>The races that take a competitor schedule.</summary>
+            ScheduledRaces,
+            /// <summary>New fixes of a live race.</summary>
+            LiveUpdate,
+            /// <summary>The same request as Send: the wizard and the track list wait for it under either name.</summary>
+            UploadTrack = Send,
         }
     }
 }

@@ -1,79 +1,116 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// Wind time series for an event.
+    /// The wind of an event: the race's wind speed and a list of wind readings, each kept as its
+    /// time after the event's start.
     /// </summary>
     public class WindData
     {
+        private EventData mEventData;
+        private List<WindEntry> mEntries = new List<WindEntry>();
+
         /// <summary>
-        /// ClearWindEntry.
+        /// Creates the empty wind of aEventData, whose start time the readings are measured from.
+        /// </summary>
+        public WindData(EventData aEventData)
+        {
+            mEventData = aEventData;
+            SpeedKmh = -1;
+        }
+
+        /// <summary>
+        /// Removes the reading at index (in the order of ListWindEntries).
         /// </summary>
         public void ClearWindEntry(int index)
         {
-            throw new NotImplementedException();
+            mEntries.RemoveAt(index);
         }
 
         /// <summary>
-        /// EmptyWindEntry.
+        /// A new reading with no bearing and no speed (both -1).
         /// </summary>
-        public static WindData.WindEntry EmptyWindEntry { get; set; }
+        public static WindData.WindEntry EmptyWindEntry
+        {
+            get { return new WindEntry(TimeSpan.Zero, -1, -1); }
+        }
 
         /// <summary>
-        /// ListWindEntries.
+        /// The readings in time order.
         /// </summary>
         public IList<WindData.WindEntry> ListWindEntries()
         {
-            throw new NotImplementedException();
+            return mEntries.AsReadOnly();
         }
 
         /// <summary>
-        /// SetWind.
+        /// Sets the wind at utc (bearing in degrees the wind comes from, speed in km/h or -1); a
+        /// reading at the same time is replaced.
         /// </summary>
         public void SetWind(DateTime utc, int bearing, int kmh)
         {
-            throw new NotImplementedException();
+            TimeSpan offset = utc.ToLocalTime() - mEventData.StartLocalTime;
+            int index = mEntries.FindIndex(e => e.TimeOffset >= offset);
+            if (index < 0)
+                mEntries.Add(new WindEntry(offset, bearing, kmh));
+            else if (mEntries[index].TimeOffset == offset)
+                mEntries[index] = new WindEntry(offset, bearing, kmh);
+            else
+                mEntries.Insert(index, new WindEntry(offset, bearing, kmh));
         }
 
         /// <summary>
-        /// SpeedKmh.
+        /// The race's wind speed in km/h, or -1 when not set.
         /// </summary>
         public double SpeedKmh { get; set; }
 
         /// <summary>
-        /// WindEntry.
+        /// One wind reading.
         /// </summary>
         public class WindEntry
         {
             /// <summary>
-            /// Bearing.
+            /// Creates a reading aTimeOffset after the event's start.
+            /// </summary>
+            public WindEntry(TimeSpan aTimeOffset, int aBearing, int aSpeedKmh)
+            {
+                TimeOffset = aTimeOffset;
+                Bearing = aBearing;
+                SpeedKmh = aSpeedKmh;
+            }
+
+            /// <summary>
+            /// Degrees the wind comes from, or -1 when unknown.
             /// </summary>
             public int Bearing { get; set; }
 
             /// <summary>
-            /// Clone.
+            /// A copy of the reading.
             /// </summary>
             public WindData.WindEntry Clone()
             {
-                throw new NotImplementedException();
+                return new WindEntry(TimeOffset, Bearing, SpeedKmh);
             }
 
             /// <summary>
-            /// SpeedKmh.
+            /// Speed in km/h, or -1 when unknown.
             /// </summary>
             public int SpeedKmh { get; set; }
 
             /// <summary>
-            /// TimeOffset.
+            /// Time of the reading after the event's start.
             /// </summary>
-            public TimeSpan TimeOffset { get; set; }
+            public TimeSpan TimeOffset { get; private set; }
+
+            /// <summary>
+            /// The bearing, as the wind box shows it.
+            /// </summary>
+            public override string ToString()
+            {
+                return Bearing.ToString();
+            }
         }
     }
 }

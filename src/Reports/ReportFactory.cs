@@ -1,24 +1,101 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
 using SelnoRa.Framework;
 using SelnoRa.Model;
 
 namespace SelnoRa.Reports
 {
     /// <summary>
-    /// ReportFactory.
+    /// Builds the reports of a race or rally as ReportWriter tables.
     /// </summary>
     public static class ReportFactory
     {
         /// <summary>
-        /// CreateRallyReporter.
+        /// The start list of a rally's schedule: boat, skipper, GPS name, speed and start time.
         /// </summary>
-        public static ReportWriter CreateRallyReporter(EventData eventData, string arg1)
+        public static ReportWriter CreateRallyReporter(EventData eventData, string aTitle)
         {
-            throw new NotImplementedException();
+            ReportWriter lWriter = new ReportWriter(eventData.FullNameContext + " " + aTitle,
+                new string[] { "Boat", "Skipper", "GPS Name", "Speed (kn)", "Start" });
+            RallySchedule lSchedule = eventData.RallySchedule;
+            for (int i = 0; lSchedule != null && i < lSchedule.Count; i++)
+            {
+                RallySchedule.BoatData lBoat = lSchedule[i];
+                lWriter.AddRow(lBoat.BoatName, lBoat.SkipperName, lBoat.GpsBoatName, lBoat.SpeedKnots.ToString("F1"),
+                    (eventData.StartLocalTime + TimeSpan.FromSeconds(lBoat.StartOffset)).ToString("HH:mm:ss"));
+            }
+            return lWriter;
+        }
+
+        /// <summary>
+        /// The results of the loaded race, from each boat's whole track: place, boat, details,
+        /// elapsed time at the finish (of the track without a course; "DNF" and the distance
+        /// left when it did not finish),
+        /// corrected time, distance sailed, mean speed and the time of each leg. Finishers come
+        /// first by corrected time, then the others by distance left.
+        /// </summary>
+        public static ReportWriter CreateRaceReporter(TrackDataList aTrackDataList)
+        {
+            EventData lEventData = aTrackDataList.EventData;
+            int lLegs = aTrackDataList.CourseTargets().Count;
+            List<string> lColumns = new List<string>(new string[] { "Place", "Boat", "Details", "Elapsed", "Corrected",
+                "Distance (" + Settings.DefaultLengthUnitsName + ")", "Speed (" + Settings.DefaultSpeedUnitsName + ")" });
+            for (int k = 1; k <= lLegs; k++)
+            {
+                lColumns.Add("Leg " + k);
+            }
+            string lTitle = lEventData == null ? "Tracks" : lEventData.FullNameContext;
+            ReportWriter lWriter = new ReportWriter(lTitle + " Results", lColumns.ToArray());
+
+            List<KeyValuePair<double, string[]>> lRows = new List<KeyValuePair<double, string[]>>();
+            for (int i = 0; i < aTrackDataList.Count; i++)
+            {
+                TrackData lTrackData = aTrackDataList[i];
+                Track lTrack = lTrackData.CurrentTrack;
+                if (lTrack == null || !lTrackData.Trackee.IsCompetitor)
+                {
+                    continue;
+                }
+                bool lFinished = lLegs > 0 && lTrack.Legs.Count == lLegs + 1;
+                int lEnd = lFinished ? lTrack.Legs[lLegs] : lTrack.LastIndex;
+                LogTotals lCourse = lTrack[lEnd].GetTotals(LogRecord.Total.COURSE);
+                string[] lCells = new string[lColumns.Count];
+                lCells[1] = lTrackData.Trackee.Name;
+                lCells[2] = lTrackData.Trackee.Details ?? "";
+                lCells[5] = lCourse == null ? "" : TtUtils.LocalizedDistance(lCourse.Distance).ToString("F0");
+                lCells[6] = lCourse == null ? "" : TtUtils.LocalizedSpeed(lCourse.SpeedKmh).ToString("F2");
+                double lOrder;
+                if (lFinished || lLegs == 0)
+                {
+                    double lTcc = lEventData == null ? 1.0 : lTrackData.Trackee.GetTcc(lEventData.HandicapCourseType);
+                    lCells[3] = DateUtils.ShortStringFromInterval(lCourse.Time, true);
+                    lCells[4] = DateUtils.ShortStringFromInterval(TimeSpan.FromSeconds(lCourse.Time.TotalSeconds * lTcc), true);
+                    lOrder = lCourse.Time.TotalSeconds * lTcc - 1e9;
+                }
+                else
+                {
+                    double lLeft = lTrack[lEnd].DistanceToFinish;
+                    lCells[3] = "DNF (" + TtUtils.LocalizedDistance(lLeft).ToString("F0") + " " + Settings.DefaultLengthUnitsName + " left)";
+                    lCells[4] = "";
+                    lOrder = lLeft;
+                }
+                for (int k = 1; k <= lLegs; k++)
+                {
+                    lCells[6 + k] = k < lTrack.Legs.Count
+                        ? DateUtils.ShortStringFromInterval(lTrack[lTrack.Legs[k]].GetTotals(LogRecord.Total.LEG).Time, true) : "";
+                }
+                lRows.Add(new KeyValuePair<double, string[]>(lOrder, lCells));
+            }
+            lRows.Sort(delegate(KeyValuePair<double, string[]> aLeft, KeyValuePair<double, string[]> aRight)
+            {
+                return aLeft.Key.CompareTo(aRight.Key);
+            });
+            for (int i = 0; i < lRows.Count; i++)
+            {
+                lRows[i].Value[0] = (i + 1).ToString();
+                lWriter.AddRow(lRows[i].Value);
+            }
+            return lWriter;
         }
     }
 }

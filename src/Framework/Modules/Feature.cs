@@ -1,29 +1,25 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Framework.Modules
 {
     /// <summary>
-    /// Licensing feature ids; SelnoRa.Framework.Modules is a namespace (7 files import it).
+    /// The features a tab page belongs to (TabPageBase.Feature). The callers write Rally and
+    /// History in another style than the others; they name features of their own and no other
+    /// spelling of them exists, so each is one value.
     /// </summary>
     public enum Feature
     {
-        /// <summary>REVIEW_RACES</summary>
+        /// <summary>Reviewing races from the library.</summary>
         REVIEW_RACES,
-        /// <summary>PUBLISH_RACE</summary>
+        /// <summary>Publishing races.</summary>
         PUBLISH_RACE,
-        /// <summary>RETRIEVE_RACE</summary>
+        /// <summary>Retrieving races.</summary>
         RETRIEVE_RACE,
-        /// <summary>CONTENT</summary>
+        /// <summary>Content analysis (charts).</summary>
         CONTENT,
-        /// <summary>Rally</summary>
+        /// <summary>Navigation rally.</summary>
         Rally,
-        /// <summary>History</summary>
+        /// <summary>Tack history.</summary>
         History,
     }
 }

@@ -1,29 +1,61 @@
-using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Model.Chart
 {
     /// <summary>
-    /// SelectionData(TrackDataList, ChartType) builds the combo entries.
+    /// An entry of a Charts tab combo: a chart type with the name shown for it.
     /// </summary>
     public class ChartSelection
     {
-        /// <summary>
-        /// ChartType.
-        /// </summary>
-        public ChartType ChartType { get; set; }
+        private string mName;
 
         /// <summary>
-        /// SelectionData.
+        /// Creates the entry of aChartType shown as aName.
         /// </summary>
-        public static object[] SelectionData(TrackDataList trackDataList, ChartType speed)
+        public ChartSelection(ChartType aChartType, string aName)
         {
-            throw new NotImplementedException();
+            ChartType = aChartType;
+            mName = aName;
+        }
+
+        /// <summary>
+        /// The chart type.
+        /// </summary>
+        public ChartType ChartType { get; private set; }
+
+        /// <summary>
+        /// The name shown in the combo.
+        /// </summary>
+        public override string ToString()
+        {
+            return mName;
+        }
+
+        /// <summary>
+        /// The entries a combo offers beside a chart of type aOther: every chart type that the
+        /// loaded tracks can give except aOther (None is always offered). The distance charts
+        /// need an event with a course.
+        /// </summary>
+        public static object[] SelectionData(TrackDataList trackDataList, ChartType aOther)
+        {
+            List<object> lEntries = new List<object>();
+            lEntries.Add(new ChartSelection(ChartType.Empty, "None"));
+            if (aOther != ChartType.Speed)
+            {
+                lEntries.Add(new ChartSelection(ChartType.Speed, "Speed"));
+            }
+            if (trackDataList.IsRaceEvent)
+            {
+                if (aOther != ChartType.Current)
+                {
+                    lEntries.Add(new ChartSelection(ChartType.Current, "Behind Current Boat"));
+                }
+                if (aOther != ChartType.Leader)
+                {
+                    lEntries.Add(new ChartSelection(ChartType.Leader, "Distance to Leader"));
+                }
+            }
+            return lEntries.ToArray();
         }
     }
 }

@@ -1,25 +1,17 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
-
 namespace SelnoRa.Model.Chart
 {
     /// <summary>
-    /// ChartType.
+    /// What a chart of the Charts tab plots against time, for each active boat.
     /// </summary>
     public enum ChartType
     {
-        /// <summary>Current</summary>
+        /// <summary>Distance along the course behind (positive) or ahead of the current boat.</summary>
         Current,
-        /// <summary>Speed</summary>
+        /// <summary>Speed over ground.</summary>
         Speed,
-        /// <summary>Empty</summary>
+        /// <summary>No chart.</summary>
         Empty,
-        /// <summary>Leader</summary>
+        /// <summary>Distance along the course behind the leader.</summary>
         Leader,
     }
 }

@@ -1,21 +1,90 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
+using System.Net;
+using System.Threading;
 
 namespace SelnoRa.Model.MapServer
 {
     /// <summary>
-    /// Tile downloader; only its nested ConvertBytes delegate is referenced.
+    /// Fetches tiles of one source from the tile server in the background. A fetched tile is stored
+    /// in the disk cache, decoded with the ConvertBytes given, and handed to the caller. A tile is
+    /// asked for once while its fetch runs; a tile the server could not give is not asked again.
     /// </summary>
     public class WebMapServer<T>
     {
         /// <summary>
-        /// T (byte[]) - signature inferred from TrackPlotter.MakeBitmap.
+        /// Decodes the bytes of a tile; returns null for bytes that are no image.
         /// </summary>
         public delegate T ConvertBytes(byte[] aBytes);
+
+        private readonly MapDefs.eTileSource mSource;
+        private readonly SecondaryCache mSecondaryCache;
+        private readonly ConvertBytes mConvertBytes;
+        private readonly HashSet<string> mRequested = new HashSet<string>();
+
+        /// <summary>
+        /// Creates the fetcher of a source, storing into aSecondaryCache.
+        /// </summary>
+        internal WebMapServer(MapDefs.eTileSource aSource, SecondaryCache aSecondaryCache, ConvertBytes aConvertBytes)
+        {
+            mSource = aSource;
+            mSecondaryCache = aSecondaryCache;
+            mConvertBytes = aConvertBytes;
+        }
+
+        /// <summary>
+        /// Starts fetching a tile unless it was asked for already. aDone gets the decoded tile
+        /// on a worker thread; it is not called when the fetch or the decoding fails.
+        /// </summary>
+        internal void Request(int aZoom, int aX, int aY, Action<string, T> aDone)
+        {
+            string key = aZoom + "/" + aX + "/" + aY;
+            lock (mRequested)
+            {
+                if (!mRequested.Add(key))
+                    return;
+            }
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                byte[] bytes;
+                try
+                {
+                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(MapDefs.TileUrl(mSource, aZoom, aX, aY));
+                    request.Timeout = 15000;
+                    using (WebResponse response = request.GetResponse())
+                    using (Stream stream = response.GetResponseStream())
+                    using (MemoryStream memory = new MemoryStream())
+                    {
+                        stream.CopyTo(memory);
+                        bytes = memory.ToArray();
+                    }
+                }
+                catch (Exception)
+                {
+                    return;     // no server, or no such tile: the map stays blank there
+                }
+                T tile = mConvertBytes(bytes);
+                if (tile == null)
+                    return;
+                mSecondaryCache.Write(aZoom, aX, aY, bytes);
+                lock (mRequested)
+                {
+                    mRequested.Remove(key);
+                }
+                aDone(key, tile);
+            });
+        }
+
+        /// <summary>
+        /// Forgets the tiles that failed, so that they are asked for again.
+        /// </summary>
+        internal void Reset()
+        {
+            lock (mRequested)
+            {
+                mRequested.Clear();
+            }
+        }
     }
 }

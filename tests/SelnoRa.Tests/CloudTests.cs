@@ -1,0 +1,447 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using SelnoRa.Framework;
+using SelnoRa.Model;
+using SelnoRa.View;
+using SelnoRa.View.Cloud;
+using Xunit;
+
+namespace SelnoRa.Tests
+{
+    /// <summary>
+    /// Starts the cloud stand-in (stubs/CloudServer/cloud_server.py) as a child process on a free
+    /// loopback port with a fresh data folder, points WebServer.CloudUrl at it, and stops it at the end.
+    /// </summary>
+    public class CloudServerFixture : IDisposable
+    {
+        readonly Process mServer;
+
+        /// <summary>Folder where the stand-in keeps what it is sent.</summary>
+        public string DataDir { get; }
+
+        /// <summary>Address of the stand-in, like WebServer.CloudUrl.</summary>
+        public string Url { get; }
+
+        public CloudServerFixture()
+        {
+            string dir = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "stubs", "CloudServer", "cloud_server.py"))) dir = Path.GetDirectoryName(dir);
+            DataDir = Path.Combine(Path.GetTempPath(), "selnora-cloud-" + Guid.NewGuid().ToString("N"));
+            mServer = Process.Start(new ProcessStartInfo("python3",
+                "\"" + Path.Combine(dir, "stubs", "CloudServer", "cloud_server.py") + "\" --port 0 --data \"" + DataDir + "\"")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            string line = mServer.StandardOutput.ReadLine();
+            Url = "http://127.0.0.1:" + line.Split(' ')[1] + "/cloud/";
+            WebServer.CloudUrl = Url;
+        }
+
+        /// <summary>The stand-in's request log.</summary>
+        public string Log { get { return File.ReadAllText(Path.Combine(DataDir, "cloud_server.log")); } }
+
+        public void Dispose()
+        {
+            mServer.Kill();
+            mServer.WaitForExit();
+        }
+    }
+
+    /// <summary>
+    /// The cloud jobs (A1-A4, H1-H10) against the stand-in.
+    /// </summary>
+    public class CloudTests : IClassFixture<CloudServerFixture>
+    {
+        readonly CloudServerFixture mServer;
+
+        public CloudTests(CloudServerFixture aServer)
+        {
+            mServer = aServer;
+            WebServer.CloudUrl = aServer.Url;
+            // Completions are raised on the thread that queued them, as on the window's thread.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        }
+
+        /// <summary>Runs the message loop until aDone holds or 15 s have passed.</summary>
+        internal static void PumpUntil(Func<bool> aDone)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!aDone() && sw.ElapsedMilliseconds < 15000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        static WebClientId UseClientId(string aFileName)
+        {
+            WebClientId id = new WebClientId(aFileName);
+            typeof(WebClientId).GetField("sInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, id);
+            return id;
+        }
+
+        /// <summary>
+        /// Signs in as the stand-in's sign-in page would: posts the form, and hands the session
+        /// cookie of its answer to the code the sign-in dialog hands it to. Returns false when
+        /// the stand-in refuses.
+        /// </summary>
+        internal static bool SignIn(string aUrl, string aUser, string aPassword)
+        {
+            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(aUrl + "login");
+            req.Method = "POST";
+            req.AllowAutoRedirect = false;
+            req.ContentType = "application/x-www-form-urlencoded";
+            byte[] body = Encoding.UTF8.GetBytes("user=" + aUser + "&password=" + aPassword);
+            req.GetRequestStream().Write(body, 0, body.Length);
+            string cookie;
+            try
+            {
+                using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse())
+                    cookie = resp.Headers["Set-Cookie"].Split(';')[0];
+            }
+            catch (WebException)
+            {
+                return false;
+            }
+            bool done = false;
+            WebCloudService.RequestComplete h = (w, c) => done |= w.ServiceType == WebServer.ServiceType.Login;
+            WebCloudService.Instance().RequestCompleteEvent += h;
+            WebCloudService.Instance().Login(cookie);
+            PumpUntil(() => done);
+            WebCloudService.Instance().RequestCompleteEvent -= h;
+            return true;
+        }
+
+        /// <summary>The control of that name inside aRoot.</summary>
+        internal static Control Find(Control aRoot, string aName)
+        {
+            return aRoot.Controls.Find(aName, true).First();
+        }
+
+        /// <summary>Clicks the button of that name inside aRoot.</summary>
+        internal static void Click(Control aRoot, string aName)
+        {
+            ((Button)Find(aRoot, aName)).PerformClick();
+        }
+
+        /// <summary>
+        /// Writes a QStarz CSV raw track of 30 fixes, 10 s apart, from aStartUtc, heading east from
+        /// aLat, aLon, and returns it as a raw track named aName.
+        /// </summary>
+        internal static RawTrack MakeRawTrack(string aName, DateTime aStartUtc, double aLat, double aLon)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), aName + ".csv");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            StringBuilder sb = new StringBuilder("INDEX,RCR,UTC DATE,UTC TIME,MS,VALID,LATITUDE,N/S,LONGITUDE,E/W,SPEED,HEADING\n");
+            for (int i = 0; i < 30; i++)
+            {
+                DateTime t = aStartUtc.AddSeconds(10 * i);
+                sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "{0},T,{1:yyyy/MM/dd},{1:HH:mm:ss},0,SPS,{2:F7},N,{3:F7},E,10.0,90.0",
+                    i + 1, t, aLat, aLon + i * 0.0005));
+            }
+            File.WriteAllText(file, sb.ToString());
+            return new RawTrack { FilePath = file, FirstTime = aStartUtc, Duration = TimeSpan.FromSeconds(290) };
+        }
+
+        /// <summary>Posts to the stand-in as a web page of it would, with the session cookie.</summary>
+        internal static string Post(string aUrl, string aBody)
+        {
+            WebCloudConnection wcc = new WebCloudConnection(0, WebServer.ServiceType.Send, "test", null);
+            wcc.Run(aUrl, aBody, "text/xml");
+            return wcc.ResponseText;
+        }
+
+        [Fact]
+        public void SignInAndOut()
+        {
+            Assert.False(SignIn(mServer.Url, "mallory", ""));
+            Assert.True(SignIn(mServer.Url, "alice", "pw"));
+            Assert.True(WebServer.LoggedIn);
+            Assert.Equal("alice", WebServer.Profile.UserName);
+            Assert.Equal(24, WebServer.Profile.Photo.Width);
+            Assert.False(SignIn(mServer.Url, "alice", "wrong"));
+
+            WebCloudService.Instance().Logout();
+            Assert.False(WebServer.LoggedIn);
+            Assert.Equal("", WebServer.Profile.UserName);
+            PumpUntil(() => mServer.Log.Contains("signed out alice"));
+            Assert.Contains("signed out alice", mServer.Log);
+        }
+
+        /// <summary>A race made on the stand-in, as its web pages would; returns its id.</summary>
+        int MakeCloudRace(string aName, DateTime aStartUtc, int aSpanSeconds)
+        {
+            string reply = Post(mServer.Url + "service/race?raceid=0&name=" + Uri.EscapeDataString(aName) + "&start="
+                + aStartUtc.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'") + "&span=" + aSpanSeconds + "&state=RaceInProgress", "<race><event/></race>");
+            return PublishController.ParseRaceId(reply);
+        }
+
+        /// <summary>Shows the wizard of a controller as its callers do, without waiting on it.</summary>
+        static CloudServiceForm ShowWizard(ICloudServiceController aController)
+        {
+            CloudServiceForm form = new CloudServiceForm(aController);
+            form.Show();
+            return form;
+        }
+
+        [Fact]
+        public void WizardRoutesOkForbiddenAndOtherStatuses()
+        {
+            // 200 with the service's text: the race is unknown.
+            TrackDataList list = new TrackDataList();
+            CloudServiceForm form = ShowWizard(new ViewRaceController(list, 999, "Ghost Race"));
+            PumpUntil(() => Find(form, "lbMessage").Text.StartsWith("View failed"));
+            Assert.Equal("View failed: Race 999 not found", Find(form, "lbMessage").Text);
+            form.Close();
+
+            // Another status: the error is shown and the wizard can only be closed.
+            WebServer.CloudUrl = "http://127.0.0.1:9/cloud/";
+            form = ShowWizard(new ViewRaceController(list, 5, "Lost Race"));
+            PumpUntil(() => Find(form, "btCancel").Text == "Close");
+            Assert.StartsWith("View Lost Race failed: ", Find(form, "lbMessage").Text);
+            form.Close();
+            WebServer.CloudUrl = mServer.Url;
+
+            // 403: the session has ended on the service; the wizard logs it and stays open.
+            Assert.True(SignIn(mServer.Url, "bob", "pw"));
+            Post(mServer.Url + "service/logout", null);
+            form = ShowWizard(new GetTracksController(list, DateTime.Now - TimeSpan.FromHours(2), TimeSpan.FromHours(2)));
+            Click(form, "btNext");
+            Click(form, "btNext");
+            PumpUntil(() => Find(form, "lbLine1").Text.Length > 0 || Find(form, "lbLine5").Text.Length > 0);
+            Assert.Contains("Get my tracks failed: Forbidden", form.Controls.Find("lbLine1", true).Concat(form.Controls.Find("lbLine5", true)).Select(c => c.Text));
+            Assert.Equal("Cancel", Find(form, "btCancel").Text);
+            form.Close();
+            WebCloudService.Instance().Logout();
+        }
+
+        [Fact]
+        public void SendPutsRawTracksIntoAMatchingRace()
+        {
+            Assert.True(SignIn(mServer.Url, "carol", "pw"));
+            DateTime start = new DateTime(2025, 6, 1, 10, 0, 0, DateTimeKind.Utc);
+            int raceId = MakeCloudRace("Spring Cup R1", start, 3600);
+            List<RawTrack> raws = new List<RawTrack> { MakeRawTrack("Osprey", start.AddMinutes(5), 50.80, -1.30), MakeRawTrack("Tern", start.AddMinutes(6), 50.81, -1.31) };
+            List<RawTrack> sent = new List<RawTrack>();
+            WebCloudService.RequestComplete h = (w, c) => { if (w.ServiceType == WebServer.ServiceType.Send) sent.Add((RawTrack)c); };
+            WebCloudService.Instance().RequestCompleteEvent += h;
+
+            CloudServiceForm form = ShowWizard(new TrackUploadController(raws, new TrackDataList()));
+            PumpUntil(() => form.Controls.Find("btYes", true).Any());
+            Assert.Equal("Found matching race: Spring Cup R1", Find(form, "lbTitle").Text);
+            Click(form, "btYes");
+            PumpUntil(() => sent.Count == 2);
+            WebCloudService.Instance().RequestCompleteEvent -= h;
+
+            Assert.Equal(raws, sent.OrderBy(r => r.Name).ToList());
+            Assert.Contains("\"Osprey\" of carol, races [" + raceId + "]", mServer.Log);
+            Assert.Contains("\"Tern\" of carol, races [" + raceId + "]", mServer.Log);
+            PumpUntil(() => !form.Visible);
+            Assert.False(form.Visible);
+            WebCloudService.Instance().Logout();
+        }
+
+        [Fact]
+        public void LoadTracksFromCloudByOwnerAndByArea()
+        {
+            Assert.True(SignIn(mServer.Url, "dave", "pw"));
+            DateTime start = new DateTime(2025, 7, 2, 9, 0, 0, DateTimeKind.Utc);
+            foreach (RawTrack rt in new[] { MakeRawTrack("Gannet", start, 51.00, 1.00), MakeRawTrack("Puffin", start.AddMinutes(1), 51.01, 1.01) })
+                WebCloudService.Instance().UploadTrack(rt, false, new int[0]);
+            PumpUntil(() => mServer.Log.Contains("\"Puffin\" of dave"));
+            TrackDataList found = null;
+            WebCloudService.RequestComplete h = (w, c) => { if (w.ServiceType == WebServer.ServiceType.Get || w.ServiceType == WebServer.ServiceType.Get2) found = (TrackDataList)c; };
+            WebCloudService.Instance().RequestCompleteEvent += h;
+
+            foreach (bool mine in new[] { true, false })
+            {
+                found = null;
+                CloudServiceForm form = ShowWizard(new GetTracksController(new TrackDataList(), start.ToLocalTime(), TimeSpan.FromHours(1)));
+                ((RadioButton)Find(form, mine ? "rbOwnerMe" : "rbOwnerAny")).Checked = true;
+                Click(form, "btNext");
+                if (!mine)
+                {
+                    Find(form, "tbLat").Text = "51.005";
+                    Find(form, "tbLon").Text = "1.005";
+                    Click(form, "btNext");
+                }
+                ((RadioButton)Find(form, "rbTimePeriod")).Checked = true;
+                ((DateTimePicker)Find(form, "dtStart")).Value = start.ToLocalTime().AddMinutes(-10);
+                Find(form, "tbSpan").Text = "01:00";
+                Click(form, "btNext");
+                PumpUntil(() => found != null);
+                Assert.Equal(new[] { "Gannet", "Puffin" }, Enumerable.Range(0, found.Count).Select(i => found[i].Trackee.Name).OrderBy(n => n));
+                PumpUntil(() => Find(form, "btCancel").Text == "Close");
+                Assert.Equal("Found 2 matching tracks", Find(form, "lbMessage").Text);
+                form.Close();
+            }
+
+            // Far away: nothing is found.
+            found = null;
+            WebCloudService.Instance().GetTracks(new TrackDataList(), start, TimeSpan.FromHours(1), 10, 10, 3);
+            PumpUntil(() => found != null);
+            Assert.Equal(0, found.Count);
+            WebCloudService.Instance().RequestCompleteEvent -= h;
+            WebCloudService.Instance().Logout();
+        }
+
+        [Fact]
+        public void CompetitorScheduleIsUploadedAndItsTrackersCounted()
+        {
+            Assert.True(SignIn(mServer.Url, "erin", "pw"));
+            int raceId = MakeCloudRace("Harbour Race", new DateTime(2025, 8, 3, 12, 0, 0, DateTimeKind.Utc), 1800);
+            using (RaceListForm list = new RaceListForm("Select Tracker List or Schedule to Update", "Upload Competitor Schedule",
+                new[] { "Update existing trackers already scheduled", "Add trackers to the schedule and update existing", "Replace the tracker schedule with my list" }))
+            {
+                list.ListScheduledRaces();
+                ListBox races = list.Controls.OfType<ListBox>().Single();
+                PumpUntil(() => races.Enabled);
+                races.SelectedIndex = 0;
+                list.Controls.OfType<RadioButton>().ElementAt(1).Checked = true;
+                Assert.Equal(raceId, list.SelectedRaceId);
+                Assert.Equal(1, list.SelectedAction);
+
+                HttpStatusCode status = 0;
+                WebCloudService.RequestComplete h = (w, c) => { if (w.ServiceType == WebServer.ServiceType.UploadTrackeeSchedule) status = w.StatusCode; };
+                WebCloudService.Instance().RequestCompleteEvent += h;
+                WebCloudService.Instance().UploadTrackeeSchedule(list.SelectedRaceId, (WebCloudService.UploadTrackeeScheduleAction)list.SelectedAction,
+                    "[{\"Nickname\":\"T1\",\"Name\":\"Osprey\"},{\"Nickname\":\"T2\",\"Name\":\"Tern\"}]");
+                PumpUntil(() => status != 0);
+                Assert.Equal(HttpStatusCode.OK, status);
+
+                // Someone else's race is refused.
+                status = 0;
+                WebCloudService.Instance().UploadTrackeeSchedule(raceId + 1000, WebCloudService.UploadTrackeeScheduleAction.Replace, "[]");
+                PumpUntil(() => status != 0);
+                Assert.Equal(HttpStatusCode.Forbidden, status);
+                WebCloudService.Instance().RequestCompleteEvent -= h;
+            }
+            object count = null;
+            WebDeviceService.Instance().RequestCompleteEvent += (w, c) => count = c;
+            WebDeviceService.Instance().CountTrackersScheduled(raceId);
+            PumpUntil(() => count != null);
+            Assert.Equal(2, count);
+            WebCloudService.Instance().Logout();
+        }
+
+        [Fact]
+        public void OrcLookupFindsACertificateByReference()
+        {
+            WebOrcService orc = new WebOrcService();
+            object result = null;
+            orc.RequestCompleteEvent += (w, c) => { Assert.Equal(WebServer.ServiceType.OrcByRefNumber, w.ServiceType); result = c; };
+            orc.GetDataByRefNumber("orc-1002");
+            PumpUntil(() => result != null);
+            TrackeeOrcData data = (TrackeeOrcData)result;
+            Assert.Equal(1, data.Count);
+            Assert.Equal("Sea Swift", data.FirstRecord.YachtName);
+            Assert.Equal(0.9874, data.FirstRecord.Tcc);
+
+            result = null;
+            orc.GetDataByRefNumber("XYZ-0");
+            PumpUntil(() => result != null);
+            Assert.Equal(0, ((TrackeeOrcData)result).Count);
+            Assert.Null(((TrackeeOrcData)result).FirstRecord);
+        }
+
+        [Fact]
+        public void FirstStartShowsAboutUntilTheCloudGivesAClientId()
+        {
+            string file = Path.GetTempFileName();
+            File.Delete(file);
+            WebClientId clientId = UseClientId(file);
+            Assert.Equal(0, clientId.ClientId);
+            bool announced = false;
+            clientId.NewClientIdEvent += delegate { announced = true; };
+
+            using (AboutTT about = new AboutTT(true))
+            {
+                Button close = about.Controls.OfType<Button>().Single();
+                Assert.False(close.Enabled);
+                PumpUntil(() => announced);
+                Assert.True(announced);
+                Assert.True(close.Enabled);
+                Assert.Contains("Client id: " + clientId.ClientId, about.Controls.OfType<Label>().Select(l => l.Text));
+            }
+            Assert.True(clientId.ClientId > 1000);
+            Assert.Contains("new client id " + clientId.ClientId, mServer.Log);
+
+            // The next start reads the stored id: no new id is asked for or announced.
+            WebClientId again = new WebClientId(file);
+            again.NewClientIdEvent += delegate { Assert.Fail("a stored id is not new"); };
+            Assert.Equal(clientId.ClientId, again.ClientId);
+            PumpUntil(() => mServer.Log.Contains("client " + clientId.ClientId + " checked in"));
+            Assert.Contains("client " + clientId.ClientId + " checked in", mServer.Log);
+        }
+
+        [Fact]
+        public void AboutShowsProductClientIdAndLicence()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "<ClientId><Id>4242</Id></ClientId>");
+            UseClientId(file);
+            using (AboutTT about = new AboutTT(false))
+            {
+                string[] texts = about.Controls.OfType<Label>().Select(l => l.Text).ToArray();
+                Assert.StartsWith("SelnoRa", texts[0]);
+                Assert.Equal("Client id: 4242", texts[1]);
+                Assert.Equal("Licence: none (free version)", texts[2]);
+                Assert.True(about.Controls.OfType<Button>().Single().Enabled);
+            }
+            Assert.Equal("Publisher, Navigation rally", AboutTT.LicenseText(16 | 64));
+        }
+
+        [Fact]
+        public void StoredErrorReportsAreSentAndRemovedOnlyWhenTaken()
+        {
+            Directory.CreateDirectory(WebReportError.Folder);
+            File.WriteAllText(Path.Combine(WebReportError.Folder, "crash-1.txt"), "NullReferenceException at Plot");
+            File.WriteAllText(Path.Combine(WebReportError.Folder, "crash-2.txt"), "IOException at Save");
+            Assert.Equal(2, WebReportError.ListReports().Length);
+
+            // The service can't be reached: the reports stay.
+            WebServer.CloudUrl = "http://127.0.0.1:9/cloud/";
+            WebReportError.SendReports();
+            Assert.Equal(2, WebReportError.ListReports().Length);
+
+            WebServer.CloudUrl = mServer.Url;
+            WebReportError.SendReports();
+            Assert.Empty(WebReportError.ListReports());
+            Assert.Equal("IOException at Save", File.ReadAllText(Path.Combine(mServer.DataDir, "reports", "crash-2.txt")));
+            Assert.Contains("error report crash-1.txt", mServer.Log);
+        }
+
+        [Fact]
+        public void LicenceUpgradeIsAnnouncedUntilAcknowledged()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "<ClientId><Id>77</Id></ClientId>");
+            WebClientId clientId = new WebClientId(file);
+            Assert.True(clientId.LicenseUpgradeAcknowledged);
+            int upgrades = 0;
+            clientId.LicenseUpgradedEvent += delegate { upgrades++; };
+
+            // The stand-in reports no licence: nothing to announce.
+            PumpUntil(() => mServer.Log.Contains("client 77 checked in"));
+            clientId.ReadReply("<client><id>77</id><appcode>0</appcode></client>");
+            Assert.Equal(0, upgrades);
+
+            // A code above the local one is announced and remembered until acknowledged; the local
+            // licence is not changed by it.
+            clientId.ReadReply("<client><id>77</id><appcode>16</appcode></client>");
+            Assert.Equal(1, upgrades);
+            Assert.Equal(0, Register.AppCode);
+            Assert.False(new WebClientId(file).LicenseUpgradeAcknowledged);
+            clientId.LicenseUpgradeAcknowledged = true;
+            Assert.True(new WebClientId(file).LicenseUpgradeAcknowledged);
+            Assert.Equal(77, new WebClientId(file).ClientId);
+        }
+    }
+}
