@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using SelnoRa.Framework;
 using SelnoRa.Model;
@@ -9,31 +10,227 @@ using SelnoRa.Model;
 namespace SelnoRa.View
 {
     /// <summary>
-    /// CsvEditor.
+    /// Edits a CSV file as a grid, a row a record and a column a field. A new row takes the values
+    /// of the columns' value generators; one column can be cleared for every row at once. Save
+    /// writes the file and closes with OK; a row without a key, or a key used twice, is refused.
     /// </summary>
-    public partial class CsvEditor : TTForm
+    public class CsvEditor : TTForm
     {
+        private string mFileName;
+        private string mKeyColumn;
+        private string mClearColumn;
+        private Dictionary<string, Func<string>> mGenerators = new Dictionary<string, Func<string>>();
+        private TableLayoutPanel tlpMain;
+        private Label lbDescription;
+        private DataGridView gridCsv;
+        private FlowLayoutPanel flpButtons;
+        private Button btSave;
+        private Button btCancel;
+        private Button btClear;
+
         /// <summary>
-        /// Creates the CsvEditor.
+        /// Opens the CSV file for editing, with a title, a description and the key column that
+        /// identifies each record.
         /// </summary>
         public CsvEditor(string fullSchedule, string arg1, string arg2, string arg3)
         {
+            InitializeComponent();
+            mFileName = fullSchedule;
+            mKeyColumn = arg3;
+            Text = arg1;
+            lbDescription.Text = arg2;
+            btClear.Hide();
+
+            CsvReaderHelper reader = new CsvReaderHelper(mFileName);
+            foreach (string header in reader.Headers)
+            {
+                gridCsv.Columns.Add(header, header);
+            }
+            foreach (List<string> row in reader.Data)
+            {
+                gridCsv.Rows.Add(row.Take(gridCsv.Columns.Count).ToArray());
+            }
         }
 
         /// <summary>
-        /// SetClearColumn.
+        /// Names a column that the Clear button empties in every row.
         /// </summary>
         public void SetClearColumn(string arg0)
         {
-            throw new NotImplementedException();
+            if (gridCsv.Columns.Contains(arg0))
+            {
+                mClearColumn = arg0;
+                btClear.Text = "Clear " + arg0;
+                btClear.Show();
+            }
         }
 
         /// <summary>
-        /// SetRowValueGenerator.
+        /// Gives a column a generator of the value a new row takes.
         /// </summary>
         public void SetRowValueGenerator(string arg0, Func<string> nextColor)
         {
-            throw new NotImplementedException();
+            mGenerators[arg0] = nextColor;
+        }
+
+        /// <summary>
+        /// Fills a new row from the generators.
+        /// </summary>
+        private void HandleDefaultValuesNeeded(object sender, DataGridViewRowEventArgs e)
+        {
+            foreach (KeyValuePair<string, Func<string>> generator in mGenerators)
+            {
+                if (gridCsv.Columns.Contains(generator.Key))
+                {
+                    e.Row.Cells[generator.Key].Value = generator.Value();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Empties the clear column in every row.
+        /// </summary>
+        private void HandleClear(object sender, EventArgs e)
+        {
+            foreach (DataGridViewRow row in gridCsv.Rows)
+            {
+                if (!row.IsNewRow)
+                {
+                    row.Cells[mClearColumn].Value = string.Empty;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Checks the keys and writes the file; a refused key keeps the editor open.
+        /// </summary>
+        private void HandleSave(object sender, EventArgs e)
+        {
+            gridCsv.EndEdit();
+            List<string> lines = new List<string>();
+            lines.Add(string.Join(",", gridCsv.Columns.Cast<DataGridViewColumn>().Select(c => Quote(c.HeaderText))));
+            HashSet<string> keys = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            foreach (DataGridViewRow row in gridCsv.Rows)
+            {
+                if (row.IsNewRow)
+                {
+                    continue;
+                }
+                string key = gridCsv.Columns.Contains(mKeyColumn) ? Cell(row.Cells[mKeyColumn]) : null;
+                if (key != null && (key.Length == 0 || !keys.Add(key)))
+                {
+                    string problem = key.Length == 0 ? "A row has no " + mKeyColumn + "." : "The " + mKeyColumn + " \"" + key + "\" is used twice.";
+                    MessageBox.Show(this, problem + "  Each record needs its own " + mKeyColumn + ".", "Cannot Save", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    DialogResult = DialogResult.None;
+                    return;
+                }
+                lines.Add(string.Join(",", row.Cells.Cast<DataGridViewCell>().Select(c => Quote(Cell(c)))));
+            }
+            File.WriteAllLines(mFileName, lines.ToArray());
+        }
+
+        /// <summary>
+        /// A cell's text, trimmed.
+        /// </summary>
+        private static string Cell(DataGridViewCell aCell)
+        {
+            return aCell.Value == null ? string.Empty : aCell.Value.ToString().Trim();
+        }
+
+        /// <summary>
+        /// A CSV field, quoted when it holds a comma or a quote.
+        /// </summary>
+        private static string Quote(string aField)
+        {
+            return aField.Contains(",") || aField.Contains("\"") ? "\"" + aField.Replace("\"", "\"\"") + "\"" : aField;
+        }
+
+        private void InitializeComponent()
+        {
+            tlpMain = new TableLayoutPanel();
+            lbDescription = new Label();
+            gridCsv = new DataGridView();
+            flpButtons = new FlowLayoutPanel();
+            btSave = new Button();
+            btCancel = new Button();
+            btClear = new Button();
+            tlpMain.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(gridCsv)).BeginInit();
+            flpButtons.SuspendLayout();
+            SuspendLayout();
+
+            // tlpMain
+            tlpMain.ColumnCount = 1;
+            tlpMain.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            tlpMain.Controls.Add(lbDescription, 0, 0);
+            tlpMain.Controls.Add(gridCsv, 0, 1);
+            tlpMain.Controls.Add(flpButtons, 0, 2);
+            tlpMain.Dock = DockStyle.Fill;
+            tlpMain.Padding = new Padding(6);
+            tlpMain.RowCount = 3;
+            tlpMain.RowStyles.Add(new RowStyle(SizeType.Absolute, 28F));
+            tlpMain.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+            tlpMain.RowStyles.Add(new RowStyle(SizeType.Absolute, 36F));
+
+            // lbDescription
+            lbDescription.Anchor = AnchorStyles.Left;
+            lbDescription.AutoSize = true;
+            lbDescription.Name = "lbDescription";
+
+            // gridCsv
+            gridCsv.AllowUserToAddRows = true;
+            gridCsv.AllowUserToDeleteRows = true;
+            gridCsv.BackgroundColor = Color.White;
+            gridCsv.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            gridCsv.Dock = DockStyle.Fill;
+            gridCsv.Name = "gridCsv";
+            gridCsv.TabIndex = 0;
+            gridCsv.DefaultValuesNeeded += new DataGridViewRowEventHandler(HandleDefaultValuesNeeded);
+
+            // flpButtons
+            flpButtons.Controls.Add(btCancel);
+            flpButtons.Controls.Add(btSave);
+            flpButtons.Controls.Add(btClear);
+            flpButtons.Dock = DockStyle.Fill;
+            flpButtons.FlowDirection = FlowDirection.RightToLeft;
+
+            // btCancel
+            btCancel.DialogResult = DialogResult.Cancel;
+            btCancel.Name = "btCancel";
+            btCancel.Size = new Size(75, 23);
+            btCancel.TabIndex = 3;
+            btCancel.Text = "Cancel";
+
+            // btSave
+            btSave.DialogResult = DialogResult.OK;
+            btSave.Name = "btSave";
+            btSave.Size = new Size(75, 23);
+            btSave.TabIndex = 1;
+            btSave.Text = "Save";
+            btSave.Click += new EventHandler(HandleSave);
+
+            // btClear
+            btClear.AutoSize = true;
+            btClear.Name = "btClear";
+            btClear.TabIndex = 2;
+            btClear.Click += new EventHandler(HandleClear);
+
+            // CsvEditor
+            CancelButton = btCancel;
+            AutoScaleMode = AutoScaleMode.Font;
+            BackColor = Color.GhostWhite;
+            ClientSize = new Size(760, 420);
+            Controls.Add(tlpMain);
+            Font = new Font("Microsoft Sans Serif", 8.25F);
+            MinimizeBox = false;
+            Name = "CsvEditor";
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            tlpMain.ResumeLayout(false);
+            tlpMain.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(gridCsv)).EndInit();
+            flpButtons.ResumeLayout(false);
+            ResumeLayout(false);
         }
     }
 }

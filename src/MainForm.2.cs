@@ -146,13 +146,13 @@ namespace SelnoRa.View
                 plotTableLayoutPanel.SetRowSpan(navStatsDataGrid, 1);
                 // The grid is moved before the plot is widened so the two controls do not claim
                 // the same cell.
-                plotTableLayoutPanel.SetCellPosition(navStatsDataGrid, new TableLayoutPanelCellPosition(1, 2));
+                plotTableLayoutPanel.SetCellPosition(navStatsDataGrid, new TableLayoutPanelCellPosition(0, 3));
                 plotTableLayoutPanel.SetRowSpan(trackPlot, 2);
             }
             else if (rowSpan == 2 && mTrackDataList.IsCompare)
             {
                 plotTableLayoutPanel.SetRowSpan(trackPlot, 1);
-                plotTableLayoutPanel.SetCellPosition(navStatsDataGrid, new TableLayoutPanelCellPosition(1, 1));
+                plotTableLayoutPanel.SetCellPosition(navStatsDataGrid, new TableLayoutPanelCellPosition(0, 2));
                 plotTableLayoutPanel.SetRowSpan(navStatsDataGrid, 2);
             }
         }
@@ -332,6 +332,7 @@ namespace SelnoRa.View
             if (tabControlTop.SelectedIndex == 2)
             {
                 sidebarSplitter.Panel2Collapsed = true;
+                btGoResults.Text = "Show Results";
                 if (verticalSplitter.SplitterDistance < 350)
                     verticalSplitter.SplitterDistance = 350;
 

@@ -420,7 +420,7 @@ namespace SelnoRa.View
             this.mainGrid.RowCount = 3;
             this.mainGrid.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 43F));
             this.mainGrid.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this.mainGrid.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.mainGrid.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.mainGrid.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
             this.mainGrid.Size = new System.Drawing.Size(1192, 859);
             this.mainGrid.TabIndex = 13;

@@ -131,9 +131,9 @@ namespace SelnoRa.View
             {
                 // Rally start times keep whole minutes, e.g. 14:05:37 becomes 14:05:00.
                 DateTime   dateTime = dtEventDate.Value;
-                if (mEventType == EventData.EventType.NAV_RALLY && dateTime.Second != 0)
+                if (mEventType == EventData.EventType.NAV_RALLY && dateTime.Ticks % TimeSpan.TicksPerMinute != 0)
                 {
-                    dateTime = dateTime - new TimeSpan(0, 0, dateTime.Second);
+                    dateTime = dateTime - new TimeSpan(dateTime.Ticks % TimeSpan.TicksPerMinute);
                 }
                 return dateTime;
             }

@@ -368,8 +368,8 @@ namespace SelnoRa.View
         DateTime lLocalTime = mDtRallyStart.Value;
         // Drop the seconds so starts fall on whole minutes. For example, 10:15:42 becomes
         // 10:15:00.
-        if ( lLocalTime.Second != 0 )
-          lLocalTime -= new TimeSpan( 0, 0, lLocalTime.Second );
+        if ( lLocalTime.Ticks % TimeSpan.TicksPerMinute != 0 )
+          lLocalTime -= new TimeSpan( lLocalTime.Ticks % TimeSpan.TicksPerMinute );
 
         // And accommodate the revised start time if the interval has a start time list.
         EventData lEventData = mTrackDataList.EventData;

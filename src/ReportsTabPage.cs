@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Windows.Forms;
 using SelnoRa.Model;
 using SelnoRa.Reports;

@@ -310,9 +310,9 @@ namespace SelnoRa.View {
             }
             Control pc = aPanel as Control;
             tlpTrackLoader.Controls.Add(pc);
-            // Column 1 of the track loader table, row 0; the designer places the button strip at
-            // column 0, row 0.
-            tlpTrackLoader.SetCellPosition(pc, new TableLayoutPanelCellPosition(1, 0));
+            // Column 0, row 1 of the track loader table, below the button strip that the designer
+            // places at column 0, row 0.
+            tlpTrackLoader.SetCellPosition(pc, new TableLayoutPanelCellPosition(0, 1));
             pc.Dock = DockStyle.Fill;
             mTlPanel = aPanel;
          } else if (aPanel.Group == PanelGroup.RaceEditor) {

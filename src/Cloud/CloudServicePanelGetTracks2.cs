@@ -39,14 +39,14 @@ namespace SelnoRa.View.Cloud
             Lat = lat;
             Lon = lon;
 
-            pnDialog = new Panel { BorderStyle = BorderStyle.Fixed3D, BackColor = Color.Transparent, Location = new Point(0, 0), Size = new Size(520, 190) };
-            lbTitle = new Label { AutoSize = true, Font = new Font("Microsoft Sans Serif", 12F), Location = new Point(14, 8), Text = "Search for tracks around this position" };
-            lbLat = new Label { AutoSize = true, Location = new Point(32, 60), Text = "Latitude (degrees):" };
-            tbLat = new TextBox { Location = new Point(170, 57), Size = new Size(120, 20), Text = lat.ToString("0.00000", CultureInfo.InvariantCulture) };
-            lbLon = new Label { AutoSize = true, Location = new Point(32, 92), Text = "Longitude (degrees):" };
-            tbLon = new TextBox { Location = new Point(170, 89), Size = new Size(120, 20), Text = lon.ToString("0.00000", CultureInfo.InvariantCulture) };
-            btBack = new Button { Image = Properties.Resources.prev, ImageAlign = ContentAlignment.MiddleLeft, Location = new Point(17, 147), Size = new Size(75, 26), Text = "Back" };
-            btNext = new Button { Image = Properties.Resources.next, ImageAlign = ContentAlignment.MiddleRight, Location = new Point(427, 147), Size = new Size(75, 26), Text = "Next" };
+            pnDialog = new Panel { Name = "pnDialog", BorderStyle = BorderStyle.Fixed3D, BackColor = Color.Transparent, Location = new Point(0, 0), Size = new Size(520, 190) };
+            lbTitle = new Label { Name = "lbTitle", AutoSize = true, Font = new Font("Microsoft Sans Serif", 12F), Location = new Point(14, 8), Text = "Search for tracks around this position" };
+            lbLat = new Label { Name = "lbLat", AutoSize = true, Location = new Point(32, 60), Text = "Latitude (degrees):" };
+            tbLat = new TextBox { Name = "tbLat", Location = new Point(170, 57), Size = new Size(120, 20), Text = lat.ToString("0.00000", CultureInfo.InvariantCulture) };
+            lbLon = new Label { Name = "lbLon", AutoSize = true, Location = new Point(32, 92), Text = "Longitude (degrees):" };
+            tbLon = new TextBox { Name = "tbLon", Location = new Point(170, 89), Size = new Size(120, 20), Text = lon.ToString("0.00000", CultureInfo.InvariantCulture) };
+            btBack = new Button { Name = "btBack", Image = Properties.Resources.prev, ImageAlign = ContentAlignment.MiddleLeft, Location = new Point(17, 147), Size = new Size(75, 26), Text = "Back" };
+            btNext = new Button { Name = "btNext", Image = Properties.Resources.next, ImageAlign = ContentAlignment.MiddleRight, Location = new Point(427, 147), Size = new Size(75, 26), Text = "Next" };
             btBack.Click += btBack_Click;
             btNext.Click += btNext_Click;
             pnDialog.Controls.AddRange(new Control[] { lbTitle, lbLat, tbLat, lbLon, tbLon, btBack, btNext });

@@ -23,11 +23,11 @@ namespace SelnoRa.View.Cloud
         public CloudServicePanelPublish1(PublishController arg0)
         {
             mController = arg0;
-            pnDialog = new Panel { BorderStyle = BorderStyle.Fixed3D, BackColor = Color.Transparent, Location = new Point(0, 0), Size = new Size(520, 190) };
-            lbTitle = new Label { AutoSize = true, Font = new Font("Microsoft Sans Serif", 12F), Location = new Point(14, 8), Text = "Publish Race" };
-            rbRegatta = new RadioButton { AutoSize = true, Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold), Location = new Point(32, 52), Text = "Publish to a regatta", Checked = true };
-            rbHomePage = new RadioButton { AutoSize = true, Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold), Location = new Point(32, 82), Text = "Publish to my home page" };
-            btNext = new Button { Image = Properties.Resources.next, ImageAlign = ContentAlignment.MiddleRight, Location = new Point(427, 147), Size = new Size(75, 26), Text = "Next" };
+            pnDialog = new Panel { Name = "pnDialog", BorderStyle = BorderStyle.Fixed3D, BackColor = Color.Transparent, Location = new Point(0, 0), Size = new Size(520, 190) };
+            lbTitle = new Label { Name = "lbTitle", AutoSize = true, Font = new Font("Microsoft Sans Serif", 12F), Location = new Point(14, 8), Text = "Publish Race" };
+            rbRegatta = new RadioButton { Name = "rbRegatta", AutoSize = true, Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold), Location = new Point(32, 52), Text = "Publish to a regatta", Checked = true };
+            rbHomePage = new RadioButton { Name = "rbHomePage", AutoSize = true, Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold), Location = new Point(32, 82), Text = "Publish to my home page" };
+            btNext = new Button { Name = "btNext", Image = Properties.Resources.next, ImageAlign = ContentAlignment.MiddleRight, Location = new Point(427, 147), Size = new Size(75, 26), Text = "Next" };
             btNext.Click += btNext_Click;
             pnDialog.Controls.AddRange(new Control[] { lbTitle, rbRegatta, rbHomePage, btNext });
             Controls.Add(pnDialog);

@@ -55,14 +55,23 @@ namespace SelnoRa.Device
             catch (IOException)
             {
                 // A pseudo-terminal has no modem lines, so Mono's SerialPort fails on setting DTR;
-                // it is then read and written as the character device it is.
+                // it is then read and written as the character device it is. A port that is not
+                // there fails here too, and stays closed.
                 mPort = null;
-                if (!File.Exists(path))
+                try
                 {
+                    mReader = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+                    mWriter = new FileStream(path, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
+                }
+                catch (IOException)
+                {
+                    if (mReader != null)
+                    {
+                        mReader.Dispose();
+                        mReader = null;
+                    }
                     return;
                 }
-                mReader = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
-                mWriter = new FileStream(path, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
             }
             catch (UnauthorizedAccessException)
             {
@@ -73,6 +82,12 @@ namespace SelnoRa.Device
             mThread.Name = "SerialGpsDriver " + aLocation;
             mThread.Start();
         }
+
+        /// <summary>
+        /// The ports mapped to device paths, "COM9=/dev/ttyUSB0;COM10=...": the
+        /// "SerialGpsDriver.Ports" setting of the application's config.
+        /// </summary>
+        internal static string PortMap { get; set; } = ConfigurationManager.AppSettings["SerialGpsDriver.Ports"];
 
         /// <summary>
         /// True when the port was opened and has not been closed.
@@ -269,12 +284,11 @@ namespace SelnoRa.Device
         private static Dictionary<string, string> ConfiguredPorts()
         {
             Dictionary<string, string> ports = new Dictionary<string, string>();
-            string setting = ConfigurationManager.AppSettings["SerialGpsDriver.Ports"];
-            if (string.IsNullOrEmpty(setting))
+            if (string.IsNullOrEmpty(PortMap))
             {
                 return ports;
             }
-            foreach (string entry in setting.Split(';'))
+            foreach (string entry in PortMap.Split(';'))
             {
                 int eq = entry.IndexOf('=');
                 if (eq > 0)

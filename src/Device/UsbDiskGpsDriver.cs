@@ -13,6 +13,12 @@ namespace SelnoRa.Device
     public static class UsbDiskGpsDriver
     {
         /// <summary>
+        /// The folders that stand for drives, "/media/AMOD;E:\": the "UsbDiskGpsDriver.Drives"
+        /// setting of the application's config.
+        /// </summary>
+        internal static string DriveFolders { get; set; } = ConfigurationManager.AppSettings["UsbDiskGpsDriver.Drives"];
+
+        /// <summary>
         /// The root folders of the drives found.
         /// </summary>
         public static string[] ListDrives()
@@ -25,10 +31,9 @@ namespace SelnoRa.Device
                     drives.Add(drive.RootDirectory.FullName);
                 }
             }
-            string setting = ConfigurationManager.AppSettings["UsbDiskGpsDriver.Drives"];
-            if (!string.IsNullOrEmpty(setting))
+            if (!string.IsNullOrEmpty(DriveFolders))
             {
-                foreach (string folder in setting.Split(';'))
+                foreach (string folder in DriveFolders.Split(';'))
                 {
                     if (folder.Trim().Length > 0 && Directory.Exists(folder.Trim()) && !drives.Contains(folder.Trim()))
                     {

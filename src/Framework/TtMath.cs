@@ -212,7 +212,7 @@ namespace SelnoRa.Framework
             double dx = x4 - x3;
             double dy = y4 - y3;
             double denominator = ux * dy - uy * dx;
-            if (Math.Abs(denominator) < 1e-9 * Math.Max(1.0, Math.Sqrt(dx * dx + dy * dy)))
+            if (Math.Abs(denominator) <= 1e-6 * Math.Sqrt(dx * dx + dy * dy))
             {
                 return ((x3 + x4) / 2) * ux + ((y3 + y4) / 2) * uy;
             }

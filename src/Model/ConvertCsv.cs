@@ -14,8 +14,8 @@ namespace SelnoRa.Model
     /// stat. A track the program stores begins with a line "SelnoRa,&lt;trackee&gt;".
     /// Times are read from UTC DATE/UTC TIME, else from LOCAL DATE/LOCAL TIME (in this
     /// computer's time zone), else from DATE/TIME taken as UTC; MS adds milliseconds. A fix whose
-    /// VALID says "No Fix" or whose position or time does not read is left out; an R in RCR
-    /// containing B marks a point of interest.
+    /// VALID says "No Fix" or whose position or time does not read is left out; an RCR value
+    /// containing B (the logger's button) marks a point of interest.
     /// </summary>
     public class ConvertCsv
     {

@@ -79,7 +79,7 @@ namespace SelnoRa.Model
             foreach (CourseMark mark in marks)
                 Add(AddPoint(doc.DocumentElement, "wpt", mark.Lat, mark.Lon), "name", mark.Name);
             XmlElement route = Add(doc.DocumentElement, "rte", null);
-            Add(route, "name", eventData.FullNameContext);
+            Add(route, "name", eventData.NameContext);
             foreach (CourseMark mark in marks)
                 Add(AddPoint(route, "rtept", mark.Lat, mark.Lon), "name", mark.Name);
             doc.Save(mFileName);
@@ -122,12 +122,12 @@ namespace SelnoRa.Model
                     TrackData td = new TrackData(TrackData.GpsSource.File, mFileName, records, aSplitMode);
                     XmlElement name = Child(element, "name");
                     if (name != null && name.InnerText.Trim().Length != 0)
-                        td.Trackee.Name = name.InnerText.Trim();
+                        ConverterFactory.NameTrackee(td, name.InnerText.Trim());
                     tracks.Add(td);
                 }
             }
             if (tracks.Count == 0)
-                ConverterFactory.CreateTrackData(mFileName, new List<LogRecord>(), aSplitMode);
+                throw ConverterFactory.NoFixes(mFileName);
             return tracks;
         }
 
@@ -154,7 +154,7 @@ namespace SelnoRa.Model
         {
             List<LogRecord> records = new List<LogRecord>();
             List<StatDictionary.StatDef> stats = StatDictionary.ListCustomStats(false);
-            bool hasSpeed = true;
+            bool hasSpeed = true, timed = true;
             int poi = 0;
             foreach (XmlElement point in aPoints)
             {
@@ -169,6 +169,7 @@ namespace SelnoRa.Model
                 XmlElement speed = Child(point, "speed") ?? Child(extensions, "speed");
                 XmlElement course = Child(point, "course") ?? Child(extensions, "course");
                 hasSpeed &= speed != null;
+                timed &= time != null;
                 LogRecord record = new LogRecord(utc, lat, lon, speed == null ? 0 : TtMath.ParseDouble(speed.InnerText) * 3.6,
                     course == null ? 0 : TtMath.ParseDouble(course.InnerText));
                 if (point.LocalName == "trkpt" && Child(point, "name") != null)
@@ -181,7 +182,7 @@ namespace SelnoRa.Model
                 }
                 records.Add(record);
             }
-            if (!hasSpeed)
+            if (!hasSpeed && timed)
                 ConverterFactory.ComputeSpeedAndCourse(records);
             return records;
         }

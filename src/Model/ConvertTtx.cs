@@ -91,7 +91,7 @@ namespace SelnoRa.Model
                     root = XDocument.Load(stream).Root;
                 }
             }
-            catch (InvalidDataException e)
+            catch (Exception e) when (e is InvalidDataException || e is IOException)
             {
                 throw new InvalidDataException("\"" + mFileName + "\" is not a SelnoRa TTZ file: " + e.Message, e);
             }

@@ -67,13 +67,13 @@ namespace SelnoRa.Model
                     if (name.Length == 0)
                         name = (sailor.GetAttribute("firstName") + " " + sailor.GetAttribute("lastName")).Trim();
                     if (name.Length != 0)
-                        td.Trackee.Name = name;
+                        ConverterFactory.NameTrackee(td, name);
                     td.Trackee.Details = sailor.GetAttribute("sailNumber");
                 }
                 tracks.Add(td);
             }
             if (tracks.Count == 0)
-                ConverterFactory.CreateTrackData(mFileName, new List<LogRecord>(), aSplitMode);
+                throw ConverterFactory.NoFixes(mFileName);
             return tracks;
         }
 

@@ -67,8 +67,25 @@ namespace SelnoRa.Model
         internal static TrackData CreateTrackData(string aFileName, List<LogRecord> aRecords, TrackSplitMode aSplitMode)
         {
             if (aRecords.Count == 0)
-                throw new InvalidDataException("\"" + aFileName + "\" holds no valid GPS fix (a position with a time), so there is no track to load.");
+                throw NoFixes(aFileName);
             return new TrackData(TrackData.GpsSource.File, aFileName, aRecords, aSplitMode);
+        }
+
+        /// <summary>
+        /// The exception for a file that gave no valid fix.
+        /// </summary>
+        internal static InvalidDataException NoFixes(string aFileName)
+        {
+            return new InvalidDataException("\"" + aFileName + "\" holds no valid GPS fix (a position with a time), so there is no track to load.");
+        }
+
+        /// <summary>
+        /// Names the trackee of a track read from a file, with a line colour picked by the name.
+        /// </summary>
+        internal static void NameTrackee(TrackData aTrackData, string aName)
+        {
+            aTrackData.Trackee.Name = aName;
+            aTrackData.Trackee.SetLineColor(Trackee.Colors[(aName.GetHashCode() & 0x7FFFFFFF) % Trackee.Colors.Length]);
         }
 
         /// <summary>

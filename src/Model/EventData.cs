@@ -32,6 +32,8 @@ namespace SelnoRa.Model
         private Dictionary<int, Notes> mCourseNotes = new Dictionary<int, Notes>();
         private WindData mWind;
         private string mPrefix = string.Empty;
+        private RallyResults mRallyResults;
+        private RallySchedule mRallySchedule;
 
         /// <summary>
         /// Reads an event from its event data file.
@@ -90,14 +92,30 @@ namespace SelnoRa.Model
             DefaultLat = lat;
             DefaultLon = lon;
             ChangeEventType(rally);
+            if (rally == EventType.Rally)
+            {
+                // A rally starts, and until its finish is moved finishes, at the given position.
+                Start.IsLaid = true;
+                Finish.IsLaid = true;
+            }
         }
 
         /// <summary>
-        /// AddTurnByOffset.
+        /// Adds a rally turn at the end of the course, arg0 meters on true bearing arg1 from the
+        /// last turn (or the start).
         /// </summary>
         public CourseMark AddTurnByOffset(double arg0, double arg1)
         {
-            throw new NotImplementedException();
+            CourseMark last = Start;
+            foreach (string name in mCourse)
+            {
+                CourseMark mark = GetMark(name);
+                if (!(mark is GateMark))
+                {
+                    last = mark;
+                }
+            }
+            return AddTurn(mCourse.Count, last, arg0, arg1);
         }
 
         /// <summary>
@@ -263,7 +281,7 @@ namespace SelnoRa.Model
         /// </summary>
         public CourseMark Finish
         {
-            get { return GetMark("Finish") ?? FinishBoat; }
+            get { return FinishAtStart ? Start : GetMark("Finish") ?? FinishBoat; }
         }
 
         /// <summary>
@@ -399,19 +417,46 @@ namespace SelnoRa.Model
         public Settings.Handicap HandicapMode { get; set; }
 
         /// <summary>
-        /// InsertGate.
+        /// Inserts a rally gate across the leg that starts at insertBefore (the start or a turn; for
+        /// a gate or the finish, the turn before it), gateOffset meters along the leg, centred on
+        /// the course line and defaultGateLengthMeter long. It follows the leg's gates that lie
+        /// nearer the leg start.
         /// </summary>
         public GateMark InsertGate(CourseMark insertBefore, double gateOffset, double defaultGateLengthMeter)
         {
-            throw new NotImplementedException();
+            CourseMark legStart = insertBefore is GateMark || insertBefore == Finish ? PreviousMark(insertBefore) : insertBefore;
+            CourseMark legEnd = NextMark(legStart);
+            double legLength = TtMath.ComputeDistance(legStart.Lat, legStart.Lon, legEnd.Lat, legEnd.Lon);
+            double offset = Math.Max(0, Math.Min(gateOffset, legLength));
+            double bearing = TtMath.ComputeAngle(legStart.Lat, legStart.Lon, legEnd.Lat, legEnd.Lon);
+            // A lies half a length to the left of the course line, B a length from A to the right.
+            double centreLat, centreLon, aLat, aLon, bLat, bLon;
+            TtMath.ComputeLatLonPrecise(legStart.Lat, legStart.Lon, offset, bearing, out centreLat, out centreLon);
+            TtMath.ComputeLatLonPrecise(centreLat, centreLon, defaultGateLengthMeter / 2, TtMath.AddAngles(bearing, -90), out aLat, out aLon);
+            TtMath.ComputeLatLon(aLat, aLon, defaultGateLengthMeter, TtMath.AddAngles(bearing, 90), out bLat, out bLon);
+            string number = "G" + NewMarkNumber("G");
+            GateMark gate = new GateMark(number + "a-" + number + "b",
+                new CourseMark(DateTime.UtcNow, number + "a", aLat, aLon, "Orange", CourseMark.MarkType.Rounding),
+                new CourseMark(DateTime.UtcNow, number + "b", bLat, bLon, "Orange", CourseMark.MarkType.Rounding));
+            int index = mCourse.IndexOf(legStart.Name) + 1;
+            while (index < mCourse.Count && GetMark(mCourse[index]) is GateMark &&
+                TtMath.ComputeDistance(legStart.Lat, legStart.Lon, GetMark(mCourse[index]).Lat, GetMark(mCourse[index]).Lon) <= offset)
+            {
+                ++index;
+            }
+            mCourse.Insert(index, gate.Name);
+            AddMark(gate, mMarks.FindLastIndex(m => !m.IsFinish) + 1);
+            IsChanged = true;
+            return gate;
         }
 
         /// <summary>
-        /// InsertTurnByOffset.
+        /// Inserts a rally turn after the mark (the start, a turn or a gate), arg1 meters on true
+        /// bearing arg2 from that mark (for a gate, from the turn before it).
         /// </summary>
         public CourseMark InsertTurnByOffset(CourseMark mark, double arg1, double arg2)
         {
-            throw new NotImplementedException();
+            return AddTurn(mCourse.IndexOf(mark.Name) + 1, mark is GateMark ? PreviousMark(mark) : mark, arg1, arg2);
         }
 
         /// <summary>
@@ -504,9 +549,17 @@ namespace SelnoRa.Model
         /// </summary>
         public CourseMark NextMark(CourseMark mark)
         {
+            // Gates lie across legs, so the next mark is the next turn (or the finish).
             List<CourseMark> route = Route();
             int index = route.IndexOf(mark);
-            return index >= 0 && index < route.Count - 1 ? route[index + 1] : null;
+            for (int i = index + 1; index >= 0 && i < route.Count; ++i)
+            {
+                if (!(route[i] is GateMark))
+                {
+                    return route[i];
+                }
+            }
+            return null;
         }
 
         /// <summary>
@@ -532,11 +585,12 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// PreviousGateMark.
+        /// The gate just before this one on the same leg, or null.
         /// </summary>
         public GateMark PreviousGateMark(GateMark gate)
         {
-            throw new NotImplementedException();
+            int index = mCourse.IndexOf(gate.Name) - 1;
+            return index >= 0 ? GetMark(mCourse[index]) as GateMark : null;
         }
 
         /// <summary>
@@ -544,20 +598,34 @@ namespace SelnoRa.Model
         /// </summary>
         public CourseMark PreviousMark(CourseMark mark)
         {
+            // Gates lie across legs, so the previous mark is the previous turn (or the start).
             List<CourseMark> route = Route();
-            int index = route.IndexOf(mark);
-            return index > 0 ? route[index - 1] : null;
+            for (int i = route.IndexOf(mark) - 1; i >= 0; --i)
+            {
+                if (!(route[i] is GateMark))
+                {
+                    return route[i];
+                }
+            }
+            return null;
         }
 
         /// <summary>
-        /// RallyResults.
+        /// The rally scoring of this event.
         /// </summary>
-        public RallyResults RallyResults { get; set; }
+        public RallyResults RallyResults
+        {
+            get { return mRallyResults ?? (mRallyResults = new RallyResults(this)); }
+        }
 
         /// <summary>
-        /// RallySchedule.
+        /// The rally start list (empty until the schedule is edited); null for other events.
         /// </summary>
-        public RallySchedule RallySchedule { get; set; }
+        public RallySchedule RallySchedule
+        {
+            get { return mRallySchedule ?? (mRallySchedule = mType == EventType.Rally ? new RallySchedule(null) : null); }
+            set { mRallySchedule = value; }
+        }
 
         /// <summary>
         /// True when the auto replay turns the plot to the first leg.
@@ -808,6 +876,10 @@ namespace SelnoRa.Model
             {
                 root.Add(MarkElement("Hazard", hazard));
             }
+            if (mRallySchedule != null)
+            {
+                root.Add(mRallySchedule.ToXml());
+            }
             root.Add(NotesElement(-1, mEventNotes));
             foreach (KeyValuePair<int, Notes> legNotes in mCourseNotes)
             {
@@ -858,6 +930,10 @@ namespace SelnoRa.Model
             {
                 AddHazard(ReadMark(hazard));
             }
+            if (aRoot.Element("RallySchedule") != null)
+            {
+                mRallySchedule = RallySchedule.FromXml(aRoot.Element("RallySchedule"));
+            }
             mCourse.AddRange(((string)aRoot.Element("Course") ?? string.Empty).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
             foreach (XElement wind in aRoot.Elements("Wind"))
             {
@@ -883,6 +959,10 @@ namespace SelnoRa.Model
                 new XAttribute("name", aMark.Name),
                 new XAttribute("type", aMark.Type),
                 new XAttribute("color", aMark.MarkColor ?? string.Empty));
+            if (aMark.RallyRules.Length > 0)
+            {
+                element.Add(new XAttribute("rallyRules", string.Join(",", aMark.RallyRules.Select(r => r.Type.ToString()))));
+            }
             GateMark gate = aMark as GateMark;
             if (gate != null)
             {
@@ -915,11 +995,13 @@ namespace SelnoRa.Model
             {
                 GateMark gate = new GateMark(name, ReadMark(ends[0]), ReadMark(ends[1]));
                 gate.Type = type;
+                gate.RallyRules = ReadRallyRules(aElement);
                 return gate;
             }
             CourseMark mark = new CourseMark(DateTime.Parse((string)aElement.Attribute("utc"), mInvariant, DateTimeStyles.RoundtripKind),
                 name, Number(aElement, "lat"), Number(aElement, "lon"), (string)aElement.Attribute("color"), type);
             mark.IsLaid = (bool)aElement.Attribute("laid");
+            mark.RallyRules = ReadRallyRules(aElement);
             foreach (XElement drag in aElement.Elements("Drag"))
             {
                 mark.Drag(DateTime.Parse((string)drag.Attribute("utc"), mInvariant, DateTimeStyles.RoundtripKind), Number(drag, "lat"), Number(drag, "lon"));
@@ -930,6 +1012,16 @@ namespace SelnoRa.Model
         /// <summary>
         /// The element of the notes of the event (leg -1) or of a leg.
         /// </summary>
+        private static RallyRule[] ReadRallyRules(XElement aElement)
+        {
+            string rules = (string)aElement.Attribute("rallyRules");
+            if (string.IsNullOrEmpty(rules))
+            {
+                return new RallyRule[0];
+            }
+            return rules.Split(',').Select(r => new RallyRule((RallyRule.RuleType)Enum.Parse(typeof(RallyRule.RuleType), r))).ToArray();
+        }
+
         private static XElement NotesElement(int aLeg, Notes aNotes)
         {
             XElement element = new XElement("Notes", new XAttribute("leg", aLeg));
@@ -1003,6 +1095,33 @@ namespace SelnoRa.Model
         /// <summary>
         /// The first mark of a kind, or null.
         /// </summary>
+        // Adds a rally turn, named T and the next free number, at course index aIndex, aMeter
+        // meters on true bearing aBearing from aFrom.
+        private CourseMark AddTurn(int aIndex, CourseMark aFrom, double aMeter, double aBearing)
+        {
+            CourseMark turn = new CourseMark(DateTime.UtcNow, "T" + NewMarkNumber("T"), aFrom.Lat, aFrom.Lon, "Orange", CourseMark.MarkType.Turn);
+            turn.Lay(aFrom.Lat, aFrom.Lon, aMeter, aBearing);
+            mCourse.Insert(aIndex, turn.Name);
+            AddMark(turn, mMarks.FindLastIndex(m => !m.IsFinish) + 1);
+            IsChanged = true;
+            return turn;
+        }
+
+        // One more than the highest number of the marks named aPrefix and a number.
+        private int NewMarkNumber(string aPrefix)
+        {
+            int highest = 0;
+            foreach (string name in mCourse)
+            {
+                Match match = Regex.Match(name, "^" + aPrefix + @"(\d+)");
+                if (match.Success)
+                {
+                    highest = Math.Max(highest, int.Parse(match.Groups[1].Value));
+                }
+            }
+            return highest + 1;
+        }
+
         private CourseMark MarkOfType(CourseMark.MarkType aType)
         {
             return mMarks.Find(m => m.Type == aType);

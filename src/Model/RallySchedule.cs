@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Xml;
+using System.Xml.Linq;
 using SelnoRa.Framework;
 
 namespace SelnoRa.Model
@@ -256,64 +256,55 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Writes the schedule as a RallySchedule element.
+        /// The schedule as a RallySchedule element of the event file.
         /// </summary>
-        public void WriteXml(XmlWriter aWriter)
+        public XElement ToXml()
         {
-            aWriter.WriteStartElement("RallySchedule");
-            aWriter.WriteAttributeString("Interval", StartIntervalName);
-            aWriter.WriteAttributeString("GpsNameIsBoatName", mGpsNameIsBoatName.ToString());
+            XElement lElement = new XElement("RallySchedule",
+                new XAttribute("interval", StartIntervalName),
+                new XAttribute("gpsNameIsBoatName", mGpsNameIsBoatName));
             foreach (BoatData lBoat in mBoats)
             {
-                aWriter.WriteStartElement("Boat");
-                aWriter.WriteAttributeString("Name", lBoat.BoatName ?? "");
-                aWriter.WriteAttributeString("GpsName", lBoat.GpsBoatName ?? "");
-                aWriter.WriteAttributeString("Skipper", lBoat.SkipperName ?? "");
-                aWriter.WriteAttributeString("SpeedKnots", lBoat.SpeedKnots.ToString(CultureInfo.InvariantCulture));
-                aWriter.WriteAttributeString("LengthMeter", lBoat.LengthMeter.ToString(CultureInfo.InvariantCulture));
-                aWriter.WriteAttributeString("StartOffset", lBoat.StartOffset.ToString(CultureInfo.InvariantCulture));
-                aWriter.WriteAttributeString("Custom1", lBoat.CustomVal1 ?? "");
-                aWriter.WriteAttributeString("Custom2", lBoat.CustomVal2 ?? "");
+                XElement lBoatElement = new XElement("Boat",
+                    new XAttribute("name", lBoat.BoatName ?? ""),
+                    new XAttribute("gpsName", lBoat.GpsBoatName ?? ""),
+                    new XAttribute("skipper", lBoat.SkipperName ?? ""),
+                    new XAttribute("speedKnots", lBoat.SpeedKnots.ToString("R", CultureInfo.InvariantCulture)),
+                    new XAttribute("lengthMeter", lBoat.LengthMeter.ToString("R", CultureInfo.InvariantCulture)),
+                    new XAttribute("startOffset", lBoat.StartOffset),
+                    new XAttribute("custom1", lBoat.CustomVal1 ?? ""),
+                    new XAttribute("custom2", lBoat.CustomVal2 ?? ""));
                 foreach (BoatData.Penalty lPenalty in lBoat.Penalties)
                 {
-                    aWriter.WriteStartElement("Penalty");
-                    aWriter.WriteAttributeString("Points", lPenalty.Points.ToString(CultureInfo.InvariantCulture));
-                    aWriter.WriteAttributeString("Reason", lPenalty.Reason ?? "");
-                    aWriter.WriteEndElement();
+                    lBoatElement.Add(new XElement("Penalty", new XAttribute("points", lPenalty.Points), lPenalty.Reason ?? ""));
                 }
-                aWriter.WriteEndElement();
+                lElement.Add(lBoatElement);
             }
-            aWriter.WriteEndElement();
+            return lElement;
         }
 
         /// <summary>
-        /// Reads a schedule written by WriteXml.
+        /// Reads a schedule written by ToXml.
         /// </summary>
-        public static RallySchedule ReadXml(XmlElement aElement)
+        public static RallySchedule FromXml(XElement aElement)
         {
             RallySchedule lSchedule = new RallySchedule(null);
-            int lIndex = Array.IndexOf(mIntervalNames, aElement.GetAttribute("Interval"));
-            if (lIndex >= 0)
-                lSchedule.mIntervalIndex = lIndex;
-            lSchedule.mGpsNameIsBoatName = aElement.GetAttribute("GpsNameIsBoatName") == bool.TrueString;
-            foreach (XmlElement lBoatElement in aElement.SelectNodes("Boat"))
+            lSchedule.mIntervalIndex = Math.Max(0, Array.IndexOf(mIntervalNames, (string)aElement.Attribute("interval")));
+            lSchedule.mGpsNameIsBoatName = (bool)aElement.Attribute("gpsNameIsBoatName");
+            foreach (XElement lBoatElement in aElement.Elements("Boat"))
             {
                 BoatData lBoat = new BoatData();
-                lBoat.BoatName = lBoatElement.GetAttribute("Name");
-                lBoat.GpsBoatName = lBoatElement.GetAttribute("GpsName");
-                lBoat.SkipperName = lBoatElement.GetAttribute("Skipper");
-                double.TryParse(lBoatElement.GetAttribute("SpeedKnots"), NumberStyles.Float, CultureInfo.InvariantCulture, out lBoat.SpeedKnots);
-                double.TryParse(lBoatElement.GetAttribute("LengthMeter"), NumberStyles.Float, CultureInfo.InvariantCulture, out lBoat.LengthMeter);
-                int lOffset;
-                int.TryParse(lBoatElement.GetAttribute("StartOffset"), NumberStyles.Integer, CultureInfo.InvariantCulture, out lOffset);
-                lBoat.StartOffset = lOffset;
-                lBoat.CustomVal1 = lBoatElement.GetAttribute("Custom1");
-                lBoat.CustomVal2 = lBoatElement.GetAttribute("Custom2");
-                foreach (XmlElement lPenaltyElement in lBoatElement.SelectNodes("Penalty"))
+                lBoat.BoatName = (string)lBoatElement.Attribute("name");
+                lBoat.GpsBoatName = (string)lBoatElement.Attribute("gpsName");
+                lBoat.SkipperName = (string)lBoatElement.Attribute("skipper");
+                lBoat.SpeedKnots = double.Parse((string)lBoatElement.Attribute("speedKnots"), CultureInfo.InvariantCulture);
+                lBoat.LengthMeter = double.Parse((string)lBoatElement.Attribute("lengthMeter"), CultureInfo.InvariantCulture);
+                lBoat.StartOffset = (int)lBoatElement.Attribute("startOffset");
+                lBoat.CustomVal1 = (string)lBoatElement.Attribute("custom1");
+                lBoat.CustomVal2 = (string)lBoatElement.Attribute("custom2");
+                foreach (XElement lPenalty in lBoatElement.Elements("Penalty"))
                 {
-                    int lPoints;
-                    int.TryParse(lPenaltyElement.GetAttribute("Points"), NumberStyles.Integer, CultureInfo.InvariantCulture, out lPoints);
-                    lBoat.Penalties.Add(new BoatData.Penalty(lPoints, lPenaltyElement.GetAttribute("Reason")));
+                    lBoat.Penalties.Add(new BoatData.Penalty((int)lPenalty.Attribute("points"), lPenalty.Value));
                 }
                 lSchedule.mBoats.Add(lBoat);
             }

@@ -58,19 +58,38 @@ namespace SelnoRa.Model
         public HashSet<string> StatKeys { get; private set; }
 
         /// <summary>
-        /// Resize.
+        /// Keeps only the fixes from the UTC time start for the length arg1.
         /// </summary>
         public void Resize(DateTime start, TimeSpan arg1)
         {
-            throw new NotImplementedException();
+            Records.RemoveAll(r => r.utc < start || r.utc > start + arg1);
+            Reindex();
         }
 
         /// <summary>
-        /// Smooth.
+        /// Smooths the track: fixes less than a second after the fix kept before them are dropped,
+        /// and each other fix moves to the weighted mean of itself (a half) and its neighbours (a
+        /// quarter each); speed and course are then worked out again from the positions.
         /// </summary>
         public void Smooth()
         {
-            throw new NotImplementedException();
+            List<LogRecord> kept = new List<LogRecord>();
+            foreach (LogRecord record in Records)
+            {
+                if (kept.Count == 0 || (record.utc - kept[kept.Count - 1].utc).TotalSeconds >= 1)
+                    kept.Add(record);
+            }
+            double[] lats = kept.Select(r => r.lat).ToArray();
+            double[] lons = kept.Select(r => r.lon).ToArray();
+            for (int i = 1; i < kept.Count - 1; i++)
+            {
+                kept[i].lat = (lats[i - 1] + 2 * lats[i] + lats[i + 1]) / 4;
+                kept[i].lon = (lons[i - 1] + 2 * lons[i] + lons[i + 1]) / 4;
+            }
+            ConverterFactory.ComputeSpeedAndCourse(kept);
+            Records.Clear();
+            Records.AddRange(kept);
+            Reindex();
         }
 
         /// <summary>
@@ -79,19 +98,38 @@ namespace SelnoRa.Model
         public TrackData.GpsSource Source { get; set; }
 
         /// <summary>
-        /// StripPOI.
+        /// Removes the point-of-interest marks of the fixes.
         /// </summary>
         public void StripPOI()
         {
-            throw new NotImplementedException();
+            foreach (LogRecord record in Records)
+                record.Poi = 0;
         }
 
         /// <summary>
-        /// Thin.
+        /// Thins the track: every second fix is removed, the first and last kept.
         /// </summary>
         public void Thin()
         {
-            throw new NotImplementedException();
+            LogRecord last = Records.Count > 0 ? Records[Records.Count - 1] : null;
+            List<LogRecord> kept = Records.Where((r, i) => i % 2 == 0 || r == last).ToList();
+            Records.Clear();
+            Records.AddRange(kept);
+            Reindex();
+        }
+
+        /// <summary>
+        /// Fits the track to its fixes after some were removed; its legs are found again by the
+        /// next analysis.
+        /// </summary>
+        private void Reindex()
+        {
+            if (CurrentTrack == null)
+                return;
+            CurrentTrack.Legs.Clear();
+            CurrentTrack.FirstIndex = 0;
+            CurrentTrack.LastIndex = Records.Count - 1;
+            CurrentTrack.CurrentIndex = CurrentTrack.CurrentIndex;
         }
 
         /// <summary>
@@ -111,12 +149,13 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// TrackDataEdited.
+        /// Tells that a track's fixes were edited.
         /// </summary>
         public delegate void TrackDataEdited(SelnoRa.Model.TrackData arg0);
 
         /// <summary>
-        /// TrackNavigation.
+        /// Tells that a track's replay moved: the track, then the old index, leg and tack and the
+        /// new leg and tack.
         /// </summary>
         public delegate void TrackNavigation(SelnoRa.Model.TrackData arg0, int arg1, int arg2, int arg3, int arg4, int arg5);
     }

@@ -265,6 +265,7 @@ namespace SelnoRa.Model
                 lTrack.SetTime(lTrack[lTrack.FirstIndex].utc);
                 MoveOthers(lTrack);
             }
+            mPlacings.Update();
             Notify(CurrentTrackDataChangedEvent);
         }
 
@@ -384,8 +385,27 @@ namespace SelnoRa.Model
             get { return mEventData; }
             set
             {
+                if (mEventData != null)
+                {
+                    mEventData.CourseMarkMovedEvent -= HandleCourseMarkMoved;
+                }
                 mEventData = value;
+                if (mEventData != null)
+                {
+                    mEventData.CourseMarkMovedEvent += HandleCourseMarkMoved;
+                }
                 Notify(EventDataChangedEvent);
+            }
+        }
+
+        /// <summary>
+        /// Passes on the move of a mark of the event.
+        /// </summary>
+        private void HandleCourseMarkMoved(CourseMark aMark, double aOldLat, double aOldLon)
+        {
+            if (CourseMarkMovedEvent != null)
+            {
+                CourseMarkMovedEvent(aMark, aOldLat, aOldLon);
             }
         }
 
@@ -431,8 +451,9 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// The wind at the current replay time (bearing -1 when unknown); setting it records the
-        /// wind in the event from the current replay time on.
+        /// The wind at the current replay time: the last reading at or before it (the first
+        /// reading before that), bearing -1 when there is none. Setting it records the wind in the
+        /// event from the current replay time on and analyses the tracks again.
         /// </summary>
         public WindData.WindEntry CurrentWind
         {
@@ -445,11 +466,14 @@ namespace SelnoRa.Model
                     return lWind;
                 }
                 TimeSpan lOffset = lTrack.CurrentUtc.ToLocalTime() - mEventData.StartLocalTime;
+                bool lFound = false;
                 foreach (WindData.WindEntry lEntry in mEventData.Wind.ListWindEntries())
                 {
-                    if (lEntry.TimeOffset <= lOffset)
+                    // The first reading also stands for the time before it.
+                    if (lEntry.TimeOffset <= lOffset || !lFound)
                     {
                         lWind = lEntry;
+                        lFound = true;
                     }
                 }
                 return lWind;
@@ -527,7 +551,11 @@ namespace SelnoRa.Model
         /// </summary>
         public void RequestLiveUpdate()
         {
-            throw new NotImplementedException();
+            // Only a race published on the cloud service has live points to fetch.
+            if (EventData != null && EventData.UploadParms != null && EventData.UploadParms.RaceId != 0)
+            {
+                WebCloudService.Instance().GetLiveUpdate(this);
+            }
         }
 
         #endregion
@@ -657,18 +685,18 @@ namespace SelnoRa.Model
             // Figures of each fix against the mark ahead.
             double lOverall = TtMath.ComputeAngle(lRecords[lFirst].lat, lRecords[lFirst].lon, lRecords[lLast].lat, lRecords[lLast].lon);
             double[] lReference = new double[lLast + 1];
-            int lLeg = 0;
+            int lPassed = 0;
             for (int i = lFirst; i <= lLast; i++)
             {
                 LogRecord lRecord = lRecords[i];
-                while (lLeg < lTrack.Legs.Count && lTrack.Legs[lLeg] < i)
+                while (lPassed < lTrack.Legs.Count && lTrack.Legs[lPassed] <= i)
                 {
-                    lLeg++;
+                    lPassed++;
                 }
-                // Before the start the boat heads for the first mark; after the finish there is
-                // nothing ahead.
-                int lTarget = Math.Max(0, lLeg - 1);
-                if (lTargets.Count == 0 || (lTrack.Legs.Count > 0 && lLeg >= lTargets.Count + 1))
+                // The mark ahead: the first before the start, the next one from the fix at a mark
+                // on; after the finish there is nothing ahead.
+                int lTarget = Math.Max(0, lPassed - 1);
+                if (lTarget >= lTargets.Count)
                 {
                     lRecord.DistanceToFinish = 0;
                     lRecord.VmgKmh = 0;
@@ -704,8 +732,16 @@ namespace SelnoRa.Model
             {
                 if (lTacks[i] != lSide && Holds(lRecords, lTacks, i, lLast))
                 {
-                    lBounds.Add(i - 1);
-                    lSide = lTacks[i];
+                    // The fix where the course first shows the new side is where the boat turned:
+                    // it ends the old tack. A tack or gybe at a mark is the leg boundary itself.
+                    if (!lTrack.Legs.Contains(i - 1) && !lTrack.Legs.Contains(i) && !lTrack.Legs.Contains(i + 1))
+                    {
+                        lBounds.Add(i);
+                    }
+                    LogTotals.Tack lNew = lTacks[i];
+                    lTacks[i] = lSide;
+                    lSide = lNew;
+                    continue;
                 }
                 lTacks[i] = lSide;
             }

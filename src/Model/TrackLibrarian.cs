@@ -100,11 +100,115 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// ImportFile.
+        /// Merges the custom stats of a CSV, GPX or NMEA file into the loaded tracks: each value
+        /// goes to the fix at or before its time, of the track of the same trackee or else of the
+        /// current track. CSV columns and GPX extension elements that are not defined stats are
+        /// defined first (learnt). Gives whether any value was merged, and a message saying what.
         /// </summary>
         public Tuple<bool, string> ImportFile(string fileName, TrackDataList trackDataList)
         {
-            throw new NotImplementedException();
+            if (trackDataList.Count == 0)
+                return Tuple.Create(false, "No track is loaded. Load the race or track the stats belong to, then import them.");
+            GpsSourceType type = ConverterFactory.GetGpsSourceType(fileName);
+            List<TrackData> sources;
+            try
+            {
+                if (type == GpsSourceType.QStarzCsv || type == GpsSourceType.SelnoRaRts)
+                    new ConvertCsv(fileName).LearnStats();
+                else if (type == GpsSourceType.Gpx)
+                    new ConvertGpx(fileName).LearnStats();
+                else if (type != GpsSourceType.Nmea)
+                    return Tuple.Create(false, "Custom stats are imported from CSV, GPX or NMEA files, not from \"" + fileName + "\".");
+                sources = ReadTracks(fileName, type, null, TrackSplitMode.None);
+            }
+            catch (Exception e) when (e is IOException || e is InvalidDataException || e is System.Xml.XmlException)
+            {
+                return Tuple.Create(false, e.Message);
+            }
+
+            int merged = 0;
+            List<string> keys = new List<string>();
+            List<string> targets = new List<string>();
+            foreach (TrackData source in sources)
+            {
+                TrackData target = trackDataList.Current;
+                for (int i = 0; i < trackDataList.Count; i++)
+                {
+                    if (source.Trackee.Name != Trackee.UnknownTrackee && trackDataList[i].Trackee.Moniker == source.Trackee.Moniker)
+                        target = trackDataList[i];
+                }
+                int count = MergeStats(source, target, keys);
+                if (count != 0 && !targets.Contains(target.Trackee.Moniker))
+                    targets.Add(target.Trackee.Moniker);
+                merged += count;
+            }
+            if (merged == 0)
+                return Tuple.Create(false, "\"" + fileName + "\" holds no custom stat values at the times of the loaded track. "
+                    + "Check that the stats are defined (tag name and NMEA indexes) and that the file covers the track's time.");
+            trackDataList.AnalyseFull();
+            return Tuple.Create(true, merged + " values of " + String.Join(", ", keys) + " merged into " + String.Join(", ", targets) + ".");
+        }
+
+        /// <summary>
+        /// Sets the stat values of the source's fixes on the target's fix at or before each
+        /// time (within the target's time); returns how many were set.
+        /// </summary>
+        private static int MergeStats(TrackData aSource, TrackData aTarget, List<string> aKeys)
+        {
+            int count = 0, at = 0;
+            List<LogRecord> targets = aTarget.Records;
+            foreach (LogRecord record in aSource.Records)
+            {
+                if (record.utc < targets[0].utc || record.utc > targets[targets.Count - 1].utc)
+                    continue;
+                while (at + 1 < targets.Count && targets[at + 1].utc <= record.utc)
+                    at++;
+                foreach (string key in record.StatKeys)
+                {
+                    targets[at].SetValue(key, record.value(key));
+                    aTarget.StatKeys.Add(key);
+                    if (!aKeys.Contains(key))
+                        aKeys.Add(key);
+                    count++;
+                }
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// Reads the tracks of a GPS file of the given kind. A race file's event goes into
+        /// aTrackDataList and its tracks are added to it; the tracks of other files are returned.
+        /// </summary>
+        private static List<TrackData> ReadTracks(string aGpsFile, GpsSourceType aType, TrackDataList aTrackDataList, TrackSplitMode aSplitMode)
+        {
+            List<TrackData> tracks = new List<TrackData>();
+            switch (aType)
+            {
+                case GpsSourceType.QStarzCsv:
+                case GpsSourceType.SelnoRaRts:
+                    tracks.Add(new ConvertCsv(aGpsFile).ConvertToTrackData(aSplitMode));
+                    break;
+                case GpsSourceType.Gpx:
+                    tracks.AddRange(new ConvertGpx(aGpsFile).ConvertToTrackDataList(aSplitMode));
+                    break;
+                case GpsSourceType.Nmea:
+                    tracks.Add(new ConvertNmea(aGpsFile).ConvertToTrackData(aSplitMode));
+                    break;
+                case GpsSourceType.Vcc:
+                    tracks.AddRange(new ConvertVcc(aGpsFile).ConvertToTrackDataList(aSplitMode));
+                    break;
+                case GpsSourceType.Sbp:
+                    tracks.Add(new ConvertSbp(aGpsFile).ConvertToTrackData(aSplitMode));
+                    break;
+                case GpsSourceType.SelnoRaTTX:
+                case GpsSourceType.SelnoRaTTZ:
+                    new ConvertTtx(aGpsFile).ImportTtx(aTrackDataList, aSplitMode);
+                    break;
+                default:
+                    throw new InvalidDataException("\"" + aGpsFile + "\" is not a kind of GPS file SelnoRa reads. "
+                        + "Choose a .csv, .gpx, .log, .nmea, .nme, .nma, .ttx, .ttz, .vcc or .sbp file.");
+            }
+            return tracks;
         }
 
         /// <summary>
@@ -145,11 +249,21 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// LoadFile.
+        /// Adds the tracks of a GPS file to trackDataList (for a race file, also its event), cut
+        /// as splitMode says, and gives the kind of the file. A file that is missing ends in a
+        /// FileNotFoundException; one that is not valid in an InvalidDataException or, for XML
+        /// files, an XmlException, whose message names the file and the fault.
         /// </summary>
         public GpsSourceType LoadFile(string gpsFile, TrackDataList trackDataList, TrackSplitMode splitMode)
         {
-            throw new NotImplementedException();
+            if (!File.Exists(gpsFile))
+                throw new FileNotFoundException("The GPS file \"" + gpsFile + "\" does not exist.", gpsFile);
+            GpsSourceType type = ConverterFactory.GetGpsSourceType(gpsFile);
+            foreach (TrackData td in ReadTracks(gpsFile, type, trackDataList, splitMode))
+            {
+                trackDataList.Add(td);
+            }
+            return type;
         }
 
         /// <summary>
@@ -177,7 +291,10 @@ namespace SelnoRa.Model
                 {
                     TrackData trackData = trackDataList[i];
                     trackData.Trackee.Name = trackData.Trackee.Name + " [" + Path.GetFileName(src) + "]";
-                    trackData.CurrentTrack.BackDateTrack(trackData.CurrentTrack.FirstRecord.utc + shift);
+                    foreach (LogRecord record in trackData.Records)
+                    {
+                        record.utc += shift;
+                    }
                 }
             }
             trackDataList.AnalyseFull();
@@ -211,21 +328,14 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Writes every track of the loaded event into its folder, each named after its trackee;
-        /// tracks not loaded from an event are left where they are.
+        /// Writes every track of the loaded event into its folder, each named after its trackee
+        /// (a name used twice gets a number); tracks not loaded from an event are left where they are.
         /// </summary>
         public void SaveAllTracks(TrackDataList trackDataList)
         {
-            if (trackDataList.EventData == null)
+            if (trackDataList.EventData != null)
             {
-                return;
-            }
-            string eventPath = GetEventPath(trackDataList.EventData);
-            Directory.CreateDirectory(eventPath);
-            for (int i = 0; i < trackDataList.Count; ++i)
-            {
-                TrackData trackData = trackDataList[i];
-                new ConvertCsv(Path.Combine(eventPath, trackData.Trackee.Name + TrackExtension)).ConvertFromTrackData(trackData);
+                WriteTracks(trackDataList);
             }
         }
 
@@ -237,12 +347,7 @@ namespace SelnoRa.Model
         {
             EventData eventData = trackDataList.EventData;
             SaveEventData(eventData);
-            SaveAllTracks(trackDataList);
-            List<string> kept = new List<string>();
-            for (int i = 0; i < trackDataList.Count; ++i)
-            {
-                kept.Add(trackDataList[i].Trackee.Name + TrackExtension);
-            }
+            List<string> kept = WriteTracks(trackDataList);
             foreach (string track in Directory.GetFiles(GetEventPath(eventData), "*" + TrackExtension))
             {
                 if (!kept.Contains(Path.GetFileName(track)))
@@ -318,7 +423,11 @@ namespace SelnoRa.Model
                 return false;
             }
             bool listed = isEventInAutoPlayList(oldPath);
-            Directory.Move(oldPath, newPath);
+            // A new event (a rally before its first save) has no folder yet.
+            if (Directory.Exists(oldPath))
+            {
+                Directory.Move(oldPath, newPath);
+            }
             if (listed)
             {
                 RemoveEventFromAutoPlayList(oldPath);
@@ -329,6 +438,28 @@ namespace SelnoRa.Model
                 EventUpdateEvent(aYear, aMonth, aNewFolder);
             }
             return true;
+        }
+
+        /// <summary>
+        /// Writes the tracks into the event's folder and returns their file names.
+        /// </summary>
+        private static List<string> WriteTracks(TrackDataList aTrackDataList)
+        {
+            string eventPath = GetEventPath(aTrackDataList.EventData);
+            Directory.CreateDirectory(eventPath);
+            List<string> names = new List<string>();
+            for (int i = 0; i < aTrackDataList.Count; ++i)
+            {
+                TrackData trackData = aTrackDataList[i];
+                string name = trackData.Trackee.Name + TrackExtension;
+                for (int n = 2; names.Contains(name); ++n)
+                {
+                    name = trackData.Trackee.Name + " " + n + TrackExtension;
+                }
+                names.Add(name);
+                new ConvertCsv(Path.Combine(eventPath, name)).ConvertFromTrackData(trackData);
+            }
+            return names;
         }
 
         /// <summary>

@@ -283,23 +283,21 @@ namespace SelnoRa.Model
                     string state = (string)race.Attribute("state");
                     tdList.EventData.UploadParms.State = PublishState.FromName(state);
                     tdList.EventData.UploadParms.Message = (string)race.Attribute("message");
-                    Dictionary<string, int> byName = new Dictionary<string, int>();
-                    for (int i = 0; i < tdList.Count; i++) byName[tdList[i].Trackee.Name] = i;
+                    // The list is built again from the fixes so far, keeping the event and each
+                    // boat's trackee (name, colour, handicap).
+                    Dictionary<string, Trackee> trackees = new Dictionary<string, Trackee>();
+                    for (int i = 0; i < tdList.Count; i++) trackees[tdList[i].Trackee.Name] = tdList[i].Trackee;
+                    EventData ed = tdList.EventData;
                     tdList.StopNotifications();
+                    tdList.Clear(trackees.Count, "live update");
+                    tdList.EventData = ed;
                     foreach (XElement e in race.Element("tracks").Elements("track"))
                     {
                         TrackData td = TrackOf(e);
-                        int at;
                         if (td == null) continue;
-                        if (byName.TryGetValue(td.Trackee.Name, out at))
-                        {
-                            td.Trackee = tdList[at].Trackee;
-                            tdList[at] = td;
-                        }
-                        else
-                        {
-                            tdList.Add(td);
-                        }
+                        Trackee known;
+                        if (trackees.TryGetValue(td.Trackee.Name, out known)) td.Trackee = known;
+                        tdList.Add(td);
                     }
                     tdList.ResumeNotifications();
                     tdList.AnalyseFull();
@@ -471,20 +469,36 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// The event of a race list as the text the library keeps it in.
+        /// The event of a race list as the text of its event data file.
         /// </summary>
         static string EventText(TrackDataList aTdList)
         {
-            throw new NotImplementedException();
+            EventData ed = aTdList.EventData;
+            bool changed = ed.IsChanged;
+            string file = Path.Combine(TempFolder(), Guid.NewGuid().ToString("N") + ".xml");
+            ed.Save(file);
+            ed.IsChanged = changed;
+            string text = File.ReadAllText(file);
+            File.Delete(file);
+            return text;
         }
 
         /// <summary>
-        /// The event of a race envelope, read as the library reads it, with the publish
-        /// parameters the service holds.
+        /// The event of a race envelope, read from its event data text, named as the race and
+        /// with the publish parameters the service holds.
         /// </summary>
         static EventData ReadEvent(XElement aRace)
         {
-            throw new NotImplementedException();
+            string file = Path.Combine(TempFolder(), Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, aRace.Element("event").Value);
+            EventData ed = new EventData(file);
+            File.Delete(file);
+            string name = (string)aRace.Attribute("name");
+            ed.SetContext(name);
+            ed.UploadParms = new UploadRaceParms(WebClientId.Instance().ClientId, name, (string)aRace.Attribute("comment"), false, false,
+                (int)aRace.Attribute("raceid"), (int)aRace.Attribute("rgid"), (int)aRace.Attribute("seq"), false,
+                PublishState.FromName((string)aRace.Attribute("state")), (string)aRace.Attribute("message"));
+            return ed;
         }
 
         #endregion

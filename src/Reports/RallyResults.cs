@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 using SelnoRa.Framework;
 using SelnoRa.Model;
 
@@ -60,7 +59,7 @@ namespace SelnoRa.Reports
         {
             CourseMark lLast = mEventData.Start;
             double lTotal = 0;
-            if (aMark == lLast)
+            if (aMark == lLast && aMark != mEventData.Finish)
                 return 0;
             for (int ii = 0; ii < mEventData.Course.Count; ii++)
             {
@@ -78,7 +77,7 @@ namespace SelnoRa.Reports
                         return lTotal;
                 }
             }
-            CourseMark lFinish = FinishMark();
+            CourseMark lFinish = mEventData.Finish;
             return lTotal + TtMath.ComputeDistance(lLast.Lat, lLast.Lon, lFinish.Lat, lFinish.Lon);
         }
 
@@ -97,6 +96,8 @@ namespace SelnoRa.Reports
             {
                 lKmh = TtMath.SpeedKmh(lResult.Boat.SpeedKnots);
                 lOffset = lResult.Boat.StartOffset;
+                // The stats strip shows the trackee's speed as the expected one.
+                trackData.Trackee.SpeedKmh = lKmh;
             }
             else if (trackData.Trackee != null)
             {
@@ -200,74 +201,69 @@ namespace SelnoRa.Reports
         }
 
         /// <summary>
-        /// The body of a rally report as HTML tables: "Rally Schedule" (starts and expected times
-        /// at each mark), "Rally Course" (legs, bearings, gates and rules) or "Rally Results"
-        /// (the results last computed, best first).
+        /// A rally report: "Rally Schedule" (starts and expected times at each mark), "Rally
+        /// Course" (legs, true and magnetic bearings, gates and rules) or "Rally Results" (the
+        /// results last computed, best first).
         /// </summary>
-        public string CreateHtml(string aReport)
+        public ReportWriter CreateReporter(string aReport)
         {
-            StringBuilder lHtml = new StringBuilder();
-            List<CourseMark> lMarks = new List<CourseMark>();
-            foreach (string lName in mEventData.Course)
-            {
-                lMarks.Add(mEventData.GetMark(lName));
-            }
+            List<CourseMark> lMarks = mEventData.Course.ConvertAll(n => mEventData.GetMark(n));
             lMarks.Add(mEventData.Finish);
-            lHtml.Append("<p>" + Encode(mEventData.FullNameContext) + ", start " + mEventData.StartLocalTime.ToString("yyyy-MM-dd HH:mm") + "</p>\n<table border=\"1\" cellspacing=\"0\" cellpadding=\"3\">\n");
+            Func<CourseMark, string> lName = m => m == lMarks[lMarks.Count - 1] ? "Finish" : m.Name;
+            string lTitle = mEventData.FullNameContext + " " + aReport;
+            ReportWriter lWriter;
             if (aReport == "Rally Schedule")
             {
                 RallySchedule lSchedule = mEventData.RallySchedule;
-                Row(lHtml, "th", Join(new[] { "Start", "Boat", "Skipper", "GPS Name", "Speed (kn)", "Length (m)" }, lMarks, m => m == lMarks[lMarks.Count - 1] ? "Finish" : m.Name));
+                lWriter = new ReportWriter(lTitle, Join(new[] { "Start", "Boat", "Skipper", "GPS Name", "Speed (kn)", "Length (m)" }, lMarks, lName));
                 for (int ii = 0; ii < lSchedule.Count; ii++)
                 {
                     RallySchedule.BoatData lBoat = lSchedule[ii];
                     DateTime lStart = mEventData.StartLocalTime.AddSeconds(lBoat.StartOffset);
-                    Row(lHtml, "td", Join(new[] { lStart.ToString("HH:mm:ss"), lBoat.BoatName, lBoat.SkipperName, lSchedule.GpsNameIsBoatName ? lBoat.BoatName : lBoat.GpsBoatName,
-                        lBoat.SpeedKnots.ToString("F1"), lBoat.LengthMeter.ToString("F1") }, lMarks,
-                        m => lBoat.SpeedKnots > 0 ? (lStart + GetExpectedTime(m, TtMath.SpeedKmh(lBoat.SpeedKnots))).ToString("HH:mm:ss") : ""));
+                    lWriter.AddRow(Join(new[] { lStart.ToString("HH:mm:ss"), lBoat.BoatName ?? "", lBoat.SkipperName ?? "",
+                        (lSchedule.GpsNameIsBoatName ? lBoat.BoatName : lBoat.GpsBoatName) ?? "", lBoat.SpeedKnots.ToString("F1"), lBoat.LengthMeter.ToString("F1") }, lMarks,
+                        m => lBoat.SpeedKnots > 0 ? (lStart.AddSeconds(0.5) + GetExpectedTime(m, TtMath.SpeedKmh(lBoat.SpeedKnots))).ToString("HH:mm:ss") : ""));
                 }
             }
             else if (aReport == "Rally Course")
             {
                 double lDeclination = MagneticDeclination;
-                Row(lHtml, "th", new[] { "Mark", "Latitude", "Longitude", "Leg (" + Settings.RallyLengthUnitsName + ")", "Bearing (true)", "Bearing (mag)", "Total (" + Settings.RallyLengthUnitsName + ")", "Rules" });
+                lWriter = new ReportWriter(lTitle + " (declination " + lDeclination.ToString("F1") + " deg)", new[] { "Mark", "Latitude", "Longitude",
+                    "Leg (" + Settings.RallyLengthUnitsName + ")", "Bearing (true)", "Bearing (mag)", "Total (" + Settings.RallyLengthUnitsName + ")", "Rules" });
                 CourseMark lLast = mEventData.Start;
-                Row(lHtml, "td", new[] { "Start", TtMath.FormatLatitude(lLast.Lat), TtMath.FormatLongitude(lLast.Lon), "", "", "", "", Rules(lLast) });
+                double lLastTotal = 0;
+                lWriter.AddRow("Start", TtMath.FormatLatitude(lLast.Lat), TtMath.FormatLongitude(lLast.Lon), "", "", "", "", Rules(lLast));
                 foreach (CourseMark lMark in lMarks)
                 {
                     double lTotal = GetCourseDistance(lMark);
-                    string lName = lMark == lMarks[lMarks.Count - 1] ? "Finish" : lMark.Name;
-                    if (lMark is GateMark)
+                    GateMark lGate = lMark as GateMark;
+                    if (lGate != null)
                     {
-                        GateMark lGate = (GateMark)lMark;
-                        Row(lHtml, "td", new[] { "Gate " + lName, TtMath.FormatLatitude(lGate.GateA.Lat), TtMath.FormatLongitude(lGate.GateA.Lon),
-                            Length(lTotal - GetCourseDistance(lLast)), "", "", Length(lTotal), Rules(lMark) });
+                        lWriter.AddRow("Gate " + lGate.Name, TtMath.FormatLatitude(lGate.GateA.Lat), TtMath.FormatLongitude(lGate.GateA.Lon),
+                            Length(lTotal - lLastTotal), "", "", Length(lTotal), Rules(lMark));
                         continue;
                     }
-                    CourseMark lPos = lMark == mEventData.Finish ? FinishMark() : lMark;
-                    double lBearing = TtMath.ComputeAngle(lLast.Lat, lLast.Lon, lPos.Lat, lPos.Lon);
-                    Row(lHtml, "td", new[] { lName, TtMath.FormatLatitude(lPos.Lat), TtMath.FormatLongitude(lPos.Lon),
-                        Length(TtMath.ComputeDistance(lLast.Lat, lLast.Lon, lPos.Lat, lPos.Lon)), lBearing.ToString("F1"),
-                        TtMath.AddAngles(lBearing, -lDeclination).ToString("F1"), Length(lTotal), Rules(lMark) });
+                    double lBearing = TtMath.ComputeAngle(lLast.Lat, lLast.Lon, lMark.Lat, lMark.Lon);
+                    lWriter.AddRow(lName(lMark), TtMath.FormatLatitude(lMark.Lat), TtMath.FormatLongitude(lMark.Lon),
+                        Length(TtMath.ComputeDistance(lLast.Lat, lLast.Lon, lMark.Lat, lMark.Lon)), lBearing.ToString("F1"),
+                        TtMath.AddAngles(lBearing, -lDeclination).ToString("F1"), Length(lTotal), Rules(lMark));
                     lLast = lMark;
+                    lLastTotal = lTotal;
                 }
-                lHtml.Append("</table>\n<p>Magnetic declination " + lDeclination.ToString("F1") + " deg.</p>\n");
-                return lHtml.ToString();
             }
             else
             {
                 List<RallyResult> lResults = LastResults ?? new List<RallyResult>();
                 List<CourseMark> lGates = lMarks.FindAll(m => m is GateMark);
-                Row(lHtml, "th", Join(new[] { "Place", "Boat", "Speed (kn)" }, lGates, m => m.Name, new[] { "XTD", "Penalties", "Score" }));
+                lWriter = new ReportWriter(lTitle, Join(new[] { "Place", "Boat", "Speed (kn)" }, lGates, lName, new[] { "XTD", "Penalties", "Score" }));
                 for (int ii = 0; ii < lResults.Count; ii++)
                 {
                     RallyResult lResult = lResults[ii];
-                    Row(lHtml, "td", Join(new[] { (ii + 1).ToString(), lResult.Boat != null ? lResult.Boat.BoatName : lResult.TrackData.Trackee.Name, lResult.SpeedKnots.ToString("F1") },
+                    lWriter.AddRow(Join(new[] { (ii + 1).ToString(), lResult.Boat != null ? lResult.Boat.BoatName : lResult.TrackData.Trackee.Name, lResult.SpeedKnots.ToString("F1") },
                         lGates, m => GateCell(lResult, m), new[] { lResult.XtdScore.ToString(), lResult.JudgedPenalty.ToString(), lResult.Score.ToString() }));
                 }
             }
-            lHtml.Append("</table>\n");
-            return lHtml.ToString();
+            return lWriter;
         }
 
         private static string GateCell(RallyResult aResult, CourseMark aGate)
@@ -287,21 +283,6 @@ namespace SelnoRa.Reports
             if (aLast != null)
                 lCells.AddRange(aLast);
             return lCells.ToArray();
-        }
-
-        private static void Row(StringBuilder aHtml, string aTag, string[] aCells)
-        {
-            aHtml.Append("<tr>");
-            foreach (string lCell in aCells)
-            {
-                aHtml.Append("<" + aTag + ">" + Encode(lCell) + "</" + aTag + ">");
-            }
-            aHtml.Append("</tr>\n");
-        }
-
-        private static string Encode(string aText)
-        {
-            return System.Net.WebUtility.HtmlEncode(aText ?? "");
         }
 
         private static string Length(double aMeter)
@@ -435,13 +416,7 @@ namespace SelnoRa.Reports
                 if (!(lMark is GateMark))
                     return lMark;
             }
-            return FinishMark();
-        }
-
-        // The finish, which is the start when the rally finishes at its start.
-        private CourseMark FinishMark()
-        {
-            return mEventData.FinishAtStart ? mEventData.Start : mEventData.Finish;
+            return mEventData.Finish;
         }
     }
 }

@@ -11,20 +11,12 @@ namespace SelnoRa.Reports
     public static class ReportFactory
     {
         /// <summary>
-        /// The start list of a rally's schedule: boat, skipper, GPS name, speed and start time.
+        /// A rally report named by aTitle: "Rally Schedule", "Rally Course" or "Rally Results"
+        /// (RallyResults.CreateReporter).
         /// </summary>
         public static ReportWriter CreateRallyReporter(EventData eventData, string aTitle)
         {
-            ReportWriter lWriter = new ReportWriter(eventData.FullNameContext + " " + aTitle,
-                new string[] { "Boat", "Skipper", "GPS Name", "Speed (kn)", "Start" });
-            RallySchedule lSchedule = eventData.RallySchedule;
-            for (int i = 0; lSchedule != null && i < lSchedule.Count; i++)
-            {
-                RallySchedule.BoatData lBoat = lSchedule[i];
-                lWriter.AddRow(lBoat.BoatName, lBoat.SkipperName, lBoat.GpsBoatName, lBoat.SpeedKnots.ToString("F1"),
-                    (eventData.StartLocalTime + TimeSpan.FromSeconds(lBoat.StartOffset)).ToString("HH:mm:ss"));
-            }
-            return lWriter;
+            return eventData.RallyResults.CreateReporter(aTitle);
         }
 
         /// <summary>

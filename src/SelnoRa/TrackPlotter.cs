@@ -3459,9 +3459,10 @@ namespace SelnoRa
       }
 
       /// <summary>
-      /// Rotates the vector (aDx, aDy) by aRotation degrees. The axis-only branches are special
-      /// cases of the general Atan2 branch, which handles any vector. A zero vector returns (0, 0)
-      /// without calling Atan2.
+      /// Rotates the vector (aDx, aDy) anticlockwise on the screen by aRotation degrees, so that
+      /// PointFromLatLon turns the chart clockwise with the compass and the map. The axis-only
+      /// branches are special cases of the general Atan2 branch, which handles any vector. A zero
+      /// vector returns (0, 0) without calling Atan2.
       /// </summary>
       PointF TranslateShift(float aDx, float aDy, float aRotation)
       {
@@ -3479,7 +3480,7 @@ namespace SelnoRa
           {
             // Displacement is along the bearing
             // atan2(y,x) - on the bearing circle = (360-ang)+90
-            double t = Math.PI / 2 + TtMath.DegreesToRadians(aRotation);
+            double t = Math.PI / 2 - TtMath.DegreesToRadians(aRotation);
             adjustedX = (float)(aDy * Math.Cos(t));
             adjustedY = (float)(aDy * Math.Sin(t));
           }
@@ -3495,7 +3496,7 @@ namespace SelnoRa
           if (aDx != 0.0F)
           {
             // Displacement is  along the normal
-            double t = TtMath.DegreesToRadians(aRotation);
+            double t = -TtMath.DegreesToRadians(aRotation);
             adjustedX = (float)(aDx * Math.Cos(t));
             adjustedY = (float)(aDx * Math.Sin(t));
           }
@@ -3513,7 +3514,7 @@ namespace SelnoRa
           double len = Math.Sqrt(x * x + y * y);
           double ang = Math.Atan2(y, x);
           // Add rotation and re-calculate the screen x and y shifts
-          double rotatedAngle = ang + TtMath.DegreesToRadians(aRotation);
+          double rotatedAngle = ang - TtMath.DegreesToRadians(aRotation);
           adjustedX = (float)(len * Math.Cos(rotatedAngle));
           adjustedY = (float)(len * Math.Sin(rotatedAngle));
         }

@@ -289,7 +289,10 @@ class Handler(BaseHTTPRequestHandler):
 
     def h_service_device(self, parts, q, body):
         device = parts[2] if len(parts) > 2 else ''
-        found = [t for t in STATE['tracks'] if t['name'] == device and not t['private']]
+        found = {t['id']: t for t in STATE['tracks'] if t['name'] == device and not t['private']}
+        for race in STATE['races'].values():
+            found.update({t['id']: t for t in race['tracks'] if t['name'] == device and not race['private']})
+        found = list(found.values())
         self.note = '%d tracks of device %s' % (len(found), device)
         return 200, tracks_xml(found)
 

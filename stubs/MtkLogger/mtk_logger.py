@@ -22,20 +22,21 @@ mode, period), then records of the format's fields (UTC, VALID, LAT, LON, HEIGHT
 RCR), each ended by '*' and the XOR of its bytes. Settings are kept for the life of the process;
 every command and answer is written to the log file (-l) or stdout.
 
-  python3 mtk_logger.py TRACK.gpx [-p /tmp/selnora/mtk-logger.tty] [-m BT-Q1000X] [-i 1] [-l log]
+  python3 mtk_logger.py TRACK.gpx [-p /tmp/selnora/mtk-logger.tty] [-m BT-Q1000X] [-i 1] [-n NAME] [-l log]
 """
 
 import argparse
 import calendar
+import fcntl
 import math
 import os
 import select
+import signal
 import struct
 import sys
 import termios
 import time
 import tty
-import fcntl
 import xml.etree.ElementTree as ET
 
 SECTOR = 0x10000
@@ -222,8 +223,10 @@ class Logger:
 
 
 def send(master, slave, text):
-    """Write to the port; if nobody reads it for 5 s (the program went away), drop what is queued."""
+    """Write to the port at the pace of a 115200 baud line; if nobody reads it for 5 s (the
+    program went away), drop what is queued."""
     data = text.encode('ascii')
+    time.sleep(len(data) / 11520.0)
     while data:
         _, ready, _ = select.select([], [master], [], 5.0)
         if not ready:
@@ -244,11 +247,13 @@ def main():
                     help='path linked to the pseudo-terminal (as in src/App.config)')
     ap.add_argument('-m', '--model', default='BT-Q1000X')
     ap.add_argument('-i', '--interval', type=int, default=1, help='log interval in seconds')
+    ap.add_argument('-n', '--name', default='', help='name data the unit holds at start')
     ap.add_argument('-l', '--log', help='file for the stand-in log (default stdout)')
     args = ap.parse_args()
 
     log = open(args.log, 'a', buffering=1) if args.log else sys.stdout
     logger = Logger(args.model, args.interval, read_track(args.track))
+    logger.name = args.name
 
     master, slave = os.openpty()
     tty.setraw(slave)
@@ -261,6 +266,8 @@ def main():
                                                          logger.count, logger.next))
     log.flush()
 
+    # a stop (kill) ends the loop like Ctrl-C, so the port's link is removed
+    signal.signal(signal.SIGTERM, signal.default_int_handler)
     pending = b''
     tick = 0.0
     try:

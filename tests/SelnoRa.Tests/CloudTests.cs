@@ -215,8 +215,9 @@ namespace SelnoRa.Tests
             form = ShowWizard(new GetTracksController(list, DateTime.Now - TimeSpan.FromHours(2), TimeSpan.FromHours(2)));
             Click(form, "btNext");
             Click(form, "btNext");
-            PumpUntil(() => Find(form, "lbLine1").Text.Length > 0 || Find(form, "lbLine5").Text.Length > 0);
-            Assert.Contains("Get my tracks failed: Forbidden", form.Controls.Find("lbLine1", true).Concat(form.Controls.Find("lbLine5", true)).Select(c => c.Text));
+            Func<string> log = () => string.Join("|", Enumerable.Range(1, 5).Select(i => Find(form, "lbLine" + i).Text));
+            PumpUntil(() => log().Contains("failed"));
+            Assert.Contains("Get my tracks failed: Forbidden", log());
             Assert.Equal("Cancel", Find(form, "btCancel").Text);
             form.Close();
             WebCloudService.Instance().Logout();
@@ -349,6 +350,101 @@ namespace SelnoRa.Tests
             PumpUntil(() => result != null);
             Assert.Equal(0, ((TrackeeOrcData)result).Count);
             Assert.Null(((TrackeeOrcData)result).FirstRecord);
+        }
+
+        /// <summary>A race of two boats in a track list, as the Race Editor holds it.</summary>
+        internal static TrackDataList MakeRace(string aName, DateTime aStartUtc)
+        {
+            TrackDataList list = new TrackDataList();
+            EventData ed = new EventData(EventData.EventType.YachtRace, aStartUtc.ToLocalTime(), TimeSpan.FromHours(1), 50.8, -1.3);
+            ed.SetContext(aName);
+            list.EventData = ed;
+            foreach (string boat in new[] { "Osprey", "Tern" })
+            {
+                TrackData td = new ConvertCsv(MakeRawTrack(boat, aStartUtc, boat == "Tern" ? 50.801 : 50.8, -1.3).FilePath).ConvertToTrackData(TrackSplitMode.NoSplit);
+                td.Trackee.Name = boat;
+                list.Add(td);
+            }
+            return list;
+        }
+
+        [Fact]
+        public void PublishRePublishViewAndFollowLive()
+        {
+            Assert.True(SignIn(mServer.Url, "frank", "pw"));
+            DateTime start = DateTime.UtcNow.AddMinutes(-2);
+            start = start.AddTicks(-(start.Ticks % TimeSpan.TicksPerSecond));
+            TrackDataList race = MakeRace("Evening Race", start);
+
+            // Publish: the free upload panel (no regatta licence); an empty name is refused first.
+            CloudServiceForm form = ShowWizard(new PublishController(race, race.EventData.NameContext, PublishState.RaceInProgress, ""));
+            Find(form, "tbName").Text = "";
+            Click(form, "btNext");
+            Assert.Equal("Race Name cannot be empty", Find(form, "lbDialogError").Text);
+            Find(form, "tbName").Text = "Evening Race";
+            Click(form, "btNext");
+            PumpUntil(() => Find(form, "lbMessage").Text == "Upload Successful");
+            int raceId = race.EventData.UploadParms.RaceId;
+            Assert.True(raceId > 100);
+            Assert.Contains("(Race ID " + raceId + ")", Find(form, "lbExplain").Text);
+            Assert.Contains("race " + raceId + " \"Evening Race\" of frank: 2 tracks sent, 2 held", mServer.Log);
+            form.Close();
+
+            // Re-publish the race definition only, postponed (as the Live! tab does).
+            HttpStatusCode status = 0;
+            WebCloudService.RequestComplete h = (w, c) => { if (w.ServiceType == WebServer.ServiceType.UploadRace) status = w.StatusCode; };
+            WebCloudService.Instance().RequestCompleteEvent += h;
+            race.EventData.UploadParms.State = PublishState.Postponed;
+            race.EventData.UploadParms.Message = "Waiting for wind";
+            TrackDataList raceOnly = new TrackDataList();
+            raceOnly.EventData = race.EventData;
+            WebCloudService.Instance().UploadRace(raceOnly, race.EventData.UploadParms);
+            PumpUntil(() => status != 0);
+            Assert.Equal(HttpStatusCode.OK, status);
+            Assert.Contains("race " + raceId + " \"Evening Race\" of frank: 0 tracks sent, 2 held, state Postponed", mServer.Log);
+
+            // Live: postponed is not started; racing again, the fixes so far come in.
+            race.RequestLiveUpdate();
+            PumpUntil(() => race.Status == TrackDataList.LiveStatus.NotStarted);
+            Assert.Equal(TrackDataList.LiveStatus.NotStarted, race.Status);
+            race.EventData.UploadParms.State = PublishState.RaceInProgress;
+            status = 0;
+            WebCloudService.Instance().UploadRace(raceOnly, race.EventData.UploadParms);
+            PumpUntil(() => status != 0);
+            race.RequestLiveUpdate();
+            PumpUntil(() => race.Status == TrackDataList.LiveStatus.Live);
+            Assert.Equal(TrackDataList.LiveStatus.Live, race.Status);
+            Assert.Equal(2, race.Count);
+            Assert.InRange(race[0].Records.Count, 10, 16);
+
+            // Another user may not re-publish it.
+            WebCloudService.Instance().Logout();
+            Assert.True(SignIn(mServer.Url, "grace", "pw"));
+            status = 0;
+            WebCloudService.Instance().UploadRace(raceOnly, race.EventData.UploadParms);
+            PumpUntil(() => status != 0);
+            Assert.Equal(HttpStatusCode.Forbidden, status);
+            WebCloudService.Instance().RequestCompleteEvent -= h;
+            WebCloudService.Instance().Logout();
+
+            // View it from the Cloud Races page's script, then a device's tracks.
+            TrackDataList main = new TrackDataList();
+            WebBrowser browser = new WebBrowser();
+            new RacesTabPage(new TabControl(), new TabPage(), main, browser, new CheckBox(), new LinkLabel());
+            System.Windows.Forms.Timer guard = new System.Windows.Forms.Timer { Interval = 15000 };
+            guard.Tick += delegate { foreach (Form f in Application.OpenForms.OfType<CloudServiceForm>().ToList()) f.Close(); };
+            guard.Start();
+            ((WebCallback)browser.ObjectForScripting).ViewRace(raceId + " Evening Race");
+            guard.Stop();
+            Assert.Equal("Evening Race", main.EventData.NameContext);
+            Assert.Equal(raceId, main.EventData.UploadParms.RaceId);
+            Assert.Equal(new[] { "Osprey", "Tern" }, Enumerable.Range(0, main.Count).Select(i => main[i].Trackee.Name).OrderBy(n => n));
+            Assert.Equal(30, main[0].Records.Count);
+
+            ((WebCallback)browser.ObjectForScripting).ViewDevice("Osprey My Osprey");
+            PumpUntil(() => main.Count > 2);
+            Assert.True(main.Count > 2);
+            Assert.All(Enumerable.Range(2, main.Count - 2), i => Assert.Equal("Osprey", main[i].Trackee.Name));
         }
 
         [Fact]

@@ -174,6 +174,15 @@ namespace SelnoRa.Tests
             Assert.True(Share(plot, satellite) > 0.5);
             Assert.NotEmpty(mServer.TileRequests("satellite"));
 
+            // Turned by 30 degrees, a place north of the middle turns clockwise, as the tiles do
+            // (DrawMap turns them with Graphics.RotateTransform) and the compass.
+            tdl.PlayerSettings.Rotation = 30;
+            MethodInfo toScreen = typeof(TrackPlotter).GetMethod("PointFromLatLon", BindingFlags.NonPublic | BindingFlags.Instance);
+            PointF middle = (PointF)toScreen.Invoke(plot, new object[] { 50.7628, -1.2977 });
+            PointF north = (PointF)toScreen.Invoke(plot, new object[] { 50.7728, -1.2977 });
+            Assert.Equal(Math.Tan(Math.PI / 6), (north.X - middle.X) / (middle.Y - north.Y), 1);
+            tdl.PlayerSettings.Rotation = 0;
+
             plot.MapMode = PlayerSettings.eMapMode.TT;
             Assert.Equal(PlayerSettings.eMapMode.None, tdl.PlayerSettings.MapMode);
             Assert.Equal(0.0, Share(plot, satellite));

@@ -21,7 +21,10 @@ namespace SelnoRa.Model.MapServer
         private readonly MapDefs.eTileSource mSource;
         private readonly SecondaryCache mSecondaryCache;
         private readonly ConvertBytes mConvertBytes;
+        private const int cWorkers = 2;
         private readonly HashSet<string> mRequested = new HashSet<string>();
+        private readonly Queue<Action> mQueue = new Queue<Action>();
+        private int mWorkers;
 
         /// <summary>
         /// Creates the fetcher of a source, storing into aSecondaryCache.
@@ -40,40 +43,68 @@ namespace SelnoRa.Model.MapServer
         internal void Request(int aZoom, int aX, int aY, Action<string, T> aDone)
         {
             string key = aZoom + "/" + aX + "/" + aY;
+            string url = MapDefs.TileUrl(mSource, aZoom, aX, aY);
             lock (mRequested)
             {
                 if (!mRequested.Add(key))
                     return;
+                mQueue.Enqueue(delegate { Fetch(aZoom, aX, aY, key, url, aDone); });
+                // Fetches block their thread, so they run on threads of their own (not the pool),
+                // at most cWorkers at a time; a worker ends when the queue is empty.
+                if (mWorkers < cWorkers)
+                {
+                    ++mWorkers;
+                    new Thread(Work) { IsBackground = true }.Start();
+                }
             }
-            ThreadPool.QueueUserWorkItem(delegate
+        }
+
+        private void Work()
+        {
+            while (true)
             {
-                byte[] bytes;
-                try
-                {
-                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(MapDefs.TileUrl(mSource, aZoom, aX, aY));
-                    request.Timeout = 15000;
-                    using (WebResponse response = request.GetResponse())
-                    using (Stream stream = response.GetResponseStream())
-                    using (MemoryStream memory = new MemoryStream())
-                    {
-                        stream.CopyTo(memory);
-                        bytes = memory.ToArray();
-                    }
-                }
-                catch (Exception)
-                {
-                    return;     // no server, or no such tile: the map stays blank there
-                }
-                T tile = mConvertBytes(bytes);
-                if (tile == null)
-                    return;
-                mSecondaryCache.Write(aZoom, aX, aY, bytes);
+                Action fetch;
                 lock (mRequested)
                 {
-                    mRequested.Remove(key);
+                    if (mQueue.Count == 0)
+                    {
+                        --mWorkers;
+                        return;
+                    }
+                    fetch = mQueue.Dequeue();
                 }
-                aDone(key, tile);
-            });
+                fetch();
+            }
+        }
+
+        private void Fetch(int aZoom, int aX, int aY, string aKey, string aUrl, Action<string, T> aDone)
+        {
+            byte[] bytes;
+            try
+            {
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(aUrl);
+                request.Timeout = 15000;
+                using (WebResponse response = request.GetResponse())
+                using (Stream stream = response.GetResponseStream())
+                using (MemoryStream memory = new MemoryStream())
+                {
+                    stream.CopyTo(memory);
+                    bytes = memory.ToArray();
+                }
+            }
+            catch (Exception)
+            {
+                return;     // no server, or no such tile: the map stays blank there
+            }
+            T tile = mConvertBytes(bytes);
+            if (tile == null)
+                return;
+            mSecondaryCache.Write(aZoom, aX, aY, bytes);
+            lock (mRequested)
+            {
+                mRequested.Remove(aKey);
+            }
+            aDone(aKey, tile);
         }
 
         /// <summary>
