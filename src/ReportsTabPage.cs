@@ -7,9 +7,9 @@ using SelnoRa.Reports;
 namespace SelnoRa.View
 {
     /// <summary>
-    /// The Reports tab: Create writes the results report of the loaded race in the format picked
-    /// in the combo (HTML, XML or CSV), adds the file to the list and opens it; double-clicking a
-    /// listed report opens it again.
+    /// The Reports tab: the list offers the reports of the loaded race (results, legs); Create
+    /// writes the selected one in the format picked in the combo (HTML, XML or CSV) and opens the
+    /// file.
     /// </summary>
     public class ReportsTabPage : TabPageBase
     {
@@ -18,27 +18,33 @@ namespace SelnoRa.View
         private ComboBox mCmbReportType;
 
         /// <summary>
-        /// Takes the page and its controls; HTML is the format first picked.
+        /// Takes the page and its controls, lists the reports and picks HTML.
         /// </summary>
         public ReportsTabPage(TabControl tabControlBottom, TabPage page, TrackDataList trackDataList, ListBox listBoxReports, ComboBox cmbReportType, Button btCreateReport)
             : base(tabControlBottom, page)
         {
             mTrackDataList = trackDataList;
             mListBoxReports = listBoxReports;
+            mListBoxReports.Items.AddRange(new object[] { "Race Results", "Legs" });
             mCmbReportType = cmbReportType;
             mCmbReportType.SelectedIndex = 0;
             btCreateReport.Click += new EventHandler(HandleCreateClick);
-            mListBoxReports.DoubleClick += new EventHandler(HandleReportDoubleClick);
         }
 
         private void HandleCreateClick(object sender, EventArgs e)
         {
+            if (mListBoxReports.SelectedIndex == -1)
+            {
+                MessageBox.Show("Select a report in the list, then click Create.", "Create Report", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             if (mTrackDataList.Count == 0)
             {
                 MessageBox.Show("Load a race or tracks before creating a report.", "Create Report", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            ReportWriter lWriter = ReportFactory.CreateRaceReporter(mTrackDataList);
+            ReportWriter lWriter = mListBoxReports.SelectedIndex == 0
+                ? ReportFactory.CreateRaceReporter(mTrackDataList) : ReportFactory.CreateLegsReporter(mTrackDataList);
             string lFile;
             switch (mCmbReportType.SelectedIndex)
             {
@@ -52,31 +58,13 @@ namespace SelnoRa.View
                     lFile = lWriter.CreateHtmlReport();
                     break;
             }
-            mListBoxReports.Items.Insert(0, lFile);
-            mListBoxReports.SelectedIndex = 0;
-            Open(lFile);
-        }
-
-        private void HandleReportDoubleClick(object sender, EventArgs e)
-        {
-            if (mListBoxReports.SelectedItem != null)
-            {
-                Open((string)mListBoxReports.SelectedItem);
-            }
-        }
-
-        /// <summary>
-        /// Opens a report file with the program the system uses for its kind.
-        /// </summary>
-        private void Open(string aFile)
-        {
             try
             {
-                Process.Start(aFile);
+                Process.Start(lFile);
             }
             catch (Exception ex)
             {
-                MessageBox.Show("The report was written to " + aFile + " but could not be opened: " + ex.Message,
+                MessageBox.Show("The report was written to " + lFile + " but could not be opened: " + ex.Message,
                     "Create Report", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }

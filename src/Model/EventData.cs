@@ -277,7 +277,8 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// The finish: the rally's finish mark, or a race's finish boat.
+        /// The finish: the rally's finish mark (its start when it finishes at the start), or a
+        /// race's finish boat.
         /// </summary>
         public CourseMark Finish
         {
@@ -424,7 +425,7 @@ namespace SelnoRa.Model
         /// </summary>
         public GateMark InsertGate(CourseMark insertBefore, double gateOffset, double defaultGateLengthMeter)
         {
-            CourseMark legStart = insertBefore is GateMark || insertBefore == Finish ? PreviousMark(insertBefore) : insertBefore;
+            CourseMark legStart = insertBefore is GateMark || insertBefore.IsFinish ? PreviousMark(insertBefore) : insertBefore;
             CourseMark legEnd = NextMark(legStart);
             double legLength = TtMath.ComputeDistance(legStart.Lat, legStart.Lon, legEnd.Lat, legEnd.Lon);
             double offset = Math.Max(0, Math.Min(gateOffset, legLength));
@@ -545,7 +546,7 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// The mark after a mark on the way from start to finish, or null.
+        /// The turn (or the finish) after a mark on the way from start to finish, or null.
         /// </summary>
         public CourseMark NextMark(CourseMark mark)
         {
@@ -594,7 +595,7 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// The mark before a mark on the way from start to finish, or null.
+        /// The turn (or the start) before a mark on the way from start to finish, or null.
         /// </summary>
         public CourseMark PreviousMark(CourseMark mark)
         {

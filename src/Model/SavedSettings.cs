@@ -43,7 +43,11 @@ namespace SelnoRa.Model
             {
                 XmlElement element = aElement.OwnerDocument.CreateElement(property.Name);
                 TypeConverter converter = TypeDescriptor.GetConverter(property.PropertyType);
-                element.InnerText = converter.ConvertToInvariantString(property.GetValue(null));
+                string value = converter.ConvertToInvariantString(property.GetValue(null));
+                if (value.Length > 0)
+                {
+                    element.InnerText = value;
+                }
                 aElement.AppendChild(element);
             }
             foreach (KeyValuePair<string, List<string>> year in Settings.OpenMonths)

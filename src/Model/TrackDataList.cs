@@ -710,11 +710,13 @@ namespace SelnoRa.Model
                     + CourseLength(lTargets, lTarget);
                 lRecord.Deviation = TtMath.Veer(lToMark, lRecord.Bearing);
                 lRecord.VmgKmh = TtMath.Vmg(lRecord.speed, lRecord.Deviation);
-                lReference[i] = lToMark;
+                // With no wind, the leg's axis (previous mark to next) stands for it.
+                LatLon lFrom = lTarget == 0 ? mEventData.StartLocation : lTargets[lTarget - 1];
+                lReference[i] = TtMath.ComputeAngle(lFrom.lat, lFrom.lon, lMark.lat, lMark.lon);
             }
 
-            // Tacks: the side the wind (or, with no wind, the bearing to the mark) comes over;
-            // a change counts once the boat has held the new side for TackHoldSeconds.
+            // Tacks: the side the wind (or, with no wind, the leg's axis) comes over; a change
+            // counts once the boat has held the new side for TackHoldSeconds.
             List<WindData.WindEntry> lWinds = WindEntries();
             LogTotals.Tack[] lTacks = new LogTotals.Tack[lLast + 1];
             LogTotals.Aspect[] lAspects = new LogTotals.Aspect[lLast + 1];

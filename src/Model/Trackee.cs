@@ -57,7 +57,7 @@ namespace SelnoRa.Model
 
         /// <summary>
         /// The one-line form: name, details, colour, craft, length, speed, ORC reference, start
-        /// offset and handicaps, separated by '|' (a character no trackee name may hold).
+        /// offset and handicaps, separated by '|' (written as '/' inside the texts).
         /// </summary>
         public override string ToString()
         {
@@ -69,19 +69,30 @@ namespace SelnoRa.Model
                     entry += " " + val.ToString("R", CultureInfo.InvariantCulture);
                 handicaps.Add(entry);
             }
-            return String.Join(Separator.ToString(), new string[] { Name, Details, LineColor,
+            return String.Join(Separator.ToString(), new string[] { Name.Replace(Separator, '/'), Details.Replace(Separator, '/'), LineColor,
                 ((int)CraftType).ToString(CultureInfo.InvariantCulture),
                 LengthMeter.ToString("R", CultureInfo.InvariantCulture),
-                SpeedKmh.ToString("R", CultureInfo.InvariantCulture), OrcReference,
+                SpeedKmh.ToString("R", CultureInfo.InvariantCulture), OrcReference.Replace(Separator, '/'),
                 StartOffsetSeconds.ToString("R", CultureInfo.InvariantCulture), String.Join(";", handicaps) });
         }
 
         /// <summary>
-        /// ApplyOrcRecord.
+        /// Takes the reference and handicap values of an ORC certificate.
         /// </summary>
         public void ApplyOrcRecord(TrackeeOrcRecord tor)
         {
-            throw new NotImplementedException();
+            // The certificate's values hold for every course type.
+            OrcReference = tor.RefNo;
+            foreach (EventData.CourseType ct in Enum.GetValues(typeof(EventData.CourseType)))
+            {
+                SetTcc(ct, tor.Tcc);
+                SetTod(ct, tor.Tod);
+                SetPlt(ct, tor.Plt);
+                SetPld(ct, tor.Pld);
+                SetTccLow(ct, tor.TccLow);
+                SetTccMed(ct, tor.TccMed);
+                SetTccHigh(ct, tor.TccHigh);
+            }
         }
 
         /// <summary>

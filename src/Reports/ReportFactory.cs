@@ -89,5 +89,40 @@ namespace SelnoRa.Reports
             }
             return lWriter;
         }
+
+        /// <summary>
+        /// The legs of the loaded race, boat by boat, from each boat's whole track: distance,
+        /// time, handicap-adjusted time, port and starboard deviation, VMG and mean, lowest and
+        /// highest speed of each leg sailed.
+        /// </summary>
+        public static ReportWriter CreateLegsReporter(TrackDataList aTrackDataList)
+        {
+            EventData lEventData = aTrackDataList.EventData;
+            string lSpeed = " (" + Settings.DefaultSpeedUnitsName + ")";
+            ReportWriter lWriter = new ReportWriter((lEventData == null ? "Tracks" : lEventData.FullNameContext) + " Legs",
+                new string[] { "Boat", "Leg", "Distance (" + Settings.DefaultLengthUnitsName + ")", "Time", "Adj Time",
+                    "Port Deviation", "Starboard Deviation", "VMG" + lSpeed, "Speed" + lSpeed, "Min" + lSpeed, "Max" + lSpeed });
+            for (int i = 0; i < aTrackDataList.Count; i++)
+            {
+                TrackData lTrackData = aTrackDataList[i];
+                Track lTrack = lTrackData.CurrentTrack;
+                if (lTrack == null || !lTrackData.Trackee.IsCompetitor)
+                {
+                    continue;
+                }
+                double lTcc = lEventData == null ? 1.0 : lTrackData.Trackee.GetTcc(lEventData.HandicapCourseType);
+                for (int lLeg = 1; lLeg < lTrack.Legs.Count; lLeg++)
+                {
+                    LogTotals lTotals = lTrack[lTrack.Legs[lLeg]].GetTotals(LogRecord.Total.LEG);
+                    lWriter.AddRow(lTrackData.Trackee.Name, lLeg.ToString(), TtUtils.LocalizedDistance(lTotals.Distance).ToString("F0"),
+                        DateUtils.ShortStringFromInterval(lTotals.Time, true),
+                        DateUtils.ShortStringFromInterval(TimeSpan.FromSeconds(lTotals.Time.TotalSeconds * lTcc), true),
+                        lTotals.PortDeviation.ToString("F0"), lTotals.StbdDeviation.ToString("F0"),
+                        TtUtils.LocalizedSpeed(lTotals.VmgKmh).ToString("F2"), TtUtils.LocalizedSpeed(lTotals.SpeedKmh).ToString("F2"),
+                        TtUtils.LocalizedSpeed(lTotals.MinSpeedKmh).ToString("F2"), TtUtils.LocalizedSpeed(lTotals.MaxSpeedKmh).ToString("F2"));
+                }
+            }
+            return lWriter;
+        }
     }
 }

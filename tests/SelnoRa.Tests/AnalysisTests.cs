@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using SelnoRa.Framework;
 using SelnoRa.Model;
 using SelnoRa.Model.Chart;
+using SelnoRa.Reports;
 using SelnoRa.View;
 using Xunit;
 
@@ -484,17 +485,16 @@ namespace SelnoRa.Tests
             string[][] rows = Rows(grid);
             Assert.Equal(new[] { "01 Alpha", "02 Alpha", "03 Alpha", "01 Bravo", "02 Bravo", "03 Bravo", "01 Charlie", "02 Charlie" },
                 rows.Select(r => r[0] + " " + r[1]));
-            // By hand, Alpha at 10 km/h: leg 1 1414 m in 8:29, leg 2 707 m in 4:15, leg 3 ten fixes
+            // By hand, Alpha at 10 km/h: leg 1 1414 m in 8:29, leg 2 707 m in 4:14.6, leg 3 ten fixes
             // = 50 s = 139 m so far; no deviation on the reach, VMG = speed = 5.40 kn.
             Assert.Equal(new[] { "1414", "8:29", "8:29" }, rows[0].Skip(2).Take(3));
-            Assert.Equal(new[] { "707", "4:15", "4:15", "0", "0", "5.40", "5.40", "5.40", "5.40" }, rows[1].Skip(2));
+            Assert.Equal(new[] { "707", "4:14", "4:14", "0", "0", "5.40", "5.40", "5.40", "5.40" }, rows[1].Skip(2));
             Assert.Equal(new[] { "139", "0:50" }, rows[2].Skip(2).Take(2));
-            // Bravo's leg 2 at 14 km/h: 707 m in 3:02.
-            Assert.Equal(new[] { "707", "3:02" }, rows[4].Skip(2).Take(2));
-            // Upwind the boats point 45 degrees off the mark on both tacks (the first fix of a tack,
-            // where the course turns, counts with the tack before).
-            Assert.InRange(double.Parse(rows[0][5]), 40, 46);
-            Assert.InRange(double.Parse(rows[0][6]), 40, 46);
+            // Bravo's leg 2 at 14 km/h: 707 m in 3:01.8.
+            Assert.Equal(new[] { "707", "3:01" }, rows[4].Skip(2).Take(2));
+            // Leg 1 on port: tack 1 points 45 to 63 degrees off the mark, tack 3 straight at it, for
+            // as long each: about 27; VMG: 1000 m nearer the mark in 509 s = 3.82 kn (3.85 fix by fix).
+            Assert.Equal(new[] { "27", "49", "3.85" }, rows[0].Skip(5).Take(3));
 
             current.Checked = true;                                // only Alpha's current leg, for every boat
             Assert.Equal(new[] { "03 Alpha", "03 Bravo" }, Rows(grid).Select(r => r[0] + " " + r[1]));
@@ -536,41 +536,128 @@ namespace SelnoRa.Tests
         [Fact]
         public void C10_ReportsTabWritesAndOpensTheResults()
         {
-            string bin = Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "analysis-open-" + Guid.NewGuid())).FullName;
-            string opened = System.IO.Path.Combine(bin, "opened.txt");
-            File.WriteAllText(System.IO.Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> \"" + opened + "\"\n");
-            System.Diagnostics.Process.Start("chmod", "+x \"" + System.IO.Path.Combine(bin, "xdg-open") + "\"").WaitForExit();
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
-
+            // With no program for .html files on this machine the tab says where the report is;
+            // the box is closed here as the user would.
+            List<string> boxes = new List<string>();
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Create Report").ToArray())
+                {
+                    boxes.Add(form.Text);
+                    form.Close();
+                }
+            };
+            closer.Start();
             ListBox list = new ListBox();
             ComboBox type = new ComboBox();
             type.Items.AddRange(new object[] { "HTML Report", "XML Report", "CSV Report" });
             Button create = new Button();
             TabControl tabs = Tabs("ReportTab", list, type, create);
             new ReportsTabPage(tabs, tabs.TabPages[0], mTdl, list, type, create);
+            Assert.Equal(new object[] { "Race Results", "Legs" }, list.Items.Cast<object>());
+            Directory.CreateDirectory(ReportWriter.ReportFolder);
+            Func<FileInfo[]> reports = () => new DirectoryInfo(ReportWriter.ReportFolder).GetFiles("Test Race *");
+            Func<string> newest = () => reports().OrderBy(f => f.LastWriteTimeUtc).Last().FullName;
+            int before = reports().Length;
+            create.PerformClick();                                 // nothing selected: only the box
+            Assert.Equal(before, reports().Length);
+
+            list.SelectedIndex = 0;
             create.PerformClick();
-            string html = (string)list.Items[0];
-            string text = File.ReadAllText(html);
-            Assert.Contains("<h1>Sat1 Test Race Results</h1>", text);
+            string text = File.ReadAllText(newest());
+            Assert.Contains("<h1>Test Race Results</h1>", text);
             // By hand: Bravo 1414 m at 9 km/h + 1414 m at 14 km/h = 565.7 + 363.7 s = 15:29; Alpha
             // 2828 m at 10 km/h = 16:58; Charlie at 8 km/h = 21:12.
             int bravo = text.IndexOf("<td>1</td><td>Bravo</td><td>Bravo details</td><td>15:29</td><td>15:29</td><td>2828</td>");
             int alpha = text.IndexOf("<td>2</td><td>Alpha</td><td>Alpha details</td><td>16:58</td>");
             int charlie = text.IndexOf("<td>3</td><td>Charlie</td><td>Charlie details</td><td>21:12</td>");
             Assert.True(bravo > 0 && alpha > bravo && charlie > alpha, text);
-            Assert.Contains("<td>8:29</td><td>4:15</td><td>4:15</td>", text);   // Alpha's legs
+            Assert.Contains("<td>8:29</td><td>4:14</td><td>4:14</td>", text);   // Alpha's legs
 
+            list.SelectedIndex = 1;
             type.SelectedIndex = 2;
             create.PerformClick();
-            string[] csv = File.ReadAllLines((string)list.Items[0]);
-            Assert.Equal("Place,Boat,Details,Elapsed,Corrected,Distance (m),Speed (kn),Leg 1,Leg 2,Leg 3", csv[0]);
-            Assert.StartsWith("1,Bravo,", csv[1]);
-            Assert.Equal(2, list.Items.Count);
-            for (int i = 0; i < 50 && (!File.Exists(opened) || File.ReadAllLines(opened).Length < 2); i++)
-            {
-                System.Threading.Thread.Sleep(100);
-            }
-            Assert.Equal(new[] { html, (string)list.Items[0] }, File.ReadAllLines(opened));
+            string[] csv = File.ReadAllLines(newest());
+            Assert.Equal("Boat,Leg,Distance (m),Time,Adj Time,Port Deviation,Starboard Deviation,VMG (Knots),Speed (Knots),Min (Knots),Max (Knots)", csv[0]);
+            Assert.Equal("Alpha,2,707,4:14,4:14,0,0,5.40,5.40,5.40,5.40", csv[2]);
+            Assert.Equal(10, csv.Length);
+            closer.Stop();
+            Assert.Equal(3, boxes.Count);
+        }
+
+        [Fact]
+        public void Rules_TackLegBoundaryPlaceChangeAndVmgAgainstTheWind()
+        {
+            Track alpha = mTdl.CurrentTrack;
+            // A leg ends at the fix at its mark; a tack at the fix where the course turns.
+            Assert.Equal(4, alpha.Legs.Count);                     // start, mark 1, mark 2, finish
+            LatLon mark1 = TestRace.P(0, 1000);
+            Assert.True(TtMath.ComputeDistance(alpha[alpha.Legs[1]].lat, alpha[alpha.Legs[1]].lon, mark1.lat, mark1.lon) < 0.5);
+            LatLon turn = TestRace.P(250, 250);
+            int tack = alpha.TackBounds[1];
+            Assert.True(TtMath.ComputeDistance(alpha[tack].lat, alpha[tack].lon, turn.lat, turn.lon) < 0.5);
+            // Wind from 0: heading 45 has it over the port bow, 315 over starboard, and the run to
+            // the finish (225) over the starboard quarter. The gybe at mark 2 is the leg boundary.
+            Func<int, LogTotals> at = i => alpha[i].GetTotals(LogRecord.Total.TACK);
+            Assert.Equal(LogTotals.Tack.Port, at(tack).SailingTack);
+            Assert.Equal(LogTotals.Aspect.Upwind, at(tack).SailingAspect);
+            Assert.Equal(LogTotals.Tack.Starboard, at(tack + 2).SailingTack);
+            Assert.Equal(LogTotals.Tack.Starboard, at(alpha.Legs[2] + 2).SailingTack);
+            Assert.Equal(LogTotals.Aspect.Downwind, at(alpha.Legs[2] + 2).SailingAspect);
+            Assert.Equal(new[] { alpha.Legs[0], tack, alpha.TackBounds[2], alpha.Legs[1], alpha.Legs[2], alpha.Legs[3] }, alpha.TackBounds);
+            Assert.Same(alpha[5].GetTotals(LogRecord.Total.Tack), alpha[5].GetTotals(LogRecord.Total.TACK));
+            Assert.Same(alpha[5].GetTotals(LogRecord.Total.CourseDistanceTotal), alpha[5].GetTotals(LogRecord.Total.COURSE));
+            // VMG against the wind: 10 km/h at 45 degrees off it makes 7.07 km/h upwind.
+            LogTotals tack2 = at(alpha.TackBounds[2]);
+            Assert.Equal(7.07, Math.Abs(TtMath.Vmg(tack2.SpeedKmh, TtMath.Veer(tack2.Bearing, mTdl.CurrentWind.Bearing))), 2);
+            Assert.True(tack2.IsComplete);
+
+            // A place change: Bravo trails Alpha at mark 1 and leads once Alpha finishes.
+            alpha.Navigate(alpha.Legs[1]);
+            Assert.Equal(new[] { 0, 1, 2 }, mTdl.Placings.Rankings.Select(r => r.Index));
+            alpha.Navigate(alpha.Legs[3]);
+            Assert.Equal(new[] { 1, 0, 2 }, mTdl.Placings.Rankings.Select(r => r.Index));
+            Assert.Equal(929, (int)mTdl.Placings.Rankings[0].Score);
+
+            // Without wind the side is taken from the bearing to the next mark; a wiggle shorter
+            // than 10 s is no tack; a boat that misses mark 2 has no further legs and is placed last.
+            TrackDataList calm = TestRace.Race(false);
+            Track calmAlpha = calm[0].CurrentTrack;
+            calmAlpha[alpha.Legs[0] + 10].Bearing = 315;
+            TrackData delta = TestRace.Boat("Delta", "Black", 12, 12);
+            delta.Records.RemoveAll(r => TtMath.ComputeDistance(r.lat, r.lon, TestRace.P(500, 500).lat, TestRace.P(500, 500).lon) < 150);
+            delta.CurrentTrack.LastIndex = delta.Records.Count - 1;
+            calm.Add(delta);
+            calm.AnalyseFull();
+            Assert.Equal(alpha.TackBounds, calmAlpha.TackBounds);
+            Assert.Equal(LogTotals.Tack.Port, calmAlpha[alpha.Legs[0] + 5].GetTotals(LogRecord.Total.TACK).SailingTack);
+            Assert.Equal(LogTotals.Aspect.Off, calmAlpha[alpha.Legs[0] + 5].GetTotals(LogRecord.Total.TACK).SailingAspect);
+            Assert.Equal(2, delta.CurrentTrack.Legs.Count);
+            delta.CurrentTrack.Navigate(delta.CurrentTrack.LastIndex);
+            Assert.Equal(3, calm.Placings.Rankings.Last().Index);
+        }
+
+        [Fact]
+        public void EmptyListStartsTheViews()
+        {
+            TrackDataList empty = new TrackDataList();
+            Assert.Equal(EventData.EventType.Other, empty.EventType);
+            DataGridView grid = Show(Grid(1));
+            new NavStats(empty, grid);                             // the yacht race columns, no row
+            Assert.Equal("Knots", grid.Columns[9].HeaderText);
+            Assert.Equal(0, grid.RowCount);
+            Assert.Equal(-1, WindData.EmptyWindEntry.Bearing);
+            Assert.Equal(-1, empty.CurrentWind.Bearing);
+            Assert.False(empty.NextInterval(TimeSpan.FromSeconds(1)));
+            Assert.Equal(TrackDataList.LiveStatus.Waiting, TrackDataList.LiveStatus.NotStarted);
+            Assert.Equal(TrackDataList.LiveStatus.Replay, empty.Status);
+
+            mTdl.Clear(0, "");
+            Assert.Equal(0, mTdl.Count);
+            Assert.Null(mTdl.EventData);
+            Assert.Null(mTdl.CurrentTrack);
+            Assert.Equal(0, mTdl.Placings.Count);
         }
     }
 }

@@ -24,6 +24,7 @@ namespace SelnoRa.Tests
     public class CloudServerFixture : IDisposable
     {
         readonly Process mServer;
+        readonly Control mUi;
 
         /// <summary>Folder where the stand-in keeps what it is sent.</summary>
         public string DataDir { get; }
@@ -42,6 +43,44 @@ namespace SelnoRa.Tests
             string line = mServer.StandardOutput.ReadLine();
             Url = "http://127.0.0.1:" + line.Split(' ')[1] + "/cloud/";
             WebServer.CloudUrl = Url;
+
+            // One window thread for all the tests of the class, as the program has one.
+            Control ui = null;
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread thread = new Thread(delegate ()
+            {
+                ui = new Control();
+                ui.CreateControl();
+                IntPtr handle = ui.Handle;
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+            mUi = ui;
+        }
+
+        /// <summary>
+        /// Runs a test body on the window thread, whose message loop raises the cloud completions.
+        /// </summary>
+        public void Ui(Action aBody)
+        {
+            Exception failure = null;
+            mUi.Invoke((MethodInvoker)delegate
+            {
+                WebServer.CloudUrl = Url;
+                try
+                {
+                    aBody();
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+            });
+            if (failure != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
         }
 
         /// <summary>The stand-in's request log.</summary>
@@ -49,6 +88,7 @@ namespace SelnoRa.Tests
 
         public void Dispose()
         {
+            mUi.Invoke((MethodInvoker)Application.ExitThread);
             mServer.Kill();
             mServer.WaitForExit();
         }
@@ -64,9 +104,6 @@ namespace SelnoRa.Tests
         public CloudTests(CloudServerFixture aServer)
         {
             mServer = aServer;
-            WebServer.CloudUrl = aServer.Url;
-            // Completions are raised on the thread that queued them, as on the window's thread.
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         }
 
         /// <summary>Runs the message loop until aDone holds or 15 s have passed.</summary>
@@ -158,23 +195,6 @@ namespace SelnoRa.Tests
             return wcc.ResponseText;
         }
 
-        [Fact]
-        public void SignInAndOut()
-        {
-            Assert.False(SignIn(mServer.Url, "mallory", ""));
-            Assert.True(SignIn(mServer.Url, "alice", "pw"));
-            Assert.True(WebServer.LoggedIn);
-            Assert.Equal("alice", WebServer.Profile.UserName);
-            Assert.Equal(24, WebServer.Profile.Photo.Width);
-            Assert.False(SignIn(mServer.Url, "alice", "wrong"));
-
-            WebCloudService.Instance().Logout();
-            Assert.False(WebServer.LoggedIn);
-            Assert.Equal("", WebServer.Profile.UserName);
-            PumpUntil(() => mServer.Log.Contains("signed out alice"));
-            Assert.Contains("signed out alice", mServer.Log);
-        }
-
         /// <summary>A race made on the stand-in, as its web pages would; returns its id.</summary>
         int MakeCloudRace(string aName, DateTime aStartUtc, int aSpanSeconds)
         {
@@ -194,162 +214,177 @@ namespace SelnoRa.Tests
         [Fact]
         public void WizardRoutesOkForbiddenAndOtherStatuses()
         {
-            // 200 with the service's text: the race is unknown.
-            TrackDataList list = new TrackDataList();
-            CloudServiceForm form = ShowWizard(new ViewRaceController(list, 999, "Ghost Race"));
-            PumpUntil(() => Find(form, "lbMessage").Text.StartsWith("View failed"));
-            Assert.Equal("View failed: Race 999 not found", Find(form, "lbMessage").Text);
-            form.Close();
+            mServer.Ui(delegate
+            {
+                // 200 with the service's text: the race is unknown.
+                TrackDataList list = new TrackDataList();
+                CloudServiceForm form = ShowWizard(new ViewRaceController(list, 999, "Ghost Race"));
+                PumpUntil(() => Find(form, "lbMessage").Text.StartsWith("View failed"));
+                Assert.Equal("View failed: Race 999 not found", Find(form, "lbMessage").Text);
+                form.Close();
 
-            // Another status: the error is shown and the wizard can only be closed.
-            WebServer.CloudUrl = "http://127.0.0.1:9/cloud/";
-            form = ShowWizard(new ViewRaceController(list, 5, "Lost Race"));
-            PumpUntil(() => Find(form, "btCancel").Text == "Close");
-            Assert.StartsWith("View Lost Race failed: ", Find(form, "lbMessage").Text);
-            form.Close();
-            WebServer.CloudUrl = mServer.Url;
+                // Another status: the error is shown and the wizard can only be closed.
+                WebServer.CloudUrl = "http://127.0.0.1:9/cloud/";
+                form = ShowWizard(new ViewRaceController(list, 5, "Lost Race"));
+                PumpUntil(() => Find(form, "btCancel").Text == "Close");
+                Assert.StartsWith("View Lost Race failed: ", Find(form, "lbMessage").Text);
+                form.Close();
+                WebServer.CloudUrl = mServer.Url;
 
-            // 403: the session has ended on the service; the wizard logs it and stays open.
-            Assert.True(SignIn(mServer.Url, "bob", "pw"));
-            Post(mServer.Url + "service/logout", null);
-            form = ShowWizard(new GetTracksController(list, DateTime.Now - TimeSpan.FromHours(2), TimeSpan.FromHours(2)));
-            Click(form, "btNext");
-            Click(form, "btNext");
-            Func<string> log = () => string.Join("|", Enumerable.Range(1, 5).Select(i => Find(form, "lbLine" + i).Text));
-            PumpUntil(() => log().Contains("failed"));
-            Assert.Contains("Get my tracks failed: Forbidden", log());
-            Assert.Equal("Cancel", Find(form, "btCancel").Text);
-            form.Close();
-            WebCloudService.Instance().Logout();
+                // 403: the session has ended on the service; the wizard logs it and stays open.
+                Assert.True(SignIn(mServer.Url, "bob", "pw"));
+                Post(mServer.Url + "service/logout", null);
+                form = ShowWizard(new GetTracksController(list, DateTime.Now - TimeSpan.FromHours(2), TimeSpan.FromHours(2)));
+                Click(form, "btNext");
+                Click(form, "btNext");
+                Func<string> log = () => string.Join("|", Enumerable.Range(1, 5).Select(i => Find(form, "lbLine" + i).Text));
+                PumpUntil(() => log().Contains("failed"));
+                Assert.Contains("Get my tracks failed: Forbidden", log());
+                Assert.Equal("Cancel", Find(form, "btCancel").Text);
+                form.Close();
+                WebCloudService.Instance().Logout();
+            });
         }
 
         [Fact]
         public void SendPutsRawTracksIntoAMatchingRace()
         {
-            Assert.True(SignIn(mServer.Url, "carol", "pw"));
-            DateTime start = new DateTime(2025, 6, 1, 10, 0, 0, DateTimeKind.Utc);
-            int raceId = MakeCloudRace("Spring Cup R1", start, 3600);
-            List<RawTrack> raws = new List<RawTrack> { MakeRawTrack("Osprey", start.AddMinutes(5), 50.80, -1.30), MakeRawTrack("Tern", start.AddMinutes(6), 50.81, -1.31) };
-            List<RawTrack> sent = new List<RawTrack>();
-            WebCloudService.RequestComplete h = (w, c) => { if (w.ServiceType == WebServer.ServiceType.Send) sent.Add((RawTrack)c); };
-            WebCloudService.Instance().RequestCompleteEvent += h;
+            mServer.Ui(delegate
+            {
+                Assert.True(SignIn(mServer.Url, "carol", "pw"));
+                DateTime start = new DateTime(2025, 6, 1, 10, 0, 0, DateTimeKind.Utc);
+                int raceId = MakeCloudRace("Spring Cup R1", start, 3600);
+                List<RawTrack> raws = new List<RawTrack> { MakeRawTrack("Osprey", start.AddMinutes(5), 50.80, -1.30), MakeRawTrack("Tern", start.AddMinutes(6), 50.81, -1.31) };
+                List<RawTrack> sent = new List<RawTrack>();
+                WebCloudService.RequestComplete h = (w, c) => { if (w.ServiceType == WebServer.ServiceType.Send) sent.Add((RawTrack)c); };
+                WebCloudService.Instance().RequestCompleteEvent += h;
 
-            CloudServiceForm form = ShowWizard(new TrackUploadController(raws, new TrackDataList()));
-            PumpUntil(() => form.Controls.Find("btYes", true).Any());
-            Assert.Equal("Found matching race: Spring Cup R1", Find(form, "lbTitle").Text);
-            Click(form, "btYes");
-            PumpUntil(() => sent.Count == 2);
-            WebCloudService.Instance().RequestCompleteEvent -= h;
+                CloudServiceForm form = ShowWizard(new TrackUploadController(raws, new TrackDataList()));
+                PumpUntil(() => form.Controls.Find("btYes", true).Any());
+                Assert.Equal("Found matching race: Spring Cup R1", Find(form, "lbTitle").Text);
+                Click(form, "btYes");
+                PumpUntil(() => sent.Count == 2);
+                WebCloudService.Instance().RequestCompleteEvent -= h;
 
-            Assert.Equal(raws, sent.OrderBy(r => r.Name).ToList());
-            Assert.Contains("\"Osprey\" of carol, races [" + raceId + "]", mServer.Log);
-            Assert.Contains("\"Tern\" of carol, races [" + raceId + "]", mServer.Log);
-            PumpUntil(() => !form.Visible);
-            Assert.False(form.Visible);
-            WebCloudService.Instance().Logout();
+                Assert.Equal(raws, sent.OrderBy(r => r.Name).ToList());
+                Assert.Contains("\"Osprey\" of carol, races [" + raceId + "]", mServer.Log);
+                Assert.Contains("\"Tern\" of carol, races [" + raceId + "]", mServer.Log);
+                PumpUntil(() => !form.Visible);
+                Assert.False(form.Visible);
+                WebCloudService.Instance().Logout();
+            });
         }
 
         [Fact]
         public void LoadTracksFromCloudByOwnerAndByArea()
         {
-            Assert.True(SignIn(mServer.Url, "dave", "pw"));
-            DateTime start = new DateTime(2025, 7, 2, 9, 0, 0, DateTimeKind.Utc);
-            foreach (RawTrack rt in new[] { MakeRawTrack("Gannet", start, 51.00, 1.00), MakeRawTrack("Puffin", start.AddMinutes(1), 51.01, 1.01) })
-                WebCloudService.Instance().UploadTrack(rt, false, new int[0]);
-            PumpUntil(() => mServer.Log.Contains("\"Puffin\" of dave"));
-            TrackDataList found = null;
-            WebCloudService.RequestComplete h = (w, c) => { if (w.ServiceType == WebServer.ServiceType.Get || w.ServiceType == WebServer.ServiceType.Get2) found = (TrackDataList)c; };
-            WebCloudService.Instance().RequestCompleteEvent += h;
-
-            foreach (bool mine in new[] { true, false })
+            mServer.Ui(delegate
             {
-                found = null;
-                CloudServiceForm form = ShowWizard(new GetTracksController(new TrackDataList(), start.ToLocalTime(), TimeSpan.FromHours(1)));
-                ((RadioButton)Find(form, mine ? "rbOwnerMe" : "rbOwnerAny")).Checked = true;
-                Click(form, "btNext");
-                if (!mine)
-                {
-                    Find(form, "tbLat").Text = "51.005";
-                    Find(form, "tbLon").Text = "1.005";
-                    Click(form, "btNext");
-                }
-                ((RadioButton)Find(form, "rbTimePeriod")).Checked = true;
-                ((DateTimePicker)Find(form, "dtStart")).Value = start.ToLocalTime().AddMinutes(-10);
-                Find(form, "tbSpan").Text = "01:00";
-                Click(form, "btNext");
-                PumpUntil(() => found != null);
-                Assert.Equal(new[] { "Gannet", "Puffin" }, Enumerable.Range(0, found.Count).Select(i => found[i].Trackee.Name).OrderBy(n => n));
-                PumpUntil(() => Find(form, "btCancel").Text == "Close");
-                Assert.Equal("Found 2 matching tracks", Find(form, "lbMessage").Text);
-                form.Close();
-            }
+                Assert.True(SignIn(mServer.Url, "dave", "pw"));
+                DateTime start = new DateTime(2025, 7, 2, 9, 0, 0, DateTimeKind.Utc);
+                foreach (RawTrack rt in new[] { MakeRawTrack("Gannet", start, 51.00, 1.00), MakeRawTrack("Puffin", start.AddMinutes(1), 51.01, 1.01) })
+                    WebCloudService.Instance().UploadTrack(rt, false, new int[0]);
+                PumpUntil(() => mServer.Log.Contains("\"Puffin\" of dave"));
+                TrackDataList found = null;
+                WebCloudService.RequestComplete h = (w, c) => { if (w.ServiceType == WebServer.ServiceType.Get || w.ServiceType == WebServer.ServiceType.Get2) found = (TrackDataList)c; };
+                WebCloudService.Instance().RequestCompleteEvent += h;
 
-            // Far away: nothing is found.
-            found = null;
-            WebCloudService.Instance().GetTracks(new TrackDataList(), start, TimeSpan.FromHours(1), 10, 10, 3);
-            PumpUntil(() => found != null);
-            Assert.Equal(0, found.Count);
-            WebCloudService.Instance().RequestCompleteEvent -= h;
-            WebCloudService.Instance().Logout();
+                foreach (bool mine in new[] { true, false })
+                {
+                    found = null;
+                    CloudServiceForm form = ShowWizard(new GetTracksController(new TrackDataList(), start.ToLocalTime(), TimeSpan.FromHours(1)));
+                    ((RadioButton)Find(form, mine ? "rbOwnerMe" : "rbOwnerAny")).Checked = true;
+                    Click(form, "btNext");
+                    if (!mine)
+                    {
+                        Find(form, "tbLat").Text = "51.005";
+                        Find(form, "tbLon").Text = "1.005";
+                        Click(form, "btNext");
+                    }
+                    ((RadioButton)Find(form, "rbTimePeriod")).Checked = true;
+                    ((DateTimePicker)Find(form, "dtStart")).Value = start.ToLocalTime().AddMinutes(-10);
+                    Find(form, "tbSpan").Text = "01:00";
+                    Click(form, "btNext");
+                    PumpUntil(() => found != null);
+                    Assert.Equal(new[] { "Gannet", "Puffin" }, Enumerable.Range(0, found.Count).Select(i => found[i].Trackee.Name).OrderBy(n => n));
+                    PumpUntil(() => Find(form, "btCancel").Text == "Close");
+                    Assert.Equal("Found 2 matching tracks", Find(form, "lbMessage").Text);
+                    form.Close();
+                }
+
+                // Far away: nothing is found.
+                found = null;
+                WebCloudService.Instance().GetTracks(new TrackDataList(), start, TimeSpan.FromHours(1), 10, 10, 3);
+                PumpUntil(() => found != null);
+                Assert.Equal(0, found.Count);
+                WebCloudService.Instance().RequestCompleteEvent -= h;
+                WebCloudService.Instance().Logout();
+            });
         }
 
         [Fact]
         public void CompetitorScheduleIsUploadedAndItsTrackersCounted()
         {
-            Assert.True(SignIn(mServer.Url, "erin", "pw"));
-            int raceId = MakeCloudRace("Harbour Race", new DateTime(2025, 8, 3, 12, 0, 0, DateTimeKind.Utc), 1800);
-            using (RaceListForm list = new RaceListForm("Select Tracker List or Schedule to Update", "Upload Competitor Schedule",
-                new[] { "Update existing trackers already scheduled", "Add trackers to the schedule and update existing", "Replace the tracker schedule with my list" }))
+            mServer.Ui(delegate
             {
-                list.ListScheduledRaces();
-                ListBox races = list.Controls.OfType<ListBox>().Single();
-                PumpUntil(() => races.Enabled);
-                races.SelectedIndex = 0;
-                list.Controls.OfType<RadioButton>().ElementAt(1).Checked = true;
-                Assert.Equal(raceId, list.SelectedRaceId);
-                Assert.Equal(1, list.SelectedAction);
+                Assert.True(SignIn(mServer.Url, "erin", "pw"));
+                int raceId = MakeCloudRace("Harbour Race", new DateTime(2025, 8, 3, 12, 0, 0, DateTimeKind.Utc), 1800);
+                using (RaceListForm list = new RaceListForm("Select Tracker List or Schedule to Update", "Upload Competitor Schedule",
+                    new[] { "Update existing trackers already scheduled", "Add trackers to the schedule and update existing", "Replace the tracker schedule with my list" }))
+                {
+                    list.ListScheduledRaces();
+                    ListBox races = list.Controls.OfType<ListBox>().Single();
+                    PumpUntil(() => races.Enabled);
+                    races.SelectedIndex = 0;
+                    list.Controls.OfType<RadioButton>().ElementAt(1).Checked = true;
+                    Assert.Equal(raceId, list.SelectedRaceId);
+                    Assert.Equal(1, list.SelectedAction);
 
-                HttpStatusCode status = 0;
-                WebCloudService.RequestComplete h = (w, c) => { if (w.ServiceType == WebServer.ServiceType.UploadTrackeeSchedule) status = w.StatusCode; };
-                WebCloudService.Instance().RequestCompleteEvent += h;
-                WebCloudService.Instance().UploadTrackeeSchedule(list.SelectedRaceId, (WebCloudService.UploadTrackeeScheduleAction)list.SelectedAction,
-                    "[{\"Nickname\":\"T1\",\"Name\":\"Osprey\"},{\"Nickname\":\"T2\",\"Name\":\"Tern\"}]");
-                PumpUntil(() => status != 0);
-                Assert.Equal(HttpStatusCode.OK, status);
+                    HttpStatusCode status = 0;
+                    WebCloudService.RequestComplete h = (w, c) => { if (w.ServiceType == WebServer.ServiceType.UploadTrackeeSchedule) status = w.StatusCode; };
+                    WebCloudService.Instance().RequestCompleteEvent += h;
+                    WebCloudService.Instance().UploadTrackeeSchedule(list.SelectedRaceId, (WebCloudService.UploadTrackeeScheduleAction)list.SelectedAction,
+                        "[{\"Nickname\":\"T1\",\"Name\":\"Osprey\"},{\"Nickname\":\"T2\",\"Name\":\"Tern\"}]");
+                    PumpUntil(() => status != 0);
+                    Assert.Equal(HttpStatusCode.OK, status);
 
-                // Someone else's race is refused.
-                status = 0;
-                WebCloudService.Instance().UploadTrackeeSchedule(raceId + 1000, WebCloudService.UploadTrackeeScheduleAction.Replace, "[]");
-                PumpUntil(() => status != 0);
-                Assert.Equal(HttpStatusCode.Forbidden, status);
-                WebCloudService.Instance().RequestCompleteEvent -= h;
-            }
-            object count = null;
-            WebDeviceService.Instance().RequestCompleteEvent += (w, c) => count = c;
-            WebDeviceService.Instance().CountTrackersScheduled(raceId);
-            PumpUntil(() => count != null);
-            Assert.Equal(2, count);
-            WebCloudService.Instance().Logout();
+                    // Someone else's race is refused.
+                    status = 0;
+                    WebCloudService.Instance().UploadTrackeeSchedule(raceId + 1000, WebCloudService.UploadTrackeeScheduleAction.Replace, "[]");
+                    PumpUntil(() => status != 0);
+                    Assert.Equal(HttpStatusCode.Forbidden, status);
+                    WebCloudService.Instance().RequestCompleteEvent -= h;
+                }
+                object count = null;
+                WebDeviceService.Instance().RequestCompleteEvent += (w, c) => count = c;
+                WebDeviceService.Instance().CountTrackersScheduled(raceId);
+                PumpUntil(() => count != null);
+                Assert.Equal(2, count);
+                WebCloudService.Instance().Logout();
+            });
         }
 
         [Fact]
         public void OrcLookupFindsACertificateByReference()
         {
-            WebOrcService orc = new WebOrcService();
-            object result = null;
-            orc.RequestCompleteEvent += (w, c) => { Assert.Equal(WebServer.ServiceType.OrcByRefNumber, w.ServiceType); result = c; };
-            orc.GetDataByRefNumber("orc-1002");
-            PumpUntil(() => result != null);
-            TrackeeOrcData data = (TrackeeOrcData)result;
-            Assert.Equal(1, data.Count);
-            Assert.Equal("Sea Swift", data.FirstRecord.YachtName);
-            Assert.Equal(0.9874, data.FirstRecord.Tcc);
+            mServer.Ui(delegate
+            {
+                WebOrcService orc = new WebOrcService();
+                object result = null;
+                orc.RequestCompleteEvent += (w, c) => { Assert.Equal(WebServer.ServiceType.OrcByRefNumber, w.ServiceType); result = c; };
+                orc.GetDataByRefNumber("orc-1002");
+                PumpUntil(() => result != null);
+                TrackeeOrcData data = (TrackeeOrcData)result;
+                Assert.Equal(1, data.Count);
+                Assert.Equal("Sea Swift", data.FirstRecord.YachtName);
+                Assert.Equal(0.9874, data.FirstRecord.Tcc);
 
-            result = null;
-            orc.GetDataByRefNumber("XYZ-0");
-            PumpUntil(() => result != null);
-            Assert.Equal(0, ((TrackeeOrcData)result).Count);
-            Assert.Null(((TrackeeOrcData)result).FirstRecord);
+                result = null;
+                orc.GetDataByRefNumber("XYZ-0");
+                PumpUntil(() => result != null);
+                Assert.Equal(0, ((TrackeeOrcData)result).Count);
+                Assert.Null(((TrackeeOrcData)result).FirstRecord);
+            });
         }
 
         /// <summary>A race of two boats in a track list, as the Race Editor holds it.</summary>
@@ -371,173 +406,404 @@ namespace SelnoRa.Tests
         [Fact]
         public void PublishRePublishViewAndFollowLive()
         {
-            Assert.True(SignIn(mServer.Url, "frank", "pw"));
-            DateTime start = DateTime.UtcNow.AddMinutes(-2);
-            start = start.AddTicks(-(start.Ticks % TimeSpan.TicksPerSecond));
-            TrackDataList race = MakeRace("Evening Race", start);
+            mServer.Ui(delegate
+            {
+                Assert.True(SignIn(mServer.Url, "frank", "pw"));
+                DateTime start = DateTime.UtcNow.AddMinutes(-2);
+                start = start.AddTicks(-(start.Ticks % TimeSpan.TicksPerSecond));
+                TrackDataList race = MakeRace("Evening Race", start);
 
-            // Publish: the free upload panel (no regatta licence); an empty name is refused first.
-            CloudServiceForm form = ShowWizard(new PublishController(race, race.EventData.NameContext, PublishState.RaceInProgress, ""));
-            Find(form, "tbName").Text = "";
-            Click(form, "btNext");
-            Assert.Equal("Race Name cannot be empty", Find(form, "lbDialogError").Text);
-            Find(form, "tbName").Text = "Evening Race";
-            Click(form, "btNext");
-            PumpUntil(() => Find(form, "lbMessage").Text == "Upload Successful");
-            int raceId = race.EventData.UploadParms.RaceId;
-            Assert.True(raceId > 100);
-            Assert.Contains("(Race ID " + raceId + ")", Find(form, "lbExplain").Text);
-            Assert.Contains("race " + raceId + " \"Evening Race\" of frank: 2 tracks sent, 2 held", mServer.Log);
-            form.Close();
+                // Publish: the free upload panel (no regatta licence); an empty name is refused first.
+                CloudServiceForm form = ShowWizard(new PublishController(race, race.EventData.NameContext, PublishState.RaceInProgress, ""));
+                Find(form, "tbName").Text = "";
+                Click(form, "btNext");
+                Assert.Equal("Race Name cannot be empty", Find(form, "lbDialogError").Text);
+                Find(form, "tbName").Text = "Evening Race";
+                Click(form, "btNext");
+                PumpUntil(() => Find(form, "lbMessage").Text == "Upload Successful");
+                int raceId = race.EventData.UploadParms.RaceId;
+                Assert.True(raceId > 100);
+                Assert.Contains("(Race ID " + raceId + ")", Find(form, "lbExplain").Text);
+                Assert.Contains("race " + raceId + " \"Evening Race\" of frank: 2 tracks sent, 2 held", mServer.Log);
+                form.Close();
 
-            // Re-publish the race definition only, postponed (as the Live! tab does).
-            HttpStatusCode status = 0;
-            WebCloudService.RequestComplete h = (w, c) => { if (w.ServiceType == WebServer.ServiceType.UploadRace) status = w.StatusCode; };
-            WebCloudService.Instance().RequestCompleteEvent += h;
-            race.EventData.UploadParms.State = PublishState.Postponed;
-            race.EventData.UploadParms.Message = "Waiting for wind";
-            TrackDataList raceOnly = new TrackDataList();
-            raceOnly.EventData = race.EventData;
-            WebCloudService.Instance().UploadRace(raceOnly, race.EventData.UploadParms);
-            PumpUntil(() => status != 0);
-            Assert.Equal(HttpStatusCode.OK, status);
-            Assert.Contains("race " + raceId + " \"Evening Race\" of frank: 0 tracks sent, 2 held, state Postponed", mServer.Log);
+                // Re-publish the race definition only, postponed (as the Live! tab does).
+                HttpStatusCode status = 0;
+                WebCloudService.RequestComplete h = (w, c) => { if (w.ServiceType == WebServer.ServiceType.UploadRace) status = w.StatusCode; };
+                WebCloudService.Instance().RequestCompleteEvent += h;
+                race.EventData.UploadParms.State = PublishState.Postponed;
+                race.EventData.UploadParms.Message = "Waiting for wind";
+                TrackDataList raceOnly = new TrackDataList();
+                raceOnly.EventData = race.EventData;
+                WebCloudService.Instance().UploadRace(raceOnly, race.EventData.UploadParms);
+                PumpUntil(() => status != 0);
+                Assert.Equal(HttpStatusCode.OK, status);
+                Assert.Contains("race " + raceId + " \"Evening Race\" of frank: 0 tracks sent, 2 held, state Postponed", mServer.Log);
 
-            // Live: postponed is not started; racing again, the fixes so far come in.
-            race.RequestLiveUpdate();
-            PumpUntil(() => race.Status == TrackDataList.LiveStatus.NotStarted);
-            Assert.Equal(TrackDataList.LiveStatus.NotStarted, race.Status);
-            race.EventData.UploadParms.State = PublishState.RaceInProgress;
-            status = 0;
-            WebCloudService.Instance().UploadRace(raceOnly, race.EventData.UploadParms);
-            PumpUntil(() => status != 0);
-            race.RequestLiveUpdate();
-            PumpUntil(() => race.Status == TrackDataList.LiveStatus.Live);
-            Assert.Equal(TrackDataList.LiveStatus.Live, race.Status);
-            Assert.Equal(2, race.Count);
-            Assert.InRange(race[0].Records.Count, 10, 16);
+                // Live: postponed is not started; racing again, the fixes so far come in.
+                race.RequestLiveUpdate();
+                PumpUntil(() => race.Status == TrackDataList.LiveStatus.NotStarted);
+                Assert.Equal(TrackDataList.LiveStatus.NotStarted, race.Status);
+                race.EventData.UploadParms.State = PublishState.RaceInProgress;
+                status = 0;
+                WebCloudService.Instance().UploadRace(raceOnly, race.EventData.UploadParms);
+                PumpUntil(() => status != 0);
+                race.RequestLiveUpdate();
+                PumpUntil(() => race.Status == TrackDataList.LiveStatus.Live);
+                Assert.Equal(TrackDataList.LiveStatus.Live, race.Status);
+                Assert.Equal(2, race.Count);
+                Assert.InRange(race[0].Records.Count, 10, 16);
 
-            // Another user may not re-publish it.
-            WebCloudService.Instance().Logout();
-            Assert.True(SignIn(mServer.Url, "grace", "pw"));
-            status = 0;
-            WebCloudService.Instance().UploadRace(raceOnly, race.EventData.UploadParms);
-            PumpUntil(() => status != 0);
-            Assert.Equal(HttpStatusCode.Forbidden, status);
-            WebCloudService.Instance().RequestCompleteEvent -= h;
-            WebCloudService.Instance().Logout();
+                // Another user may not re-publish it.
+                WebCloudService.Instance().Logout();
+                Assert.True(SignIn(mServer.Url, "grace", "pw"));
+                status = 0;
+                WebCloudService.Instance().UploadRace(raceOnly, race.EventData.UploadParms);
+                PumpUntil(() => status != 0);
+                Assert.Equal(HttpStatusCode.Forbidden, status);
+                WebCloudService.Instance().RequestCompleteEvent -= h;
+                WebCloudService.Instance().Logout();
 
-            // View it from the Cloud Races page's script, then a device's tracks.
-            TrackDataList main = new TrackDataList();
-            WebBrowser browser = new WebBrowser();
-            new RacesTabPage(new TabControl(), new TabPage(), main, browser, new CheckBox(), new LinkLabel());
-            System.Windows.Forms.Timer guard = new System.Windows.Forms.Timer { Interval = 15000 };
-            guard.Tick += delegate { foreach (Form f in Application.OpenForms.OfType<CloudServiceForm>().ToList()) f.Close(); };
-            guard.Start();
-            ((WebCallback)browser.ObjectForScripting).ViewRace(raceId + " Evening Race");
-            guard.Stop();
-            Assert.Equal("Evening Race", main.EventData.NameContext);
-            Assert.Equal(raceId, main.EventData.UploadParms.RaceId);
-            Assert.Equal(new[] { "Osprey", "Tern" }, Enumerable.Range(0, main.Count).Select(i => main[i].Trackee.Name).OrderBy(n => n));
-            Assert.Equal(30, main[0].Records.Count);
+                // View it from the Cloud Races page's script, then a device's tracks.
+                TrackDataList main = new TrackDataList();
+                WebBrowser browser = new WebBrowser();
+                new RacesTabPage(new TabControl(), new TabPage(), main, browser, new CheckBox(), new LinkLabel());
+                System.Windows.Forms.Timer guard = new System.Windows.Forms.Timer { Interval = 15000 };
+                guard.Tick += delegate { foreach (Form f in Application.OpenForms.OfType<CloudServiceForm>().ToList()) f.Close(); };
+                guard.Start();
+                ((WebCallback)browser.ObjectForScripting).ViewRace(raceId + " Evening Race");
+                guard.Stop();
+                Assert.Equal("Evening Race", main.EventData.NameContext);
+                Assert.Equal(raceId, main.EventData.UploadParms.RaceId);
+                Assert.Equal(new[] { "Osprey", "Tern" }, Enumerable.Range(0, main.Count).Select(i => main[i].Trackee.Name).OrderBy(n => n));
+                Assert.Equal(30, main[0].Records.Count);
 
-            ((WebCallback)browser.ObjectForScripting).ViewDevice("Osprey My Osprey");
-            PumpUntil(() => main.Count > 2);
-            Assert.True(main.Count > 2);
-            Assert.All(Enumerable.Range(2, main.Count - 2), i => Assert.Equal("Osprey", main[i].Trackee.Name));
+                ((WebCallback)browser.ObjectForScripting).ViewDevice("Osprey My Osprey");
+                PumpUntil(() => main.Count > 2);
+                Assert.True(main.Count > 2);
+                Assert.All(Enumerable.Range(2, main.Count - 2), i => Assert.Equal("Osprey", main[i].Trackee.Name));
+            });
+        }
+
+        [Fact]
+        public void RaceEditorGetsARacesCloudTracksReplacingOrMergingWithANameMap()
+        {
+            mServer.Ui(delegate
+            {
+                Assert.True(SignIn(mServer.Url, "henry", "pw"));
+                DateTime start = new DateTime(2025, 9, 6, 14, 0, 0, DateTimeKind.Utc);
+                int raceId = MakeCloudRace("Club Race", start, 3600);
+                int done = 0;
+                WebCloudService.RequestComplete h = (w, c) => done++;
+                WebCloudService.Instance().RequestCompleteEvent += h;
+                foreach (string boat in new[] { "Osprey", "Tern" })
+                    WebCloudService.Instance().UploadTrack(MakeRawTrack(boat, start.AddMinutes(2), 50.8, -1.3), false, new[] { raceId });
+                WebCloudService.Instance().UploadTrackeeSchedule(raceId, WebCloudService.UploadTrackeeScheduleAction.Replace,
+                    "[{\"Device\":\"D1\",\"CloudName\":\"Osprey\",\"BoatName\":\"Osprey Sailing\"},{\"Device\":\"D2\",\"CloudName\":\"Tern\",\"BoatName\":\"Tern II\"}]");
+                PumpUntil(() => done == 3);
+                WebCloudService.Instance().RequestCompleteEvent -= h;
+
+                // The local race: its event, published as raceId, with its two boats.
+                TrackDataList race = MakeRace("Club Race", start);
+                race.EventData.UploadParms = new UploadRaceParms(1, "Club Race", "", false, false, raceId, 0, 0, false, PublishState.RaceInProgress, "");
+                TrackLibrarian librarian = new TrackLibrarian();
+                Func<string[]> names = () => Enumerable.Range(0, race.Count).Select(i => race[i].Trackee.Name).OrderBy(n => n).ToArray();
+
+                // Replace, no map.
+                CloudServiceForm form = ShowWizard(new GetRaceTracksController(race, librarian, "Club Race"));
+                Click(form, "btNext");
+                PumpUntil(() => Find(form, "btCancel").Text == "Close");
+                Assert.Equal("Added 2 matching tracks", Find(form, "lbMessage").Text);
+                Assert.Equal(new[] { "Osprey", "Tern" }, names());
+                Assert.Equal("Club Race", race.EventData.NameContext);
+                form.Close();
+
+                // Merge with the race's archive CSV as the name map: the cloud names become the boat names.
+                WebCloudConnection archive = new WebCloudConnection(0, WebServer.ServiceType.Get, "archive", null);
+                archive.Run("service/schedule/archive/" + raceId, null);
+                string csv = Path.Combine(Path.GetTempPath(), "archive-" + raceId + ".csv");
+                File.WriteAllText(csv, archive.ResponseText);
+                form = ShowWizard(new GetRaceTracksController(race, librarian, "Club Race"));
+                CloudServicePanelGetRaceTracks panel = (CloudServicePanelGetRaceTracks)form.Panel;
+                ((CheckBox)Find(form, "cbReplaceExisting")).Checked = false;
+                ((CheckBox)Find(form, "cbMapNames")).Checked = true;
+                // As "Load CSV" does with the file the user picks.
+                CsvReaderHelper reader = new CsvReaderHelper(csv);
+                typeof(CloudServicePanelGetRaceTracks).GetField("mCsvReader", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel, reader);
+                foreach (string combo in new[] { "cmbSource", "cmbTarget" })
+                    ((ComboBox)Find(form, combo)).Items.AddRange(reader.Headers.ToArray());
+                ((ComboBox)Find(form, "cmbSource")).SelectedIndex = reader.Headers.IndexOf("CloudName");
+                ((ComboBox)Find(form, "cmbTarget")).SelectedIndex = reader.Headers.IndexOf("BoatName");
+                Click(form, "btNext");
+                PumpUntil(() => Find(form, "btCancel").Text == "Close");
+                Assert.Equal("Added 2 new matching tracks", Find(form, "lbMessage").Text);
+                Assert.Equal(new[] { "Osprey", "Osprey Sailing", "Tern", "Tern II" }, names());
+                form.Close();
+                WebCloudService.Instance().Logout();
+            });
+        }
+
+        [Fact]
+        public void PublishToARegattaBehindTheLicenceCheck()
+        {
+            mServer.Ui(delegate
+            {
+                Assert.True(SignIn(mServer.Url, "iris", "pw"));
+                DateTime start = new DateTime(2025, 10, 4, 11, 0, 0, DateTimeKind.Utc);
+                TrackDataList race = MakeRace("Autumn Series R1", start);
+
+                // The regatta panels are offered with a regatta licence (AppCode 32 or 64): begin
+                // behind that check with the panel it leads to. With no regattas the user is told.
+                Func<PublishController, CloudServiceForm> behindGate = pc =>
+                {
+                    CloudServiceForm f = new CloudServiceForm(pc);
+                    f.Show();
+                    f.NextPanel(new CloudServicePanelPublish1(pc));
+                    Click(f, "btNext");
+                    return f;
+                };
+                CloudServiceForm form = behindGate(new PublishController(race, "Autumn Series R1", PublishState.RaceInProgress, ""));
+                PumpUntil(() => Find(form, "btCancel").Text == "Close");
+                Assert.Equal("No regattas found", Find(form, "lbMessage").Text);
+                form.Close();
+
+                // A regatta made with the Publisher Tools of the Cloud Races page; the race is new in it.
+                Post(mServer.Url + "regattas/create?name=Autumn%20Series", "");
+                form = behindGate(new PublishController(race, "Autumn Series R1", PublishState.RaceInProgress, ""));
+                PumpUntil(() => form.Panel is CloudServicePanelPublish2);
+                Click(form, "btNext");
+                Assert.IsType<CloudServicePanelPublish4>(form.Panel);
+                Assert.Equal(1, ((NumericUpDown)Find(form, "nudSeq")).Value);
+                Click(form, "btNext");
+                PumpUntil(() => Find(form, "lbMessage").Text == "Upload Successful");
+                int raceId = race.EventData.UploadParms.RaceId;
+                Assert.Contains("race " + raceId + " \"Autumn Series R1\" of iris: 2 tracks sent", mServer.Log);
+                form.Close();
+
+                // Again: the regatta now has the race, which is updated with all its tracks replaced.
+                form = behindGate(new PublishController(race, "Autumn Series R1", PublishState.RaceInProgress, ""));
+                PumpUntil(() => form.Panel is CloudServicePanelPublish2);
+                Click(form, "btNext");
+                Assert.IsType<CloudServicePanelPublish3>(form.Panel);
+                ((RadioButton)Find(form, "rbExisting")).Checked = true;
+                ((CheckBox)Find(form, "cbReplace")).Checked = true;
+                Click(form, "btNext");
+                PumpUntil(() => Find(form, "lbMessage").Text == "Upload Successful");
+                Assert.Equal(raceId, race.EventData.UploadParms.RaceId);
+                Assert.Equal(1, race.EventData.UploadParms.Seq);
+                Assert.Contains("race " + raceId + " \"Autumn Series R1\" of iris: 2 tracks sent, 2 held", mServer.Log);
+                form.Close();
+                WebCloudService.Instance().Logout();
+            });
+        }
+
+        [Fact]
+        public void SignInAndOutChangeTheMainWindowsButton()
+        {
+            mServer.Ui(delegate
+            {
+                string file = Path.GetTempFileName();
+                File.WriteAllText(file, "<ClientId><Id>5150</Id></ClientId>");
+                UseClientId(file);
+                // The About box the window opens at start is closed as a user would.
+                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+                closer.Tick += delegate { foreach (Form f in Application.OpenForms.OfType<AboutTT>().ToList()) f.Close(); };
+                closer.Start();
+                MainForm main = new MainForm(new string[0]);
+                closer.Stop();
+                Button login = (Button)Find(main, "btLogin");
+                Assert.Equal("Sign in", login.Text);
+
+                // A refused sign-in (no password) leaves the user signed out.
+                Assert.False(SignIn(mServer.Url, "judy", ""));
+                Assert.False(WebServer.LoggedIn);
+                Assert.True(SignIn(mServer.Url, "judy", "pw"));
+                Assert.Equal("judy", WebServer.Profile.UserName);
+                Assert.Equal("Sign\nout", login.Text);
+                Assert.Same(WebServer.Profile.Photo, login.Image);
+
+                login.PerformClick();
+                Assert.Equal("Sign in", login.Text);
+                Assert.NotSame(WebServer.Profile.Photo, login.Image);
+                PumpUntil(() => mServer.Log.Contains("signed out judy"));
+                Assert.Contains("signed out judy", mServer.Log);
+
+                // The window is gone: its pages stop listening to the service.
+                FieldInfo field = typeof(WebCloudService).GetField("RequestCompleteEvent", BindingFlags.NonPublic | BindingFlags.Instance);
+                Delegate handlers = (Delegate)field.GetValue(WebCloudService.Instance());
+                foreach (Delegate d in handlers.GetInvocationList().Where(d => d.Target is MainForm || d.Target is BrowseTabPage))
+                    handlers = Delegate.Remove(handlers, d);
+                field.SetValue(WebCloudService.Instance(), handlers);
+                main.Dispose();
+            });
+        }
+
+        [Fact]
+        public void RaceEditorStartNowRepublishesAndOrcLookupFillsTheHandicap()
+        {
+            mServer.Ui(delegate
+            {
+                Assert.True(SignIn(mServer.Url, "kate", "pw"));
+                TrackDataList race = MakeRace("Live Race", DateTime.UtcNow.AddMinutes(-1));
+                string reply = null;
+                WebCloudService.RequestComplete h = (w, c) => reply = c as string;
+                WebCloudService.Instance().RequestCompleteEvent += h;
+                UploadRaceParms parms = new UploadRaceParms(1, "Live Race", "", false, false, 0, 0, 0, true, PublishState.RaceInProgress, "");
+                WebCloudService.Instance().UploadRace(race, parms);
+                PumpUntil(() => reply != null);
+                parms.RaceId = PublishController.ParseRaceId(reply);
+                race.EventData.UploadParms = parms;
+                WebCloudService.Instance().UploadTrackeeSchedule(parms.RaceId, WebCloudService.UploadTrackeeScheduleAction.Replace, "[{\"Nickname\":\"T7\"}]");
+                PumpUntil(() => mServer.Log.Contains("schedule of race " + parms.RaceId));
+                WebCloudService.Instance().RequestCompleteEvent -= h;
+
+                // The Race Editor as the Track Loader opens it; message boxes are answered with OK.
+                List<string> boxes = new List<string>();
+                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+                closer.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                    {
+                        boxes.Add(string.Join("|", f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f))));
+                        f.Close();
+                    }
+                };
+                closer.Start();
+                TrackLoader loader = new TrackLoader(race, new TrackLibrarian(), new RawTracks(), null, new TrackPlotter(),
+                    new SaveData(Path.GetTempFileName()), delegate { });
+                loader.SetGroup(TrackLoader.PanelGroup.RaceEditor);
+                loader.Show();
+                loader.ShowPanel(TrackLoader.PanelType.EditRace);
+                EditRace editRace = ((Control)typeof(TrackLoader).GetField("tlpRaceEditor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(loader))
+                    .Controls.OfType<EditRace>().Single();
+                // The Live! tab is taken out without that licence: its controls are reached through the panel.
+                Func<string, Control> control = name => (Control)typeof(EditRace).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editRace);
+
+                // Live! tab (licence bit 32): "Start Now" publishes the race again, starting now.
+                typeof(EditRace).GetMethod("btStartNow_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editRace, new object[] { null, EventArgs.Empty });
+                PumpUntil(() => boxes.Count > 0);
+                Assert.Contains("Re-Publish Successful", boxes.Single());
+                Assert.Contains("race " + parms.RaceId + " \"Live Race\" of kate: 2 tracks sent, 2 held, state RaceInProgress", mServer.Log);
+                PumpUntil(() => control("lbSchedule").Text == "1 tracker is scheduled");
+                Assert.Equal("1 tracker is scheduled", control("lbSchedule").Text);
+
+                // Tracks tab: the ORC lookup fills the current boat's handicap.
+                control("tbOrcRef").Text = "ORC-1003";
+                typeof(EditRace).GetMethod("btOrcFind_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editRace, new object[] { null, EventArgs.Empty });
+                Trackee boat = race.Current.Trackee;
+                PumpUntil(() => boat.OrcReference == "ORC-1003");
+                Assert.Equal(1.1042, boat.GetTcc(EventData.CourseType.Inshore));
+                Assert.Equal(540.1, boat.GetTod(EventData.CourseType.Offshore));
+                closer.Stop();
+                loader.Close();
+                WebCloudService.Instance().Logout();
+            });
         }
 
         [Fact]
         public void FirstStartShowsAboutUntilTheCloudGivesAClientId()
         {
-            string file = Path.GetTempFileName();
-            File.Delete(file);
-            WebClientId clientId = UseClientId(file);
-            Assert.Equal(0, clientId.ClientId);
-            bool announced = false;
-            clientId.NewClientIdEvent += delegate { announced = true; };
-
-            using (AboutTT about = new AboutTT(true))
+            mServer.Ui(delegate
             {
-                Button close = about.Controls.OfType<Button>().Single();
-                Assert.False(close.Enabled);
-                PumpUntil(() => announced);
-                Assert.True(announced);
-                Assert.True(close.Enabled);
-                Assert.Contains("Client id: " + clientId.ClientId, about.Controls.OfType<Label>().Select(l => l.Text));
-            }
-            Assert.True(clientId.ClientId > 1000);
-            Assert.Contains("new client id " + clientId.ClientId, mServer.Log);
+                string file = Path.GetTempFileName();
+                File.Delete(file);
+                WebClientId clientId = UseClientId(file);
+                Assert.Equal(0, clientId.ClientId);
+                bool announced = false;
+                clientId.NewClientIdEvent += delegate { announced = true; };
 
-            // The next start reads the stored id: no new id is asked for or announced.
-            WebClientId again = new WebClientId(file);
-            again.NewClientIdEvent += delegate { Assert.Fail("a stored id is not new"); };
-            Assert.Equal(clientId.ClientId, again.ClientId);
-            PumpUntil(() => mServer.Log.Contains("client " + clientId.ClientId + " checked in"));
-            Assert.Contains("client " + clientId.ClientId + " checked in", mServer.Log);
+                using (AboutTT about = new AboutTT(true))
+                {
+                    Button close = about.Controls.OfType<Button>().Single();
+                    Assert.False(close.Enabled);
+                    PumpUntil(() => announced);
+                    Assert.True(announced);
+                    Assert.True(close.Enabled);
+                    Assert.Contains("Client id: " + clientId.ClientId, about.Controls.OfType<Label>().Select(l => l.Text));
+                }
+                Assert.True(clientId.ClientId > 1000);
+                Assert.Contains("new client id " + clientId.ClientId, mServer.Log);
+
+                // The next start reads the stored id: no new id is asked for or announced.
+                WebClientId again = new WebClientId(file);
+                again.NewClientIdEvent += delegate { Assert.Fail("a stored id is not new"); };
+                Assert.Equal(clientId.ClientId, again.ClientId);
+                PumpUntil(() => mServer.Log.Contains("client " + clientId.ClientId + " checked in"));
+                Assert.Contains("client " + clientId.ClientId + " checked in", mServer.Log);
+            });
         }
 
         [Fact]
         public void AboutShowsProductClientIdAndLicence()
         {
-            string file = Path.GetTempFileName();
-            File.WriteAllText(file, "<ClientId><Id>4242</Id></ClientId>");
-            UseClientId(file);
-            using (AboutTT about = new AboutTT(false))
+            mServer.Ui(delegate
             {
-                string[] texts = about.Controls.OfType<Label>().Select(l => l.Text).ToArray();
-                Assert.StartsWith("SelnoRa", texts[0]);
-                Assert.Equal("Client id: 4242", texts[1]);
-                Assert.Equal("Licence: none (free version)", texts[2]);
-                Assert.True(about.Controls.OfType<Button>().Single().Enabled);
-            }
-            Assert.Equal("Publisher, Navigation rally", AboutTT.LicenseText(16 | 64));
+                string file = Path.GetTempFileName();
+                File.WriteAllText(file, "<ClientId><Id>4242</Id></ClientId>");
+                UseClientId(file);
+                using (AboutTT about = new AboutTT(false))
+                {
+                    string[] texts = about.Controls.OfType<Label>().Select(l => l.Text).ToArray();
+                    Assert.StartsWith("SelnoRa", texts[0]);
+                    Assert.Equal("Client id: 4242", texts[1]);
+                    Assert.Equal("Licence: none (free version)", texts[2]);
+                    Assert.True(about.Controls.OfType<Button>().Single().Enabled);
+                }
+                Assert.Equal("Publisher, Navigation rally", AboutTT.LicenseText(16 | 64));
+            });
         }
 
         [Fact]
         public void StoredErrorReportsAreSentAndRemovedOnlyWhenTaken()
         {
-            Directory.CreateDirectory(WebReportError.Folder);
-            File.WriteAllText(Path.Combine(WebReportError.Folder, "crash-1.txt"), "NullReferenceException at Plot");
-            File.WriteAllText(Path.Combine(WebReportError.Folder, "crash-2.txt"), "IOException at Save");
-            Assert.Equal(2, WebReportError.ListReports().Length);
+            mServer.Ui(delegate
+            {
+                Directory.CreateDirectory(WebReportError.Folder);
+                File.WriteAllText(Path.Combine(WebReportError.Folder, "crash-1.txt"), "NullReferenceException at Plot");
+                File.WriteAllText(Path.Combine(WebReportError.Folder, "crash-2.txt"), "IOException at Save");
+                Assert.Equal(2, WebReportError.ListReports().Length);
 
-            // The service can't be reached: the reports stay.
-            WebServer.CloudUrl = "http://127.0.0.1:9/cloud/";
-            WebReportError.SendReports();
-            Assert.Equal(2, WebReportError.ListReports().Length);
+                // The service can't be reached: the reports stay.
+                WebServer.CloudUrl = "http://127.0.0.1:9/cloud/";
+                WebReportError.SendReports();
+                Assert.Equal(2, WebReportError.ListReports().Length);
 
-            WebServer.CloudUrl = mServer.Url;
-            WebReportError.SendReports();
-            Assert.Empty(WebReportError.ListReports());
-            Assert.Equal("IOException at Save", File.ReadAllText(Path.Combine(mServer.DataDir, "reports", "crash-2.txt")));
-            Assert.Contains("error report crash-1.txt", mServer.Log);
+                WebServer.CloudUrl = mServer.Url;
+                WebReportError.SendReports();
+                Assert.Empty(WebReportError.ListReports());
+                Assert.Equal("IOException at Save", File.ReadAllText(Path.Combine(mServer.DataDir, "reports", "crash-2.txt")));
+                Assert.Contains("error report crash-1.txt", mServer.Log);
+            });
         }
 
         [Fact]
         public void LicenceUpgradeIsAnnouncedUntilAcknowledged()
         {
-            string file = Path.GetTempFileName();
-            File.WriteAllText(file, "<ClientId><Id>77</Id></ClientId>");
-            WebClientId clientId = new WebClientId(file);
-            Assert.True(clientId.LicenseUpgradeAcknowledged);
-            int upgrades = 0;
-            clientId.LicenseUpgradedEvent += delegate { upgrades++; };
+            mServer.Ui(delegate
+            {
+                string file = Path.GetTempFileName();
+                File.WriteAllText(file, "<ClientId><Id>77</Id></ClientId>");
+                WebClientId clientId = new WebClientId(file);
+                Assert.True(clientId.LicenseUpgradeAcknowledged);
+                int upgrades = 0;
+                clientId.LicenseUpgradedEvent += delegate { upgrades++; };
 
-            // The stand-in reports no licence: nothing to announce.
-            PumpUntil(() => mServer.Log.Contains("client 77 checked in"));
-            clientId.ReadReply("<client><id>77</id><appcode>0</appcode></client>");
-            Assert.Equal(0, upgrades);
+                // The stand-in reports no licence: nothing to announce.
+                PumpUntil(() => mServer.Log.Contains("client 77 checked in"));
+                clientId.ReadReply("<client><id>77</id><appcode>0</appcode></client>");
+                Assert.Equal(0, upgrades);
 
-            // A code above the local one is announced and remembered until acknowledged; the local
-            // licence is not changed by it.
-            clientId.ReadReply("<client><id>77</id><appcode>16</appcode></client>");
-            Assert.Equal(1, upgrades);
-            Assert.Equal(0, Register.AppCode);
-            Assert.False(new WebClientId(file).LicenseUpgradeAcknowledged);
-            clientId.LicenseUpgradeAcknowledged = true;
-            Assert.True(new WebClientId(file).LicenseUpgradeAcknowledged);
-            Assert.Equal(77, new WebClientId(file).ClientId);
+                // A code above the local one is announced and remembered until acknowledged; the local
+                // licence is not changed by it.
+                clientId.ReadReply("<client><id>77</id><appcode>16</appcode></client>");
+                Assert.Equal(1, upgrades);
+                Assert.Equal(0, Register.AppCode);
+                Assert.False(new WebClientId(file).LicenseUpgradeAcknowledged);
+                clientId.LicenseUpgradeAcknowledged = true;
+                Assert.True(new WebClientId(file).LicenseUpgradeAcknowledged);
+                Assert.Equal(77, new WebClientId(file).ClientId);
+            });
         }
     }
 }

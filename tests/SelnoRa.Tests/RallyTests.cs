@@ -279,6 +279,11 @@ namespace SelnoRa.Tests
             cbFinishAtStart.Checked = true;
             Assert.DoesNotContain(lbCourse.Items.Cast<string>(), l => l.StartsWith("Finish"));
             Assert.Same(lEvent.Start, lEvent.Finish);
+            // A gate added with the start selected lies across the start.
+            Select("Start");
+            btAddGate.PerformClick();
+            Assert.Equal(new[] { "G2a-G2b", "T1", "G1a-G1b", "T2" }, lEvent.Course);
+            Assert.Equal(0, Bisection(lEvent.Start, lT1, (GateMark)lEvent.GetMark("G2a-G2b")), 3);
 
             OnNextDialog(f => f.Close());
             btSave.PerformClick();
