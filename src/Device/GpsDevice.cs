@@ -23,7 +23,7 @@ namespace SelnoRa.Device
         /// <summary>
         /// A position fix, as latitude and longitude text such as "37° 48.1234' S".
         /// </summary>
-        public delegate void PositionReceived(string aSentence, string aPosition);
+        public delegate void PositionReceived(string aLatitude, string aLongitude);
 
         /// <summary>
         /// Raised on the reading thread for each valid $GPRMC fix.
