@@ -18,6 +18,7 @@ namespace SelnoRa.Model
         private int mStopCount;
         private bool mIsCompare;
         private bool mSynchroniseTracks;
+        private DateTime mReplayUtc;
 
         /// <summary>
         /// Creates an empty list: no event, no tracks, replay status.
@@ -160,9 +161,14 @@ namespace SelnoRa.Model
             }
             mList = new List<TrackData>(aCapacity);
             mCurrentIndex = -1;
+            if (mEventData != null)
+            {
+                mEventData.CourseMarkMovedEvent -= HandleCourseMarkMoved;
+            }
             mEventData = null;
             mIsCompare = false;
             mSynchroniseTracks = false;
+            mReplayUtc = DateTime.MinValue;
             mPlacings.Clear();
             Status = LiveStatus.Replay;
             Notify(EventDataChangedEvent);
@@ -262,8 +268,9 @@ namespace SelnoRa.Model
             Track lTrack = CurrentTrack;
             if (lTrack != null)
             {
-                lTrack.SetTime(lTrack[lTrack.FirstIndex].utc);
-                MoveOthers(lTrack);
+                mReplayUtc = lTrack[lTrack.FirstIndex].utc;
+                lTrack.SetTime(mReplayUtc);
+                MoveOthers(lTrack, mReplayUtc);
             }
             mPlacings.Update();
             Notify(CurrentTrackDataChangedEvent);
@@ -596,7 +603,7 @@ namespace SelnoRa.Model
             {
                 aTrackData.CurrentTrack.mNavigated = delegate(int aOldIndex, int aOldLeg, int aOldTack)
                 {
-                    HandleTrackNavigated(aTrackData, aOldIndex, aOldLeg, aOldTack);
+                    HandleTrackNavigated(aTrackData, aOldIndex, aOldLeg, aOldTack, TimeOf(aTrackData.CurrentTrack));
                 };
             }
         }
@@ -931,12 +938,12 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Puts every other track at the replay time of aLead; when synchronised, at the same time
-        /// since each began the synchronised leg.
+        /// Puts every track but aLead at replay time aTime of aLead; when synchronised, at the
+        /// same time since each began the synchronised leg.
         /// </summary>
-        private void MoveOthers(Track aLead)
+        private void MoveOthers(Track aLead, DateTime aTime)
         {
-            DateTime lTime = TimeOf(aLead);
+            DateTime lTime = aTime;
             DateTime? lLeadSync = mSynchroniseTracks ? SyncTime(aLead) : null;
             foreach (TrackData lTrackData in mList)
             {
@@ -951,12 +958,14 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// A track moved itself: the others follow, the places are updated and the listeners told.
+        /// A track moved to replay time aTime: the others follow, the places are updated and the
+        /// listeners told.
         /// </summary>
-        private void HandleTrackNavigated(TrackData aTrackData, int aOldIndex, int aOldLeg, int aOldTack)
+        private void HandleTrackNavigated(TrackData aTrackData, int aOldIndex, int aOldLeg, int aOldTack, DateTime aTime)
         {
             Track lTrack = aTrackData.CurrentTrack;
-            MoveOthers(lTrack);
+            mReplayUtc = aTime;
+            MoveOthers(lTrack, aTime);
             mPlacings.Update();
             if (mStopCount == 0 && TrackNavigationEvent != null)
             {
@@ -965,7 +974,7 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Moves the current track to aUtc and the others with it.
+        /// Moves the replay to aUtc: the current track (up to its last fix) and the others with it.
         /// </summary>
         private void MoveCurrentTo(DateTime aUtc)
         {
@@ -974,7 +983,16 @@ namespace SelnoRa.Model
             int lOldLeg = lTrack.CurrentLeg;
             int lOldTack = lTrack.CurrentTack;
             lTrack.SetTime(aUtc);
-            HandleTrackNavigated(Current, lOldIndex, lOldLeg, lOldTack);
+            HandleTrackNavigated(Current, lOldIndex, lOldLeg, lOldTack, aUtc);
+        }
+
+        /// <summary>
+        /// The replay time: that of the last navigation, which may lie past the end of the
+        /// current track while other boats still sail.
+        /// </summary>
+        private DateTime ReplayUtc
+        {
+            get { return mReplayUtc == DateTime.MinValue ? TimeOf(CurrentTrack) : mReplayUtc; }
         }
 
         /// <summary>
@@ -1053,33 +1071,29 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Steps the replay forward by aStep; false (nothing moved) when no active track has data
-        /// left after the current time.
+        /// Steps the replay forward by aStep; false (nothing moved) when every active track (the
+        /// current one when none is active) is at its last fix.
         /// </summary>
         public bool NextInterval(TimeSpan aStep)
         {
-            Track lTrack = CurrentTrack;
-            if (lTrack == null)
+            if (CurrentTrack == null || !Running())
             {
                 return false;
             }
-            if (lTrack.CurrentIndex == lTrack.LastIndex && !OthersRunning())
-            {
-                return false;
-            }
-            MoveCurrentTo(TimeOf(lTrack) + aStep);
+            MoveCurrentTo(ReplayUtc + aStep);
             return true;
         }
 
         /// <summary>
-        /// True when an active track other than the current one is not yet at its last fix.
+        /// True when an active track (the current one when none is active) is not yet at its
+        /// last fix.
         /// </summary>
-        private bool OthersRunning()
+        private bool Running()
         {
             foreach (TrackData lTrackData in mList)
             {
                 Track lTrack = lTrackData.CurrentTrack;
-                if (lTrackData != Current && lTrackData.IsActive && lTrack != null && lTrack.CurrentIndex < lTrack.LastIndex)
+                if ((lTrackData.IsActive || (lTrackData == Current && ActiveCount == 0)) && lTrack != null && lTrack.CurrentIndex < lTrack.LastIndex)
                 {
                     return true;
                 }
@@ -1095,7 +1109,16 @@ namespace SelnoRa.Model
             Track lTrack = CurrentTrack;
             if (lTrack != null)
             {
-                MoveCurrentTo(TimeOf(lTrack) - aStep.Duration());
+                DateTime lFirst = DateTime.MaxValue;
+                foreach (TrackData lTrackData in mList)
+                {
+                    if (lTrackData.CurrentTrack != null && lTrackData.CurrentTrack.FirstRecord.utc < lFirst)
+                    {
+                        lFirst = lTrackData.CurrentTrack.FirstRecord.utc;
+                    }
+                }
+                DateTime lTime = ReplayUtc - aStep.Duration();
+                MoveCurrentTo(lTime < lFirst ? lFirst : lTime);
             }
         }
 

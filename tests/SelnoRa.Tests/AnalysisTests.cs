@@ -232,6 +232,21 @@ namespace SelnoRa.Tests
             AssertTogether();
             b[5].PerformClick();                                   // then the pre-start
             Assert.Equal(alpha.FirstIndex, alpha.CurrentIndex);
+
+            // With Bravo current and finished, the replay goes on for the others to the end.
+            mTdl.CurrentIndex = 1;
+            Track bravo = mTdl.CurrentTrack;
+            bravo.Navigate(bravo.LastIndex);
+            DateTime at = Now(alpha);
+            Assert.True(mTdl.NextInterval(TimeSpan.FromSeconds(30)));
+            Assert.Equal(at + TimeSpan.FromSeconds(30), Now(alpha));
+            int ticks = 0;
+            while (mTdl.NextInterval(TimeSpan.FromSeconds(30)))
+            {
+                ticks++;
+            }
+            Assert.Equal(11, ticks);                               // Charlie's last fix is 348 s after Bravo's: 12 steps
+            Assert.Equal(mTdl[2].CurrentTrack.LastIndex, mTdl[2].CurrentTrack.CurrentIndex);
         }
 
         [Fact]
