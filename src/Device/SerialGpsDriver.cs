@@ -56,14 +56,15 @@ namespace SelnoRa.Device
             {
                 // A pseudo-terminal has no modem lines, so Mono's SerialPort fails on setting DTR;
                 // it is then read and written as the character device it is. A port that is not
-                // there fails here too, and stays closed.
+                // there fails here too (on Windows FileStream refuses a device name), and stays
+                // closed.
                 mPort = null;
                 try
                 {
                     mReader = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
                     mWriter = new FileStream(path, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
                 }
-                catch (IOException)
+                catch (Exception e) when (e is IOException || e is NotSupportedException || e is ArgumentException)
                 {
                     if (mReader != null)
                     {

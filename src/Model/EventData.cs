@@ -862,6 +862,7 @@ namespace SelnoRa.Model
                 root.Add(starts);
             }
             root.Add(new XElement("Course", GetCourse()));
+            if (UploadParms != null) root.Add(UploadParms.ToXml());
             foreach (WindData.WindEntry entry in Wind.ListWindEntries())
             {
                 root.Add(new XElement("Wind",
@@ -913,6 +914,7 @@ namespace SelnoRa.Model
             {
                 mFinishOnStationUtc = DateTime.Parse((string)aRoot.Attribute("finishOnStation"), mInvariant, DateTimeStyles.RoundtripKind);
             }
+            UploadParms = UploadRaceParms.FromXml(aRoot.Element("UploadRaceParms"));
             XElement starts = aRoot.Element("AdditionalStarts");
             if (starts != null)
             {

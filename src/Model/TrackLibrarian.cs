@@ -283,7 +283,9 @@ namespace SelnoRa.Model
             EventData source = new EventData(TrackLibrary.GetEventDataPath(src));
             TimeSpan shift = trackDataList.EventData.StartTime - source.StartTime;
             trackDataList.StopNotifications();
-            foreach (string track in Directory.GetFiles(src, "*" + TrackExtension))
+            string[] tracks = Directory.GetFiles(src, "*" + TrackExtension);
+            Array.Sort(tracks, StringComparer.Ordinal);
+            foreach (string track in tracks)
             {
                 int count = trackDataList.Count;
                 LoadFile(track, trackDataList, TrackSplitMode.SM_IgnoreBreaks);

@@ -1,4 +1,5 @@
 using System;
+using System.Xml.Linq;
 using System.Xml.Serialization;
 
 namespace SelnoRa.Model
@@ -97,6 +98,27 @@ namespace SelnoRa.Model
                     + (RaceId != 0 ? " with id " + RaceId : "") + ", " + State + (Private ? ", friends only" : "")
                     + (Locked ? ", locked" : "");
             }
+        }
+
+        /// <summary>
+        /// The values as an element of the event data file.
+        /// </summary>
+        internal XElement ToXml()
+        {
+            XDocument doc = new XDocument();
+            using (System.Xml.XmlWriter writer = doc.CreateWriter())
+            {
+                new XmlSerializer(typeof(UploadRaceParms)).Serialize(writer, this);
+            }
+            return doc.Root;
+        }
+
+        /// <summary>
+        /// The values kept in an element of the event data file; null without one.
+        /// </summary>
+        internal static UploadRaceParms FromXml(XElement aElement)
+        {
+            return aElement == null ? null : (UploadRaceParms)new XmlSerializer(typeof(UploadRaceParms)).Deserialize(aElement.CreateReader());
         }
 
         /// <summary>

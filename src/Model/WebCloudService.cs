@@ -327,17 +327,18 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Runs aWork on a worker thread and then aDone on the calling thread (the window's
+        /// Runs aWork on a thread of its own and then aDone on the calling thread (the window's
         /// thread, whose message loop runs it).
         /// </summary>
         internal static void RunInBackground(Action aWork, Action aDone)
         {
             SynchronizationContext ctx = SynchronizationContext.Current ?? new WindowsFormsSynchronizationContext();
-            ThreadPool.QueueUserWorkItem(delegate
+            // A request blocks its thread, so it runs on a thread of its own rather than the pool.
+            new Thread(delegate ()
             {
                 aWork();
                 ctx.Post(delegate { aDone(); }, null);
-            });
+            }) { IsBackground = true }.Start();
         }
 
         void Complete(WebCloudConnection aWcc, Action<WebCloudConnection> aDone)

@@ -426,6 +426,10 @@ namespace SelnoRa.Tests
                 Assert.Contains("(Race ID " + raceId + ")", Find(form, "lbExplain").Text);
                 Assert.Contains("race " + raceId + " \"Evening Race\" of frank: 2 tracks sent, 2 held", mServer.Log);
                 form.Close();
+                // The race id is kept with the event in the library, for Re-Publish.
+                EventData saved = new EventData(TrackLibrary.GetEventDataPath(TrackLibrarian.GetEventPath(race.EventData)));
+                Assert.Equal(raceId, saved.UploadParms.RaceId);
+                Assert.Equal(PublishState.RaceInProgress, saved.UploadParms.State);
 
                 // Re-publish the race definition only, postponed (as the Live! tab does).
                 HttpStatusCode status = 0;
