@@ -9,7 +9,7 @@ namespace SelnoRa.Device
     /// <summary>
     /// A GPS logger as the Track Loader sees it: its type, log status and settings, the owner's
     /// name data it keeps, and the fixes read from its log. The work with the device runs one job
-    /// at a time on a pool thread; its events are raised there.
+    /// at a time on a thread of its own; its events are raised there.
     /// </summary>
     public abstract class DeviceManager
     {
@@ -163,12 +163,12 @@ namespace SelnoRa.Device
         public abstract void ReadLog();
 
         /// <summary>
-        /// Runs aJob on a pool thread, after any job still running. A device that stops answering
-        /// or goes away ends the job; aFailed then runs, if given.
+        /// Runs aJob on a thread of its own, after any job still running. A device that stops
+        /// answering or goes away ends the job; aFailed then runs, if given.
         /// </summary>
         protected void Run(Action aJob, Action aFailed)
         {
-            ThreadPool.QueueUserWorkItem(delegate
+            Thread thread = new Thread(delegate ()
             {
                 lock (mJobLock)
                 {
@@ -186,6 +186,8 @@ namespace SelnoRa.Device
                     }
                 }
             });
+            thread.IsBackground = true;
+            thread.Start();
         }
 
         /// <summary>Raises SettingChangedEvent.</summary>

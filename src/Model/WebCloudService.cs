@@ -24,6 +24,8 @@ namespace SelnoRa.Model
     {
         static WebCloudService sInstance;
         static int sLastId;
+        [ThreadStatic]
+        static Control sInvoker;
         readonly HashSet<int> mCancelled = new HashSet<int>();
 
         /// <summary>
@@ -332,12 +334,18 @@ namespace SelnoRa.Model
         /// </summary>
         internal static void RunInBackground(Action aWork, Action aDone)
         {
-            SynchronizationContext ctx = SynchronizationContext.Current ?? new WindowsFormsSynchronizationContext();
+            // A hidden control of the calling thread carries aDone back to that thread.
+            if (sInvoker == null)
+            {
+                sInvoker = new Control();
+                IntPtr handle = sInvoker.Handle;
+            }
+            Control invoker = sInvoker;
             // A request blocks its thread, so it runs on a thread of its own rather than the pool.
             new Thread(delegate ()
             {
                 aWork();
-                ctx.Post(delegate { aDone(); }, null);
+                invoker.BeginInvoke(aDone);
             }) { IsBackground = true }.Start();
         }
 

@@ -418,7 +418,8 @@ class Handler(BaseHTTPRequestHandler):
                 arg = html.escape('%d %s' % (r['raceid'], r['name'])).replace("'", "\\'")
                 rows.append('<li><a href="#" onclick="window.external.ViewRace(\'%s\'); return false;">%s</a> %s</li>'
                             % (arg, html.escape(r['name']), html.escape(r['start'])))
-        devices = sorted({t['name'] for t in STATE['tracks'] if not t['private']})
+        devices = sorted({t['name'] for t in STATE['tracks'] if not t['private']} |
+                         {t['name'] for r in STATE['races'].values() if not r['private'] for t in r['tracks']})
         for d in devices:
             arg = html.escape('%s %s' % (d, d)).replace("'", "\\'")
             rows.append('<li>Device <a href="#" onclick="window.external.ViewDevice(\'%s\'); return false;">%s</a></li>'

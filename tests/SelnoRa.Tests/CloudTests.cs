@@ -24,7 +24,6 @@ namespace SelnoRa.Tests
     public class CloudServerFixture : IDisposable
     {
         readonly Process mServer;
-        readonly Control mUi;
 
         /// <summary>Folder where the stand-in keeps what it is sent.</summary>
         public string DataDir { get; }
@@ -43,44 +42,25 @@ namespace SelnoRa.Tests
             string line = mServer.StandardOutput.ReadLine();
             Url = "http://127.0.0.1:" + line.Split(' ')[1] + "/cloud/";
             WebServer.CloudUrl = Url;
-
-            // One window thread for all the tests of the class, as the program has one.
-            Control ui = null;
-            ManualResetEvent ready = new ManualResetEvent(false);
-            Thread thread = new Thread(delegate ()
-            {
-                ui = new Control();
-                ui.CreateControl();
-                IntPtr handle = ui.Handle;
-                ready.Set();
-                Application.Run();
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
-            ready.WaitOne();
-            mUi = ui;
         }
 
         /// <summary>
-        /// Runs a test body on the window thread, whose message loop raises the cloud completions.
+        /// Runs a test body on the test's thread, whose message loop (pumped by the body) raises
+        /// the cloud completions; a failure carries the end of the stand-in's log.
         /// </summary>
-        public void Ui(Action aBody)
+        public void Run(Action aBody)
         {
-            Exception failure = null;
-            mUi.Invoke((MethodInvoker)delegate
+            WebServer.CloudUrl = Url;
+            try
             {
-                WebServer.CloudUrl = Url;
-                try
-                {
-                    aBody();
-                }
-                catch (Exception ex)
-                {
-                    failure = ex;
-                }
-            });
-            if (failure != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+                aBody();
+            }
+            catch (Exception failure)
+            {
+                // The end of the stand-in's log says what the program last asked of it.
+                string log = Log;
+                throw new Exception(failure.Message + "\nEnd of the stand-in's log:\n" + log.Substring(Math.Max(0, log.Length - 1500)), failure);
+            }
         }
 
         /// <summary>The stand-in's request log.</summary>
@@ -88,7 +68,6 @@ namespace SelnoRa.Tests
 
         public void Dispose()
         {
-            mUi.Invoke((MethodInvoker)Application.ExitThread);
             mServer.Kill();
             mServer.WaitForExit();
         }
@@ -214,7 +193,7 @@ namespace SelnoRa.Tests
         [Fact]
         public void WizardRoutesOkForbiddenAndOtherStatuses()
         {
-            mServer.Ui(delegate
+            mServer.Run(delegate
             {
                 // 200 with the service's text: the race is unknown.
                 TrackDataList list = new TrackDataList();
@@ -249,7 +228,7 @@ namespace SelnoRa.Tests
         [Fact]
         public void SendPutsRawTracksIntoAMatchingRace()
         {
-            mServer.Ui(delegate
+            mServer.Run(delegate
             {
                 Assert.True(SignIn(mServer.Url, "carol", "pw"));
                 DateTime start = new DateTime(2025, 6, 1, 10, 0, 0, DateTimeKind.Utc);
@@ -278,7 +257,7 @@ namespace SelnoRa.Tests
         [Fact]
         public void LoadTracksFromCloudByOwnerAndByArea()
         {
-            mServer.Ui(delegate
+            mServer.Run(delegate
             {
                 Assert.True(SignIn(mServer.Url, "dave", "pw"));
                 DateTime start = new DateTime(2025, 7, 2, 9, 0, 0, DateTimeKind.Utc);
@@ -325,7 +304,7 @@ namespace SelnoRa.Tests
         [Fact]
         public void CompetitorScheduleIsUploadedAndItsTrackersCounted()
         {
-            mServer.Ui(delegate
+            mServer.Run(delegate
             {
                 Assert.True(SignIn(mServer.Url, "erin", "pw"));
                 int raceId = MakeCloudRace("Harbour Race", new DateTime(2025, 8, 3, 12, 0, 0, DateTimeKind.Utc), 1800);
@@ -367,7 +346,7 @@ namespace SelnoRa.Tests
         [Fact]
         public void OrcLookupFindsACertificateByReference()
         {
-            mServer.Ui(delegate
+            mServer.Run(delegate
             {
                 WebOrcService orc = new WebOrcService();
                 object result = null;
@@ -406,7 +385,7 @@ namespace SelnoRa.Tests
         [Fact]
         public void PublishRePublishViewAndFollowLive()
         {
-            mServer.Ui(delegate
+            mServer.Run(delegate
             {
                 Assert.True(SignIn(mServer.Url, "frank", "pw"));
                 DateTime start = DateTime.UtcNow.AddMinutes(-2);
@@ -475,14 +454,19 @@ namespace SelnoRa.Tests
                 System.Windows.Forms.Timer guard = new System.Windows.Forms.Timer { Interval = 15000 };
                 guard.Tick += delegate { foreach (Form f in Application.OpenForms.OfType<CloudServiceForm>().ToList()) f.Close(); };
                 guard.Start();
-                ((WebCallback)browser.ObjectForScripting).ViewRace(raceId + " Evening Race");
+                // The links of the page the tab posts for (id, pub) call back with "<id> <name>".
+                WebCloudConnection page = new WebCloudConnection(0, WebServer.ServiceType.Get, "Cloud Races", null);
+                page.Run("regattas/show/dialog", "id=5150&pub=0");
+                string link = System.Text.RegularExpressions.Regex.Match(page.ResponseText, @"ViewRace\('(" + raceId + @" [^']*)'\)").Groups[1].Value;
+                string device = System.Text.RegularExpressions.Regex.Match(page.ResponseText, @"ViewDevice\('(Osprey [^']*)'\)").Groups[1].Value;
+                ((WebCallback)browser.ObjectForScripting).ViewRace(link);
                 guard.Stop();
                 Assert.Equal("Evening Race", main.EventData.NameContext);
                 Assert.Equal(raceId, main.EventData.UploadParms.RaceId);
                 Assert.Equal(new[] { "Osprey", "Tern" }, Enumerable.Range(0, main.Count).Select(i => main[i].Trackee.Name).OrderBy(n => n));
                 Assert.Equal(30, main[0].Records.Count);
 
-                ((WebCallback)browser.ObjectForScripting).ViewDevice("Osprey My Osprey");
+                ((WebCallback)browser.ObjectForScripting).ViewDevice(device);
                 PumpUntil(() => main.Count > 2);
                 Assert.True(main.Count > 2);
                 Assert.All(Enumerable.Range(2, main.Count - 2), i => Assert.Equal("Osprey", main[i].Trackee.Name));
@@ -492,7 +476,7 @@ namespace SelnoRa.Tests
         [Fact]
         public void RaceEditorGetsARacesCloudTracksReplacingOrMergingWithANameMap()
         {
-            mServer.Ui(delegate
+            mServer.Run(delegate
             {
                 Assert.True(SignIn(mServer.Url, "henry", "pw"));
                 DateTime start = new DateTime(2025, 9, 6, 14, 0, 0, DateTimeKind.Utc);
@@ -550,7 +534,7 @@ namespace SelnoRa.Tests
         [Fact]
         public void PublishToARegattaBehindTheLicenceCheck()
         {
-            mServer.Ui(delegate
+            mServer.Run(delegate
             {
                 Assert.True(SignIn(mServer.Url, "iris", "pw"));
                 DateTime start = new DateTime(2025, 10, 4, 11, 0, 0, DateTimeKind.Utc);
@@ -604,7 +588,7 @@ namespace SelnoRa.Tests
         [Fact]
         public void SignInAndOutChangeTheMainWindowsButton()
         {
-            mServer.Ui(delegate
+            mServer.Run(delegate
             {
                 string file = Path.GetTempFileName();
                 File.WriteAllText(file, "<ClientId><Id>5150</Id></ClientId>");
@@ -645,7 +629,7 @@ namespace SelnoRa.Tests
         [Fact]
         public void RaceEditorStartNowRepublishesAndOrcLookupFillsTheHandicap()
         {
-            mServer.Ui(delegate
+            mServer.Run(delegate
             {
                 Assert.True(SignIn(mServer.Url, "kate", "pw"));
                 TrackDataList race = MakeRace("Live Race", DateTime.UtcNow.AddMinutes(-1));
@@ -708,7 +692,7 @@ namespace SelnoRa.Tests
         [Fact]
         public void FirstStartShowsAboutUntilTheCloudGivesAClientId()
         {
-            mServer.Ui(delegate
+            mServer.Run(delegate
             {
                 string file = Path.GetTempFileName();
                 File.Delete(file);
@@ -741,7 +725,7 @@ namespace SelnoRa.Tests
         [Fact]
         public void AboutShowsProductClientIdAndLicence()
         {
-            mServer.Ui(delegate
+            mServer.Run(delegate
             {
                 string file = Path.GetTempFileName();
                 File.WriteAllText(file, "<ClientId><Id>4242</Id></ClientId>");
@@ -761,7 +745,7 @@ namespace SelnoRa.Tests
         [Fact]
         public void StoredErrorReportsAreSentAndRemovedOnlyWhenTaken()
         {
-            mServer.Ui(delegate
+            mServer.Run(delegate
             {
                 Directory.CreateDirectory(WebReportError.Folder);
                 File.WriteAllText(Path.Combine(WebReportError.Folder, "crash-1.txt"), "NullReferenceException at Plot");
@@ -784,7 +768,7 @@ namespace SelnoRa.Tests
         [Fact]
         public void LicenceUpgradeIsAnnouncedUntilAcknowledged()
         {
-            mServer.Ui(delegate
+            mServer.Run(delegate
             {
                 string file = Path.GetTempFileName();
                 File.WriteAllText(file, "<ClientId><Id>77</Id></ClientId>");

@@ -133,12 +133,19 @@ namespace SelnoRa.Tests
         void WithDialogs(Action aAction, Action<Form> aAnswer = null)
         {
             HashSet<Form> seen = new HashSet<Form>();
+            Stopwatch sw = Stopwatch.StartNew();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (form.Modal && form.Visible && seen.Add(form))
+                    if (form.Modal && form.Visible && sw.ElapsedMilliseconds > 30000)
+                    {
+                        // A dialog that never finishes fails the test instead of hanging it.
+                        mCaptions.Add("left open: " + form.Text);
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                    else if (form.Modal && form.Visible && seen.Add(form))
                     {
                         if (form.GetType().Name == "MessageBoxForm")
                         {
