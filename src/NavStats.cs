@@ -30,11 +30,11 @@ namespace SelnoRa.View {
             mGrid.Columns.RemoveAt(i);
          }
          mEventType = mTrackDataList.EventType;
-         // The content type depends on the event type; an event type not listed here keeps the
-         // previous content.
+         // The content type depends on the event type; any type not listed is a sailing event.
          switch (mEventType) {
             case EventData.EventType.Regatta:
             case EventData.EventType.Other:
+            default:
                mContent = new NavStatsYachtRaceContent(mTrackDataList, mGrid);
                break;
             

@@ -9,7 +9,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Xml.Serialization;
-using SelnoRa.Framework;
 
 namespace SelnoRa.Model
 {

@@ -626,6 +626,9 @@ namespace SelnoRa
 
       void HandleEventDataChanged()
       {
+        // Loading an event (PlayerSettings.LoadEventPath) may have changed the stored map mode
+        // without the setter: rebuild the tile source for it.
+        MapMode = MapMode;
         ComputeScale();
         Invalidate();
       }

@@ -10,7 +10,8 @@ gives back is always 0.
     python3 cloud_server.py [--port 18080] [--data DIR]
 
 --port 0 takes a free port. The first line on stdout is "LISTENING <port>". Every request is logged
-to DATA/cloud_server.log (DATA defaults to the folder "data" beside this file).
+to DATA/cloud_server.log (DATA defaults to the folder "data" beside this file). ORC certificates
+are looked up in orc_certificates.csv beside this file (invented boats).
 """
 import argparse, html, json, math, os, secrets, struct, sys, threading, zlib
 import xml.etree.ElementTree as ET
@@ -31,7 +32,7 @@ def load_state():
             STATE = json.load(f)
     for key, val in (('next', {'client': 1000, 'track': 0, 'race': 100, 'regatta': 0}), ('clients', {}),
                      ('users', {}), ('sessions', {}), ('tracks', []), ('races', {}), ('regattas', {}),
-                     ('schedules', {}), ('orc', [])):
+                     ('schedules', {})):
         STATE.setdefault(key, val)
 
 
@@ -469,11 +470,10 @@ class Handler(BaseHTTPRequestHandler):
 
     def h_service_orc(self, parts, q, body):
         ref = q.get('ref', '').strip().upper()
-        found = [c for c in STATE['orc'] if c['RefNo'].upper() == ref]
-        if not found and os.path.exists(ORC_FILE):
-            with open(ORC_FILE, encoding='utf-8') as f:
-                head = f.readline().strip().split(',')
-                found = [c for c in (dict(zip(head, l.strip().split(','))) for l in f) if c['RefNo'].upper() == ref]
+        with open(ORC_FILE, encoding='utf-8') as f:
+            lines = [l.strip() for l in f if l.strip() and not l.startswith('#')]
+        head = lines[0].split(',')
+        found = [c for c in (dict(zip(head, l.split(','))) for l in lines[1:]) if c['RefNo'].upper() == ref]
         root = ET.Element('orc', {'count': str(len(found))})
         for c in found:
             ET.SubElement(root, 'record', c)

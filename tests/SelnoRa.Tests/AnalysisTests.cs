@@ -410,6 +410,11 @@ namespace SelnoRa.Tests
             Assert.Equal(new[] { "0", "45", "3.44", "4.86", "4.86" }, Row(grid, 0).Skip(5).Take(5));
             mTdl.EndCompare();
             Assert.Equal(1, grid.RowCount);
+
+            mTdl.EventData.ChangeEventType(EventData.EventType.Sailing);   // a tacking duel: the sailing columns
+            mTdl.AnalyseFull();
+            Assert.Equal(11, grid.ColumnCount);
+            Assert.Equal("Leg 1, Tack 3", Row(grid, 0)[0]);
         }
 
         [Fact]

@@ -276,6 +276,10 @@ namespace SelnoRa.Tests
                     Click(form, "btNext");
                     if (!mine)
                     {
+                        // A position that doesn't read is refused on the panel.
+                        Find(form, "tbLat").Text = "51,005";
+                        Click(form, "btNext");
+                        Assert.Equal("Invalid latitude: -90 to 90", Find(form, "lbDialogError").Text);
                         Find(form, "tbLat").Text = "51.005";
                         Find(form, "tbLon").Text = "1.005";
                         Click(form, "btNext");

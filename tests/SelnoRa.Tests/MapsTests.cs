@@ -187,6 +187,11 @@ namespace SelnoRa.Tests
             Assert.Equal(PlayerSettings.eMapMode.None, tdl.PlayerSettings.MapMode);
             Assert.Equal(0.0, Share(plot, satellite));
             Assert.Equal(0.0, Share(plot, street));
+
+            // A loaded event's player settings bring back the street map without the setter.
+            tdl.PlayerSettings.MapMode = PlayerSettings.eMapMode.Static;
+            tdl.NotifyEventDataChanged();
+            Assert.True(Share(plot, street) > 0.5);
         }
 
         [Fact]
