@@ -10,14 +10,14 @@ namespace SelnoRa.Model
     public class LandMark : ILandMark
     {
         /// <summary>
-        /// Creates a landmark named lmName at lat, lon, drawn in the colour named color.
+        /// Creates a landmark named aName at aLat, aLon, drawn in the colour named aColor.
         /// </summary>
-        public LandMark(string lmName, double lat, double lon, string color)
+        public LandMark(string aName, double aLat, double aLon, string aColor)
         {
-            Name = lmName;
-            Lat = lat;
-            Lon = lon;
-            Color = color;
+            Name = aName;
+            Lat = aLat;
+            Lon = aLon;
+            Color = aColor;
         }
 
         /// <summary>

@@ -116,17 +116,17 @@ namespace SelnoRa.Model
         /// (images); from a CSV file the lines "name,latitude,longitude[,colour]". A file that
         /// cannot be read is reported and nothing is added.
         /// </summary>
-        public void ImportFromKmlFile(string fileName)
+        public void ImportFromKmlFile(string aFileName)
         {
             List<ILandMark> imported;
             try
             {
-                imported = Path.GetExtension(fileName).Equals(".csv", StringComparison.OrdinalIgnoreCase)
-                    ? ReadCsv(fileName) : ReadKml(fileName);
+                imported = Path.GetExtension(aFileName).Equals(".csv", StringComparison.OrdinalIgnoreCase)
+                    ? ReadCsv(aFileName) : ReadKml(aFileName);
             }
             catch (Exception exception) when (exception is IOException || exception is XmlException || exception is FormatException || exception is UnauthorizedAccessException)
             {
-                MessageBox.Show("Unable to import " + fileName + ":\n" + exception.Message, "Import Landmarks", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("Unable to import " + aFileName + ":\n" + exception.Message, "Import Landmarks", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             foreach (ILandMark landMark in imported)

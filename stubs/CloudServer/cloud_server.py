@@ -489,7 +489,10 @@ def main():
     ap = argparse.ArgumentParser()
     ap.add_argument('--port', type=int, default=18080)
     ap.add_argument('--data', default=os.path.join(os.path.dirname(os.path.abspath(__file__)), 'data'))
+    ap.add_argument('--until-stdin-closes', action='store_true', help='stop when standard input closes (a test host that ends)')
     args = ap.parse_args()
+    if args.until_stdin_closes:
+        threading.Thread(target=lambda: (sys.stdin.read(), os._exit(0)), daemon=True).start()
     DATA = args.data
     os.makedirs(DATA, exist_ok=True)
     load_state()

@@ -37,8 +37,8 @@ namespace SelnoRa.Tests
             while (!File.Exists(Path.Combine(dir, "stubs", "CloudServer", "cloud_server.py"))) dir = Path.GetDirectoryName(dir);
             DataDir = Path.Combine(Path.GetTempPath(), "selnora-cloud-" + Guid.NewGuid().ToString("N"));
             mServer = Process.Start(new ProcessStartInfo("python3",
-                "\"" + Path.Combine(dir, "stubs", "CloudServer", "cloud_server.py") + "\" --port 0 --data \"" + DataDir + "\"")
-            { UseShellExecute = false, RedirectStandardOutput = true });
+                "\"" + Path.Combine(dir, "stubs", "CloudServer", "cloud_server.py") + "\" --port 0 --until-stdin-closes --data \"" + DataDir + "\"")
+            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
             string line = mServer.StandardOutput.ReadLine();
             Url = "http://127.0.0.1:" + line.Split(' ')[1] + "/cloud/";
             WebServer.CloudUrl = Url;
