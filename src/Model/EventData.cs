@@ -688,12 +688,24 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Sets where the event is shown while nothing is laid or loaded.
+        /// Sets where the event is shown while nothing is laid or loaded; the marks still waiting
+        /// to be laid move there.
         /// </summary>
         public void SetDefaultLocation(double centerLat, double centerLon)
         {
             DefaultLat = centerLat;
             DefaultLon = centerLon;
+            foreach (CourseMark mark in mMarks)
+            {
+                GateMark gate = mark as GateMark;
+                foreach (CourseMark waiting in gate == null ? new[] { mark } : new[] { gate.GateA, gate.GateB })
+                {
+                    if (!waiting.IsLaid)
+                    {
+                        waiting.Place(centerLat, centerLon);
+                    }
+                }
+            }
         }
 
         /// <summary>
