@@ -102,7 +102,7 @@ namespace SelnoRa.View
         }
 
         /// <summary>
-        /// Checks the keys and writes the file; a refused key keeps the editor open.
+        /// Checks the keys, writes the file and closes with OK; a refused key keeps the editor open.
         /// </summary>
         private void HandleSave(object sender, EventArgs e)
         {
@@ -121,12 +121,12 @@ namespace SelnoRa.View
                 {
                     string problem = key.Length == 0 ? "A row has no " + mKeyColumn + "." : "The " + mKeyColumn + " \"" + key + "\" is used twice.";
                     MessageBox.Show(this, problem + "  Each record needs its own " + mKeyColumn + ".", "Cannot Save", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    DialogResult = DialogResult.None;
                     return;
                 }
                 lines.Add(string.Join(",", row.Cells.Cast<DataGridViewCell>().Select(c => Quote(Cell(c)))));
             }
             File.WriteAllLines(mFileName, lines.ToArray());
+            DialogResult = DialogResult.OK;
         }
 
         /// <summary>
@@ -202,7 +202,6 @@ namespace SelnoRa.View
             btCancel.Text = "Cancel";
 
             // btSave
-            btSave.DialogResult = DialogResult.OK;
             btSave.Name = "btSave";
             btSave.Size = new Size(75, 23);
             btSave.TabIndex = 1;

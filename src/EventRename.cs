@@ -74,7 +74,8 @@ namespace SelnoRa.View
         }
 
         /// <summary>
-        /// Checks the name and, for a race, renames its folder; a refused name keeps the dialog open.
+        /// Checks the name and, for a race, renames its folder, then closes with OK; a refused name
+        /// keeps the dialog open.
         /// </summary>
         private void HandleOK(object sender, EventArgs e)
         {
@@ -84,13 +85,14 @@ namespace SelnoRa.View
                 string folder = mPrefix.Length == 0 ? NewName : mPrefix + " " + NewName;
                 valid = folder == mEventFolder || mTrackLibrarian.RenameEvent(mYear, mMonth, mEventFolder, folder);
             }
-            if (!valid)
+            if (valid)
             {
-                string what = mTrackLibrarian == null ? "" : " race";
-                MessageBox.Show(this, "Please try another" + what + " name.", "Invalid or Duplicate" + (mTrackLibrarian == null ? " Name" : " Race"),
-                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                DialogResult = DialogResult.None;
+                DialogResult = DialogResult.OK;
+                return;
             }
+            string what = mTrackLibrarian == null ? "" : " race";
+            MessageBox.Show(this, "Please try another" + what + " name.", "Invalid or Duplicate" + (mTrackLibrarian == null ? " Name" : " Race"),
+                MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         private void InitializeComponent()
@@ -135,7 +137,6 @@ namespace SelnoRa.View
             flpButtons.FlowDirection = FlowDirection.RightToLeft;
 
             // btOK
-            btOK.DialogResult = DialogResult.OK;
             btOK.Name = "btOK";
             btOK.Size = new Size(75, 23);
             btOK.TabIndex = 1;

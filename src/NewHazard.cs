@@ -19,6 +19,7 @@ namespace SelnoRa.View
         private FlowLayoutPanel flpButtons;
         private Button btFirst;
         private Button btSecond;
+        private DialogResult mSecondResult;
 
         /// <summary>
         /// Creates the dialog: title, hazard name, true when the name may not be changed, then the
@@ -33,7 +34,7 @@ namespace SelnoRa.View
             btFirst.Text = arg3;
             btFirst.DialogResult = cancel;
             btSecond.Text = arg5;
-            btSecond.DialogResult = oK;
+            mSecondResult = oK;
         }
 
         /// <summary>
@@ -45,15 +46,16 @@ namespace SelnoRa.View
         }
 
         /// <summary>
-        /// Refuses an empty name; the dialog then stays open.
+        /// Closes with the second button's result; an empty name is refused and the dialog stays open.
         /// </summary>
         private void HandleSecondClick(object sender, EventArgs e)
         {
             if (HazardName.Length == 0)
             {
                 MessageBox.Show(this, "Please give the hazard a name.", "Hazard Name", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                DialogResult = DialogResult.None;
+                return;
             }
+            DialogResult = mSecondResult;
         }
 
         private void InitializeComponent()

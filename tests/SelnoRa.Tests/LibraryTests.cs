@@ -143,11 +143,21 @@ namespace SelnoRa.Tests
             SaveRace(main, "Practice", 14, 30);
 
             // Rename: an empty name is refused, then the folder takes the new name and the tree shows it.
-            TextBox name = null;
-            Answer(f => { name = Find<TextBox>(f); name.Text = ""; Find<Button>(f, b => b.Text == "OK").PerformClick(); name.Text = "Final"; Find<Button>(f, b => b.Text == "OK").PerformClick(); },
-                CloseMessage);
+            bool closedOnRefusal = true;
+            Answer(f =>
+            {
+                TextBox name = Find<TextBox>(f);
+                name.Text = "";
+                bool closed = false;
+                f.FormClosing += (o, e) => closed = true;
+                Find<Button>(f, b => b.Text == "OK").PerformClick();
+                closedOnRefusal = closed || f.DialogResult != DialogResult.None;
+                name.Text = "Final";
+                Find<Button>(f, b => b.Text == "OK").PerformClick();
+            }, CloseMessage);
             Menu(browse, "HandleRenameEvent", EventNode(main, "Heat 2"));
             Assert.Contains("Please try another race name.", mMessages.Last());
+            Assert.False(closedOnRefusal);
             string final = Path.Combine(TrackLibrary.LocalTrackRoot, "2024", Day.ToString("MMM"), prefix + " Final");
             Assert.True(File.Exists(TrackLibrary.GetEventDataPath(final)));
             Assert.NotNull(EventNode(main, "Final"));
@@ -360,20 +370,25 @@ namespace SelnoRa.Tests
             TreeNode node = Tree(main).Nodes.Cast<TreeNode>().First(n => n.Name == "Schedule");
             Assert.Equal("Competitor Schedule Primary", node.Text);
 
+            bool closedOnRefusal = true;
             Answer(f =>
             {
                 DataGridView grid = Find<DataGridView>(f);
+                bool closed = false;
+                f.FormClosing += (o, e) => closed = true;
                 grid.Rows[0].Cells["COLOR"].Value = "Lime";
                 grid.Rows[1].Cells["METERS"].Value = "3.1";
                 int added = grid.Rows.Add();
                 Invoke(f, "HandleDefaultValuesNeeded", grid, new DataGridViewRowEventArgs(grid.Rows[added]));
                 Find<Button>(f, b => b.Text == "Save").PerformClick();
-                Assert.Contains("has no NAME", mMessages.Last());
+                closedOnRefusal = closed || f.DialogResult != DialogResult.None;
                 grid.Rows[added].Cells["NAME"].Value = "Charlie";
                 Find<Button>(f, b => b.Text == "Clear NICKNAME").PerformClick();
                 Find<Button>(f, b => b.Text == "Save").PerformClick();
             }, CloseMessage);
             ClickNode(main, node);
+            Assert.Contains("has no NAME", mMessages.Last());
+            Assert.False(closedOnRefusal);
             string[] lines = File.ReadAllLines(file);
             Assert.Equal("Alpha,,Lime,SmallMono,4.2,1.01,1.02", lines[1]);
             Assert.Equal("Bravo,,Blue,Board,3.1,0.9,0.91", lines[2]);
