@@ -10,9 +10,10 @@ using SelnoRa.Model;
 namespace SelnoRa.View
 {
     /// <summary>
-    /// Edits a CSV file as a grid, a row a record and a column a field. A new row takes the values
-    /// of the columns' value generators; one column can be cleared for every row at once. Save
-    /// writes the file and closes with OK; a row without a key, or a key used twice, is refused.
+    /// Edits a CSV file as a grid, a row a record and a column a field. One column can be cleared
+    /// for every row at once. Save fills the cells left empty in the rows the user added from the
+    /// columns' value generators, writes the file and closes with OK; a row without a key, or a key
+    /// used twice, is refused.
     /// </summary>
     public class CsvEditor : TTForm
     {
@@ -20,6 +21,7 @@ namespace SelnoRa.View
         private string mKeyColumn;
         private string mClearColumn;
         private Dictionary<string, Func<string>> mGenerators = new Dictionary<string, Func<string>>();
+        private HashSet<DataGridViewRow> mFilledRows = new HashSet<DataGridViewRow>();
         private TableLayoutPanel tlpMain;
         private Label lbDescription;
         private DataGridView gridCsv;
@@ -48,7 +50,7 @@ namespace SelnoRa.View
             }
             foreach (List<string> row in reader.Data)
             {
-                gridCsv.Rows.Add(row.Take(gridCsv.Columns.Count).ToArray());
+                mFilledRows.Add(gridCsv.Rows[gridCsv.Rows.Add(row.Take(gridCsv.Columns.Count).ToArray())]);
             }
         }
 
@@ -74,15 +76,22 @@ namespace SelnoRa.View
         }
 
         /// <summary>
-        /// Fills a new row from the generators.
+        /// Fills the empty cells of the rows the user added from the generators.
         /// </summary>
-        private void HandleDefaultValuesNeeded(object sender, DataGridViewRowEventArgs e)
+        private void FillAddedRows()
         {
-            foreach (KeyValuePair<string, Func<string>> generator in mGenerators)
+            foreach (DataGridViewRow row in gridCsv.Rows)
             {
-                if (gridCsv.Columns.Contains(generator.Key))
+                if (row.IsNewRow || !mFilledRows.Add(row))
                 {
-                    e.Row.Cells[generator.Key].Value = generator.Value();
+                    continue;
+                }
+                foreach (KeyValuePair<string, Func<string>> generator in mGenerators)
+                {
+                    if (gridCsv.Columns.Contains(generator.Key) && Cell(row.Cells[generator.Key]).Length == 0)
+                    {
+                        row.Cells[generator.Key].Value = generator.Value();
+                    }
                 }
             }
         }
@@ -102,11 +111,13 @@ namespace SelnoRa.View
         }
 
         /// <summary>
-        /// Checks the keys, writes the file and closes with OK; a refused key keeps the editor open.
+        /// Fills the added rows, checks the keys, writes the file and closes with OK; a refused key
+        /// keeps the editor open.
         /// </summary>
         private void HandleSave(object sender, EventArgs e)
         {
             gridCsv.EndEdit();
+            FillAddedRows();
             List<string> lines = new List<string>();
             lines.Add(string.Join(",", gridCsv.Columns.Cast<DataGridViewColumn>().Select(c => Quote(c.HeaderText))));
             HashSet<string> keys = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
@@ -185,7 +196,6 @@ namespace SelnoRa.View
             gridCsv.Dock = DockStyle.Fill;
             gridCsv.Name = "gridCsv";
             gridCsv.TabIndex = 0;
-            gridCsv.DefaultValuesNeeded += new DataGridViewRowEventHandler(HandleDefaultValuesNeeded);
 
             // flpButtons
             flpButtons.Controls.Add(btCancel);

@@ -1,20 +1,15 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using SelnoRa.Framework;
-using SelnoRa.Model;
 
 namespace SelnoRa.Model
 {
     /// <summary>
-    /// JSON DTO (scheduled count) - NewRaceInfo uses it via the faulty `using SelnoRa.Model.WebDeviceService;`, so it is probably nested in WebDeviceService.
+    /// The competitor schedule of a race as the cloud service reports it, read from its JSON: the
+    /// number of trackers scheduled (NewRaceInfo.Scheduled adds these up).
     /// </summary>
     public class RaceSchedule
     {
         /// <summary>
-        /// scheduled.
+        /// Number of trackers scheduled for the race.
         /// </summary>
         public int scheduled;
     }

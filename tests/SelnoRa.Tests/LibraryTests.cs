@@ -378,8 +378,12 @@ namespace SelnoRa.Tests
                 f.FormClosing += (o, e) => closed = true;
                 grid.Rows[0].Cells["COLOR"].Value = "Lime";
                 grid.Rows[1].Cells["METERS"].Value = "3.1";
+                // A new row: the user types a colour, the other columns take their defaults.
                 int added = grid.Rows.Add();
-                Invoke(f, "HandleDefaultValuesNeeded", grid, new DataGridViewRowEventArgs(grid.Rows[added]));
+                grid.CurrentCell = grid.Rows[added].Cells["COLOR"];
+                grid.BeginEdit(false);
+                grid.EditingControl.Text = "Gold";
+                grid.EndEdit();
                 Find<Button>(f, b => b.Text == "Save").PerformClick();
                 closedOnRefusal = closed || f.DialogResult != DialogResult.None;
                 grid.Rows[added].Cells["NAME"].Value = "Charlie";
@@ -392,8 +396,7 @@ namespace SelnoRa.Tests
             string[] lines = File.ReadAllLines(file);
             Assert.Equal("Alpha,,Lime,SmallMono,4.2,1.01,1.02", lines[1]);
             Assert.Equal("Bravo,,Blue,Board,3.1,0.9,0.91", lines[2]);
-            Assert.StartsWith("Charlie,,", lines[3]);
-            Assert.Contains(",SmallMono,0,1,1", lines[3]);
+            Assert.Equal("Charlie,,Gold,SmallMono,0,1,1", lines[3]);
 
             // Update Race from Competitor Schedule (gate 32), behind the gate with the primary schedule.
             Assert.True(new TrackeeSchedule("").UpdateEventFromSchedule(eventPath));
