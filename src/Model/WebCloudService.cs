@@ -187,7 +187,7 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Loads a race by id into tdList: its event and its tracks. Completes as LoadRace; the
+        /// Loads a race by id into tdList: its event, its tracks and its live status. Completes as LoadRace; the
         /// context is the service's text when it has no such race, the list otherwise.
         /// </summary>
         public int LoadRace(TrackDataList tdList, int raceId, string raceName)
@@ -207,6 +207,7 @@ namespace SelnoRa.Model
                     AddTracks(tdList, race.Element("tracks"));
                     tdList.ResumeNotifications();
                     tdList.AnalyseFull();
+                    SetLiveStatus(tdList, race);
                 });
         }
 
@@ -280,35 +281,41 @@ namespace SelnoRa.Model
                 delegate(WebCloudConnection aWcc)
                 {
                     XElement race = XElement.Parse(aWcc.ResponseText);
-                    DateTime start = ParseIso((string)race.Attribute("start"));
                     string state = (string)race.Attribute("state");
                     tdList.EventData.UploadParms.State = PublishState.FromName(state);
                     tdList.EventData.UploadParms.Message = (string)race.Attribute("message");
-                    // The list is built again from the fixes so far, keeping the event and each
-                    // boat's trackee (name, colour, handicap).
-                    Dictionary<string, Trackee> trackees = new Dictionary<string, Trackee>();
-                    for (int i = 0; i < tdList.Count; i++) trackees[tdList[i].Trackee.Name] = tdList[i].Trackee;
-                    EventData ed = tdList.EventData;
-                    tdList.StopNotifications();
-                    tdList.Clear(trackees.Count, "live update");
-                    tdList.EventData = ed;
+                    // Each boat shown gets the fixes so far in place, keeping its trackee (name,
+                    // colour, handicap) and replay time; the list is not cleared, since new event
+                    // data would stop the navigator's live play.
                     foreach (XElement e in race.Element("tracks").Elements("track"))
                     {
                         TrackData td = TrackOf(e);
                         if (td == null) continue;
-                        Trackee known;
-                        if (trackees.TryGetValue(td.Trackee.Name, out known)) td.Trackee = known;
-                        tdList.Add(td);
+                        int i = 0;
+                        while (i < tdList.Count && tdList[i].Trackee.Name != td.Trackee.Name) i++;
+                        if (i == tdList.Count) { tdList.Add(td); continue; }
+                        td.Trackee = tdList[i].Trackee;
+                        if (tdList[i].CurrentTrack != null) td.CurrentTrack.SetTime(tdList[i].CurrentTrack.CurrentUtc);
+                        tdList[i] = td;
                     }
-                    tdList.ResumeNotifications();
                     tdList.AnalyseFull();
-                    if (state == PublishState.Postponed.Name || DateTime.UtcNow < start)
-                        tdList.Status = TrackDataList.LiveStatus.NotStarted;
-                    else if (DateTime.UtcNow < start + tdList.EventData.Span)
-                        tdList.Status = TrackDataList.LiveStatus.Live;
-                    else
-                        tdList.Status = TrackDataList.LiveStatus.Replay;
+                    SetLiveStatus(tdList, race);
                 });
+        }
+
+        /// <summary>
+        /// Sets the live status of tdList from the race's state and start: not started while
+        /// postponed or before the start, live until the race's span is over, replay after.
+        /// </summary>
+        static void SetLiveStatus(TrackDataList tdList, XElement race)
+        {
+            DateTime start = ParseIso((string)race.Attribute("start"));
+            if ((string)race.Attribute("state") == PublishState.Postponed.Name || DateTime.UtcNow < start)
+                tdList.Status = TrackDataList.LiveStatus.NotStarted;
+            else if (DateTime.UtcNow < start + tdList.EventData.Span)
+                tdList.Status = TrackDataList.LiveStatus.Live;
+            else
+                tdList.Status = TrackDataList.LiveStatus.Replay;
         }
 
         #endregion

@@ -694,6 +694,65 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
+        public void GoLiveOnTheTimelineFollowsALiveRace()
+        {
+            mServer.Run(delegate
+            {
+                Assert.True(SignIn(mServer.Url, "lena", "pw"));
+                TrackDataList race = MakeRace("Go Live Race", DateTime.UtcNow.AddMinutes(-2));
+                string reply = null;
+                WebCloudService.RequestComplete h = (w, c) => reply = c as string;
+                WebCloudService.Instance().RequestCompleteEvent += h;
+                WebCloudService.Instance().UploadRace(race, new UploadRaceParms(1, "Go Live Race", "", false, false, 0, 0, 0, true, PublishState.RaceInProgress, ""));
+                PumpUntil(() => reply != null);
+                WebCloudService.Instance().RequestCompleteEvent -= h;
+                int raceId = PublishController.ParseRaceId(reply);
+
+                // The main window views the race: it is live, so the timeline offers "Go Live".
+                string file = Path.GetTempFileName();
+                File.WriteAllText(file, "<ClientId><Id>5150</Id></ClientId>");
+                UseClientId(file);
+                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+                closer.Tick += delegate { foreach (Form f in Application.OpenForms.OfType<AboutTT>().ToList()) f.Close(); };
+                closer.Start();
+                MainForm main = new MainForm(new string[0]);
+                closer.Stop();
+                Func<Type, string, object> field = (t, n) => t.GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                TrackDataList list = (TrackDataList)field(typeof(MainForm), "mTrackDataList");
+                Navigator navigator = (Navigator)field(typeof(MainForm), "mNavigator");
+                TimeLine timeLine = (TimeLine)Find(main, "timeLine1");
+                WebCloudService.Instance().LoadRace(list, raceId, "Go Live Race");
+                PumpUntil(() => list.Status == TrackDataList.LiveStatus.Live);
+                Assert.Equal(TrackDataList.LiveStatus.Live, list.Status);
+                Assert.Equal(30, list[0].Records.Count);
+                using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(timeLine.Width, timeLine.Height))
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
+                    typeof(TimeLine).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(timeLine, new object[] { new PaintEventArgs(g, timeLine.ClientRectangle) });
+
+                // Go Live: a click in the status box puts the navigator in live play, which asks the
+                // stand-in for the fixes so far and goes on playing when they come in.
+                typeof(TimeLine).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(timeLine, new object[] { new MouseEventArgs(MouseButtons.Left, 1, timeLine.Width - 10, 10, 0) });
+                Assert.True((bool)typeof(TimeLine).GetField("mLiveMode", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(timeLine));
+                Assert.Equal(Navigator.PlayMode.Live, navigator.PlaySpeedMode);
+                PumpUntil(() => list[0].Records.Count < 30);
+                Assert.Contains("live race " + raceId, mServer.Log);
+                Assert.InRange(list[0].Records.Count, 10, 16);
+                Assert.Equal(TrackDataList.LiveStatus.Live, list.Status);
+                Assert.True(navigator.Playing && navigator.Enabled);
+                navigator.TogglePlay();
+                FieldInfo handlersField = typeof(WebCloudService).GetField("RequestCompleteEvent", BindingFlags.NonPublic | BindingFlags.Instance);
+                Delegate handlers = (Delegate)handlersField.GetValue(WebCloudService.Instance());
+                foreach (Delegate d in handlers.GetInvocationList().Where(d => d.Target is MainForm || d.Target is BrowseTabPage))
+                    handlers = Delegate.Remove(handlers, d);
+                handlersField.SetValue(WebCloudService.Instance(), handlers);
+                main.Dispose();
+                WebCloudService.Instance().Logout();
+            });
+        }
+
+        [Fact]
         public void FirstStartShowsAboutUntilTheCloudGivesAClientId()
         {
             mServer.Run(delegate
