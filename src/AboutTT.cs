@@ -10,7 +10,7 @@ namespace SelnoRa.View
 {
     /// <summary>
     /// The About dialog: product and version, the cloud client id of this installation and the
-    /// licence state. Asked with disableClose, it cannot be closed until a client id is known.
+    /// licence state. Asked with aDisableClose, it cannot be closed until a client id is known.
     /// </summary>
     public partial class AboutTT : TTForm
     {
@@ -24,10 +24,10 @@ namespace SelnoRa.View
         /// <summary>
         /// Creates the dialog; with aDisableClose, Close stays disabled while the client id is 0.
         /// </summary>
-        public AboutTT(bool disableClose)
+        public AboutTT(bool aDisableClose)
         {
             mClientId = WebClientId.Instance();
-            mDisableClose = disableClose;
+            mDisableClose = aDisableClose;
 
             Text = "About SelnoRa";
             FormBorderStyle = FormBorderStyle.FixedDialog;

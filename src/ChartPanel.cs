@@ -40,10 +40,10 @@ namespace SelnoRa.View
         /// <summary>
         /// Follows aTrackDataList and draws the value axes on aChartYAxisPanel.
         /// </summary>
-        public void Initialise(TrackDataList trackDataList, ChartAxisPanel chartYAxisPanel)
+        public void Initialise(TrackDataList aTrackDataList, ChartAxisPanel aChartYAxisPanel)
         {
-            mTrackDataList = trackDataList;
-            mAxisPanel = chartYAxisPanel;
+            mTrackDataList = aTrackDataList;
+            mAxisPanel = aChartYAxisPanel;
             mAxisPanel.ChartPanel = this;
             mTrackDataList.CurrentTrackDataChangedEvent += new TrackDataList.TrackDataChanged(Populate);
             mTrackDataList.ActiveTrackDataChangedEvent += new TrackDataList.TrackDataChanged(Populate);
@@ -133,14 +133,14 @@ namespace SelnoRa.View
         /// <summary>
         /// Sets the background and line colours of the charts and their axes.
         /// </summary>
-        public void SetColors(Color backColor, Color foreColor)
+        public void SetColors(Color aBackColor, Color aForeColor)
         {
-            BackColor = backColor;
-            ForeColor = foreColor;
+            BackColor = aBackColor;
+            ForeColor = aForeColor;
             if (mAxisPanel != null)
             {
-                mAxisPanel.BackColor = backColor;
-                mAxisPanel.ForeColor = foreColor;
+                mAxisPanel.BackColor = aBackColor;
+                mAxisPanel.ForeColor = aForeColor;
             }
             Redraw();
         }

@@ -14,23 +14,23 @@ namespace SelnoRa.View
     public partial class CloudWebForm : TTForm
     {
         [DllImport("wininet.dll", CharSet = CharSet.Unicode, SetLastError = true)]
-        static extern bool InternetSetCookie(string lpszUrlName, string lpszCookieName, string lpszCookieData);
+        static extern bool InternetSetCookie(string aUrlName, string aCookieName, string aCookieData);
 
         WebBrowser mBrowser;
 
         /// <summary>
         /// Creates the dialog on the page of the mode.
         /// </summary>
-        public CloudWebForm(CloudWebForm.Mode login)
+        public CloudWebForm(CloudWebForm.Mode aMode)
         {
-            Text = login == Mode.Login ? "Sign in to the SelnoRa Cloud" : "Publish Settings";
+            Text = aMode == Mode.Login ? "Sign in to the SelnoRa Cloud" : "Publish Settings";
             ClientSize = new Size(520, 420);
             StartPosition = FormStartPosition.CenterParent;
             ShowInTaskbar = false;
             mBrowser = new WebBrowser { Dock = DockStyle.Fill, ScriptErrorsSuppressed = true, IsWebBrowserContextMenuEnabled = false };
             Controls.Add(mBrowser);
             mBrowser.Navigated += HandleNavigated;
-            if (login == Mode.Login)
+            if (aMode == Mode.Login)
             {
                 mBrowser.Navigate(WebServer.CloudUrl + "login");
             }

@@ -37,11 +37,11 @@ namespace SelnoRa.View
         /// <summary>
         /// Creates the panel; aNextPanel is shown when the user is done.
         /// </summary>
-        public CreateRaces(RaceEditor raceEditor, TrackLoader.PanelType nextPanel)
+        public CreateRaces(RaceEditor aRaceEditor, TrackLoader.PanelType aNextPanel)
         {
             InitializeComponent();
-            mRaceEditor = raceEditor;
-            mNextPanel = nextPanel;
+            mRaceEditor = aRaceEditor;
+            mNextPanel = aNextPanel;
             cmbEventType.SelectedIndex = 0;
 
             // The first race spans the loaded tracks; without tracks it starts now.

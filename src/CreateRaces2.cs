@@ -27,11 +27,11 @@ namespace SelnoRa.View
         /// <summary>
         /// Creates the panel; aNextPanel is shown when the user is done.
         /// </summary>
-        public CreateRaces2(RaceEditor raceEditor, TrackLoader.PanelType nextPanel)
+        public CreateRaces2(RaceEditor aRaceEditor, TrackLoader.PanelType aNextPanel)
         {
             InitializeComponent();
-            mRaceEditor = raceEditor;
-            mNextPanel = nextPanel;
+            mRaceEditor = aRaceEditor;
+            mNextPanel = aNextPanel;
             foreach (NewRaceInfo race in mRaceEditor.NewRaces ?? new NewRaceInfo[0])
             {
                 EventData eventData = race.EventData;

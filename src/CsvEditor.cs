@@ -34,13 +34,13 @@ namespace SelnoRa.View
         /// Opens the CSV file for editing, with a title, a description and the key column that
         /// identifies each record.
         /// </summary>
-        public CsvEditor(string fullSchedule, string arg1, string arg2, string arg3)
+        public CsvEditor(string aFileName, string aTitle, string aDescription, string aKeyColumn)
         {
             InitializeComponent();
-            mFileName = fullSchedule;
-            mKeyColumn = arg3;
-            Text = arg1;
-            lbDescription.Text = arg2;
+            mFileName = aFileName;
+            mKeyColumn = aKeyColumn;
+            Text = aTitle;
+            lbDescription.Text = aDescription;
             btClear.Hide();
 
             CsvReaderHelper reader = new CsvReaderHelper(mFileName);
@@ -57,12 +57,12 @@ namespace SelnoRa.View
         /// <summary>
         /// Names a column that the Clear button empties in every row.
         /// </summary>
-        public void SetClearColumn(string arg0)
+        public void SetClearColumn(string aColumn)
         {
-            if (gridCsv.Columns.Contains(arg0))
+            if (gridCsv.Columns.Contains(aColumn))
             {
-                mClearColumn = arg0;
-                btClear.Text = "Clear " + arg0;
+                mClearColumn = aColumn;
+                btClear.Text = "Clear " + aColumn;
                 btClear.Show();
             }
         }
@@ -70,9 +70,9 @@ namespace SelnoRa.View
         /// <summary>
         /// Gives a column a generator of the value a new row takes.
         /// </summary>
-        public void SetRowValueGenerator(string arg0, Func<string> nextColor)
+        public void SetRowValueGenerator(string aColumn, Func<string> aGenerator)
         {
-            mGenerators[arg0] = nextColor;
+            mGenerators[aColumn] = aGenerator;
         }
 
         /// <summary>

@@ -28,41 +28,41 @@ namespace SelnoRa.View
         /// <summary>
         /// Asks for a new name of a schedule, showing its present name.
         /// </summary>
-        public EventRename(string arg0)
-            : this(arg0, "New name of the schedule")
+        public EventRename(string aName)
+            : this(aName, "New name of the schedule")
         {
         }
 
         /// <summary>
         /// Asks for a name, starting from a name and with a prompt.
         /// </summary>
-        public EventRename(string empty, string arg1)
+        public EventRename(string aName, string aPrompt)
         {
             InitializeComponent();
             Text = "Name";
-            lbPrompt.Text = arg1;
-            tbName.Text = empty;
+            lbPrompt.Text = aPrompt;
+            tbName.Text = aName;
         }
 
         /// <summary>
         /// Asks for a new name of a race of the library, given by its year, month and event folder;
         /// OK renames the folder, keeping its start day prefix.
         /// </summary>
-        public EventRename(TrackLibrarian trackLibrarian, string year, string month, string eventName)
+        public EventRename(TrackLibrarian aTrackLibrarian, string aYear, string aMonth, string aEventName)
         {
             InitializeComponent();
-            mTrackLibrarian = trackLibrarian;
-            mYear = year;
-            mMonth = month;
-            mEventFolder = eventName;
-            int at = eventName.IndexOf(' ');
+            mTrackLibrarian = aTrackLibrarian;
+            mYear = aYear;
+            mMonth = aMonth;
+            mEventFolder = aEventName;
+            int at = aEventName.IndexOf(' ');
             if (at >= 0)
             {
-                mPrefix = eventName.Substring(0, at);
+                mPrefix = aEventName.Substring(0, at);
             }
             Text = "Rename Race";
-            lbPrompt.Text = "New name of race \"" + eventName + "\":";
-            tbName.Text = at >= 0 ? eventName.Substring(at + 1) : eventName;
+            lbPrompt.Text = "New name of race \"" + aEventName + "\":";
+            tbName.Text = at >= 0 ? aEventName.Substring(at + 1) : aEventName;
         }
 
         /// <summary>

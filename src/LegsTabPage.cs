@@ -19,12 +19,12 @@ namespace SelnoRa.View
         /// <summary>
         /// Takes the page, its grid and check box, and follows the track list.
         /// </summary>
-        public LegsTabPage(TabControl tabControlBottom, TabPage page, TrackDataList trackDataList, DataGridView legsDataGrid, CheckBox cbCurrentLeg)
-            : base(tabControlBottom, page)
+        public LegsTabPage(TabControl aTabControlBottom, TabPage aPage, TrackDataList aTrackDataList, DataGridView aLegsDataGrid, CheckBox aCbCurrentLeg)
+            : base(aTabControlBottom, aPage)
         {
-            mTrackDataList = trackDataList;
-            mGrid = legsDataGrid;
-            mCbCurrentLeg = cbCurrentLeg;
+            mTrackDataList = aTrackDataList;
+            mGrid = aLegsDataGrid;
+            mCbCurrentLeg = aCbCurrentLeg;
             mTrackDataList.TrackDataChangedEvent += new TrackDataList.TrackDataChanged(Populate);
             mTrackDataList.ActiveTrackDataChangedEvent += new TrackDataList.TrackDataChanged(Populate);
             mTrackDataList.CurrentTrackDataChangedEvent += new TrackDataList.TrackDataChanged(Populate);

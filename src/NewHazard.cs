@@ -25,16 +25,16 @@ namespace SelnoRa.View
         /// Creates the dialog: title, hazard name, true when the name may not be changed, then the
         /// text and result of the first button and of the second (default) button.
         /// </summary>
-        public NewHazard(string arg0, string uniqueHazardName, bool arg2, string arg3, DialogResult cancel, string arg5, DialogResult oK)
+        public NewHazard(string aTitle, string aHazardName, bool aNameReadOnly, string aFirstText, DialogResult aFirstResult, string aSecondText, DialogResult aSecondResult)
         {
             InitializeComponent();
-            Text = arg0;
-            tbName.Text = uniqueHazardName;
-            tbName.ReadOnly = arg2;
-            btFirst.Text = arg3;
-            btFirst.DialogResult = cancel;
-            btSecond.Text = arg5;
-            mSecondResult = oK;
+            Text = aTitle;
+            tbName.Text = aHazardName;
+            tbName.ReadOnly = aNameReadOnly;
+            btFirst.Text = aFirstText;
+            btFirst.DialogResult = aFirstResult;
+            btSecond.Text = aSecondText;
+            mSecondResult = aSecondResult;
         }
 
         /// <summary>

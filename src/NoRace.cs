@@ -21,10 +21,10 @@ namespace SelnoRa.View
         /// <summary>
         /// Creates the panel for the Race Editor.
         /// </summary>
-        public NoRace(RaceEditor raceEditor)
+        public NoRace(RaceEditor aRaceEditor)
         {
             InitializeComponent();
-            mRaceEditor = raceEditor;
+            mRaceEditor = aRaceEditor;
         }
 
         /// <summary>

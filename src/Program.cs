@@ -12,11 +12,11 @@ namespace SelnoRa.View
         /// Starts the main window.
         /// </summary>
         [STAThread]
-        public static void Main(string[] args)
+        public static void Main(string[] aArgs)
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new MainForm(args));
+            Application.Run(new MainForm(aArgs));
         }
     }
 }

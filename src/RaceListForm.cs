@@ -23,21 +23,21 @@ namespace SelnoRa.View
         /// Creates the dialog with a prompt, a title and the actions to choose from (the first is
         /// preselected).
         /// </summary>
-        public RaceListForm(string arg0, string arg1, string[] arg2)
+        public RaceListForm(string aPrompt, string aTitle, string[] aActions)
         {
-            Text = arg1;
+            Text = aTitle;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            lbPrompt = new Label { AutoSize = true, Location = new Point(12, 10), Text = arg0 };
+            lbPrompt = new Label { AutoSize = true, Location = new Point(12, 10), Text = aPrompt };
             lbRaces = new ListBox { Location = new Point(12, 32), Size = new Size(400, 160) };
             lbRaces.SelectedIndexChanged += delegate { btOk.Enabled = lbRaces.SelectedIndex >= 0; };
             Controls.Add(lbPrompt);
             Controls.Add(lbRaces);
             int y = 200;
-            foreach (string action in arg2)
+            foreach (string action in aActions)
             {
                 RadioButton rb = new RadioButton { AutoSize = true, Location = new Point(12, y), Text = action, Checked = mActions.Count == 0 };
                 mActions.Add(rb);

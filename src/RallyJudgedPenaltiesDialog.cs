@@ -26,12 +26,12 @@ namespace SelnoRa.View
         /// <summary>
         /// Creates the dialog for a boat; with aReadOnly the penalties are only shown.
         /// </summary>
-        public RallyJudgedPenaltiesDialog(RallySchedule.BoatData boatData, bool aReadOnly)
+        public RallyJudgedPenaltiesDialog(RallySchedule.BoatData aBoatData, bool aReadOnly)
         {
             InitializeComponent();
-            mBoatData = boatData;
-            Text = "Judged Penalties - " + boatData.BoatName;
-            foreach (RallySchedule.BoatData.Penalty lPenalty in boatData.Penalties)
+            mBoatData = aBoatData;
+            Text = "Judged Penalties - " + aBoatData.BoatName;
+            foreach (RallySchedule.BoatData.Penalty lPenalty in aBoatData.Penalties)
             {
                 gridPenalties.Rows.Add(lPenalty.Points.ToString(), lPenalty.Reason);
             }

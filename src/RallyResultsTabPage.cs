@@ -24,14 +24,14 @@ namespace SelnoRa.View
         /// <summary>
         /// Creates the tab controller on the designer's grid and links.
         /// </summary>
-        public RallyResultsTabPage(TabControl tabControlBottom, TabPage page, TrackDataList trackDataList, TrackLibrarian trackLibrarian, DataGridView rallyResultsDataGrid, LinkLabel lnkRptCourse, LinkLabel lnkRptResults)
-            : base(tabControlBottom, page)
+        public RallyResultsTabPage(TabControl aTabControlBottom, TabPage aPage, TrackDataList aTrackDataList, TrackLibrarian aTrackLibrarian, DataGridView aRallyResultsDataGrid, LinkLabel aLnkRptCourse, LinkLabel aLnkRptResults)
+            : base(aTabControlBottom, aPage)
         {
-            mTrackDataList = trackDataList;
-            mTrackLibrarian = trackLibrarian;
-            mGrid = rallyResultsDataGrid;
-            mLnkRptCourse = lnkRptCourse;
-            mLnkRptResults = lnkRptResults;
+            mTrackDataList = aTrackDataList;
+            mTrackLibrarian = aTrackLibrarian;
+            mGrid = aRallyResultsDataGrid;
+            mLnkRptCourse = aLnkRptCourse;
+            mLnkRptResults = aLnkRptResults;
             mTrackDataList.EventDataChangedEvent += Populate;
             mTrackDataList.TrackDataChangedEvent += Populate;
             mGrid.CellContentClick += HandleCellContentClick;

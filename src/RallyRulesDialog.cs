@@ -26,10 +26,10 @@ namespace SelnoRa.View
         /// <summary>
         /// Creates the dialog for the gates of a rally event.
         /// </summary>
-        public RallyRulesDialog(EventData arg0)
+        public RallyRulesDialog(EventData aEventData)
         {
             InitializeComponent();
-            mEventData = arg0;
+            mEventData = aEventData;
             foreach (RallyRule.RuleType lType in Enum.GetValues(typeof(RallyRule.RuleType)))
             {
                 DataGridViewCheckBoxColumn lCol = new DataGridViewCheckBoxColumn();

@@ -20,15 +20,15 @@ namespace SelnoRa.View
         /// <summary>
         /// Takes the page and its controls, lists the reports and picks HTML.
         /// </summary>
-        public ReportsTabPage(TabControl tabControlBottom, TabPage page, TrackDataList trackDataList, ListBox listBoxReports, ComboBox cmbReportType, Button btCreateReport)
-            : base(tabControlBottom, page)
+        public ReportsTabPage(TabControl aTabControlBottom, TabPage aPage, TrackDataList aTrackDataList, ListBox aListBoxReports, ComboBox aCmbReportType, Button aBtCreateReport)
+            : base(aTabControlBottom, aPage)
         {
-            mTrackDataList = trackDataList;
-            mListBoxReports = listBoxReports;
+            mTrackDataList = aTrackDataList;
+            mListBoxReports = aListBoxReports;
             mListBoxReports.Items.AddRange(new object[] { "Race Results", "Legs" });
-            mCmbReportType = cmbReportType;
+            mCmbReportType = aCmbReportType;
             mCmbReportType.SelectedIndex = 0;
-            btCreateReport.Click += new EventHandler(HandleCreateClick);
+            aBtCreateReport.Click += new EventHandler(HandleCreateClick);
         }
 
         private void HandleCreateClick(object sender, EventArgs e)

@@ -25,26 +25,26 @@ namespace SelnoRa.View.Cloud
         /// <summary>
         /// Creates the panel for the controller, the loaded tracks and a start position.
         /// </summary>
-        public CloudServicePanelGetTracks2(GetTracksController arg0, TrackDataList tdList, double lat, double lon)
+        public CloudServicePanelGetTracks2(GetTracksController aController, TrackDataList aTdList, double aLat, double aLon)
         {
-            mController = arg0;
-            if (lat == 0 && lon == 0 && tdList.Count > 0)
+            mController = aController;
+            if (aLat == 0 && aLon == 0 && aTdList.Count > 0)
             {
                 TrackBounds tb = new TrackBounds();
                 tb.Initialize();
-                tb.AddTdList(tdList);
-                lat = tb.CenterLat;
-                lon = tb.CenterLon;
+                tb.AddTdList(aTdList);
+                aLat = tb.CenterLat;
+                aLon = tb.CenterLon;
             }
-            Lat = lat;
-            Lon = lon;
+            Lat = aLat;
+            Lon = aLon;
 
             pnDialog = new Panel { Name = "pnDialog", BorderStyle = BorderStyle.Fixed3D, BackColor = Color.Transparent, Location = new Point(0, 0), Size = new Size(520, 190) };
             lbTitle = new Label { Name = "lbTitle", AutoSize = true, Font = new Font("Microsoft Sans Serif", 12F), Location = new Point(14, 8), Text = "Search for tracks around this position" };
             lbLat = new Label { Name = "lbLat", AutoSize = true, Location = new Point(32, 60), Text = "Latitude (degrees):" };
-            tbLat = new TextBox { Name = "tbLat", Location = new Point(170, 57), Size = new Size(120, 20), Text = lat.ToString("0.00000", CultureInfo.InvariantCulture) };
+            tbLat = new TextBox { Name = "tbLat", Location = new Point(170, 57), Size = new Size(120, 20), Text = aLat.ToString("0.00000", CultureInfo.InvariantCulture) };
             lbLon = new Label { Name = "lbLon", AutoSize = true, Location = new Point(32, 92), Text = "Longitude (degrees):" };
-            tbLon = new TextBox { Name = "tbLon", Location = new Point(170, 89), Size = new Size(120, 20), Text = lon.ToString("0.00000", CultureInfo.InvariantCulture) };
+            tbLon = new TextBox { Name = "tbLon", Location = new Point(170, 89), Size = new Size(120, 20), Text = aLon.ToString("0.00000", CultureInfo.InvariantCulture) };
             btBack = new Button { Name = "btBack", Image = Properties.Resources.prev, ImageAlign = ContentAlignment.MiddleLeft, Location = new Point(17, 147), Size = new Size(75, 26), Text = "Back" };
             btNext = new Button { Name = "btNext", Image = Properties.Resources.next, ImageAlign = ContentAlignment.MiddleRight, Location = new Point(427, 147), Size = new Size(75, 26), Text = "Next" };
             btBack.Click += btBack_Click;

@@ -20,9 +20,9 @@ namespace SelnoRa.View.Cloud
         /// <summary>
         /// Creates the panel; the regatta choice is preselected.
         /// </summary>
-        public CloudServicePanelPublish1(PublishController arg0)
+        public CloudServicePanelPublish1(PublishController aController)
         {
-            mController = arg0;
+            mController = aController;
             pnDialog = new Panel { Name = "pnDialog", BorderStyle = BorderStyle.Fixed3D, BackColor = Color.Transparent, Location = new Point(0, 0), Size = new Size(520, 190) };
             lbTitle = new Label { Name = "lbTitle", AutoSize = true, Font = new Font("Microsoft Sans Serif", 12F), Location = new Point(14, 8), Text = "Publish Race" };
             rbRegatta = new RadioButton { Name = "rbRegatta", AutoSize = true, Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold), Location = new Point(32, 52), Text = "Publish to a regatta", Checked = true };

@@ -22,10 +22,10 @@ namespace SelnoRa.Framework
         /// aTagName names the GPX element or NMEA sentence holding the value; the indexes give the
         /// NMEA fields (after the sentence name, from 0) of the value, date and time, -1 for none.
         /// </summary>
-        public static void DefineCustomStat(string aKey, string aName, string aTagName, int aTagIndex, int aDateIndex, int aTimeIndex, string aUnits, string aFormat, double defaultValue)
+        public static void DefineCustomStat(string aKey, string aName, string aTagName, int aTagIndex, int aDateIndex, int aTimeIndex, string aUnits, string aFormat, double aDefaultValue)
         {
             List<StatDef> defs = Defs;
-            StatDef def = new StatDef(aKey, aName, aTagName, aTagIndex, aDateIndex, aTimeIndex, aUnits, aFormat, defaultValue);
+            StatDef def = new StatDef(aKey, aName, aTagName, aTagIndex, aDateIndex, aTimeIndex, aUnits, aFormat, aDefaultValue);
             int index = defs.FindIndex(d => d.Key == aKey);
             if (index < 0)
                 defs.Add(def);
@@ -35,11 +35,11 @@ namespace SelnoRa.Framework
         }
 
         /// <summary>
-        /// True when a stat with the key is defined.
+        /// True when a stat with the key aKey is defined.
         /// </summary>
-        public static bool Defined(string key)
+        public static bool Defined(string aKey)
         {
-            return Defs.Exists(d => d.Key == key);
+            return Defs.Exists(d => d.Key == aKey);
         }
 
         /// <summary>
@@ -51,11 +51,11 @@ namespace SelnoRa.Framework
         }
 
         /// <summary>
-        /// The definition of the stat key, or null.
+        /// The definition of the stat aKey, or null.
         /// </summary>
-        public static StatDictionary.StatDef GetDefs(string key)
+        public static StatDictionary.StatDef GetDefs(string aKey)
         {
-            return Defs.Find(d => d.Key == key);
+            return Defs.Find(d => d.Key == aKey);
         }
 
         /// <summary>

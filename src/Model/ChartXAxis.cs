@@ -9,18 +9,18 @@ namespace SelnoRa.Model
         /// <summary>
         /// Creates the axis named aName for a chart aWidth by aHeight pixels, drawn at height
         /// aYPosition, for times aMinMs to aMaxMs in units of aDivisor milliseconds per label
-        /// unit, on a plot xWidth pixels wide scrolled by xOffset pixels.
+        /// unit, on a plot aXWidth pixels wide scrolled by aXOffset pixels.
         /// </summary>
-        public ChartXAxis(string aName, int width, int height, int aYPosition, int aMinMs, int maxMs, int aDivisor, int xOffset, int xWidth)
+        public ChartXAxis(string aName, int aWidth, int aHeight, int aYPosition, int aMinMs, int aMaxMs, int aDivisor, int aXOffset, int aXWidth)
         {
             Name = aName;
-            Width = width;
+            Width = aWidth;
             YPosition = aYPosition;
             mMinMs = aMinMs;
-            Range = System.Math.Max(1, maxMs - aMinMs);
+            Range = System.Math.Max(1, aMaxMs - aMinMs);
             Divisor = aDivisor;
-            Start = xOffset;
-            DisplayWidth = System.Math.Max(1, xWidth);
+            Start = aXOffset;
+            DisplayWidth = System.Math.Max(1, aXWidth);
             Factor = 100.0 * Range / DisplayWidth;
             LabelOffset = 2;
         }
@@ -43,11 +43,11 @@ namespace SelnoRa.Model
         public double Factor { get; private set; }
 
         /// <summary>
-        /// The x pixel of the chart for totalMilliseconds after the chart's first time.
+        /// The x pixel of the chart for aTotalMilliseconds after the chart's first time.
         /// </summary>
-        public int GetX(int totalMilliseconds)
+        public int GetX(int aTotalMilliseconds)
         {
-            return (int)((totalMilliseconds - mMinMs) * DisplayWidth / Range) - Start;
+            return (int)((aTotalMilliseconds - mMinMs) * DisplayWidth / Range) - Start;
         }
 
         /// <summary>

@@ -12,16 +12,16 @@ namespace SelnoRa.Model
         private const int TopMargin = 4;
 
         /// <summary>
-        /// Creates the axis named longname for a chart width by height pixels showing minValue to
-        /// maxValue, which are values times divisor.
+        /// Creates the axis named aLongName for a chart aWidth by aHeight pixels showing aMinValue to
+        /// aMaxValue, which are values times aDivisor.
         /// </summary>
-        public ChartYAxis(string longname, int width, int height, int minValue, int maxValue, int divisor)
+        public ChartYAxis(string aLongName, int aWidth, int aHeight, int aMinValue, int aMaxValue, int aDivisor)
         {
-            Name = longname;
-            Height = height;
-            Min = minValue;
-            Max = maxValue > minValue ? maxValue : minValue + 1;
-            Divisor = divisor;
+            Name = aLongName;
+            Height = aHeight;
+            Min = aMinValue;
+            Max = aMaxValue > aMinValue ? aMaxValue : aMinValue + 1;
+            Divisor = aDivisor;
             YOffset = 16;
             LabelOffset = 2;
         }

@@ -25,45 +25,45 @@ namespace SelnoRa.Model
         private string mFileName;
 
         /// <summary>
-        /// A converter for the file fileName.
+        /// A converter for the file aFileName.
         /// </summary>
-        public ConvertCsv(string fileName)
+        public ConvertCsv(string aFileName)
         {
-            mFileName = fileName;
+            mFileName = aFileName;
         }
 
         /// <summary>
         /// Writes the track with its trackee line, its fixes and its custom stats.
         /// </summary>
-        public void ConvertFromTrackData(TrackData td)
+        public void ConvertFromTrackData(TrackData aTrackData)
         {
             using (StreamWriter writer = new StreamWriter(mFileName))
             {
-                Write(td, true, writer);
+                Write(aTrackData, true, writer);
             }
         }
 
         /// <summary>
         /// Reads the file's track; its trackee comes from the trackee line, or is unknown.
         /// </summary>
-        public TrackData ConvertToTrackData(TrackSplitMode fullTrack)
+        public TrackData ConvertToTrackData(TrackSplitMode aFullTrack)
         {
-            return Read(File.ReadAllLines(mFileName), fullTrack);
+            return Read(File.ReadAllLines(mFileName), aFullTrack);
         }
 
         /// <summary>
         /// Reads a track from the lines of a CSV file.
         /// </summary>
-        internal TrackData Read(string[] lines, TrackSplitMode fullTrack)
+        internal TrackData Read(string[] aLines, TrackSplitMode aFullTrack)
         {
-            int first = Array.FindIndex(lines, l => l.Trim().Length != 0);
+            int first = Array.FindIndex(aLines, l => l.Trim().Length != 0);
             Trackee trackee = null;
-            if (first >= 0 && lines[first].StartsWith(TrackeeTag + ","))
+            if (first >= 0 && aLines[first].StartsWith(TrackeeTag + ","))
             {
-                trackee = new Trackee(CsvReaderHelper.SplitLine(lines[first])[1]);
-                first = Array.FindIndex(lines, first + 1, l => l.Trim().Length != 0);
+                trackee = new Trackee(CsvReaderHelper.SplitLine(aLines[first])[1]);
+                first = Array.FindIndex(aLines, first + 1, l => l.Trim().Length != 0);
             }
-            List<string> headers = first < 0 ? new List<string>() : CsvReaderHelper.SplitLine(lines[first].ToUpperInvariant());
+            List<string> headers = first < 0 ? new List<string>() : CsvReaderHelper.SplitLine(aLines[first].ToUpperInvariant());
             int lat = headers.IndexOf("LATITUDE"), lon = headers.IndexOf("LONGITUDE");
             int date = headers.IndexOf("UTC DATE"), time = headers.IndexOf("UTC TIME");
             DateTimeStyles zone = DateTimeStyles.AssumeUniversal;
@@ -83,14 +83,14 @@ namespace SelnoRa.Model
             int ns = headers.IndexOf("N/S"), ew = headers.IndexOf("E/W"), ms = headers.IndexOf("MS");
             int speed = headers.IndexOf("SPEED"), heading = headers.IndexOf("HEADING");
             int valid = headers.IndexOf("VALID"), rcr = headers.IndexOf("RCR");
-            List<string> original = CsvReaderHelper.SplitLine(lines[first]);
+            List<string> original = CsvReaderHelper.SplitLine(aLines[first]);
             List<int> stats = Enumerable.Range(0, original.Count).Where(i => StatDictionary.Defined(original[i])).ToList();
 
             List<LogRecord> records = new List<LogRecord>();
             int poi = 0;
-            for (int n = first + 1; n < lines.Length; n++)
+            for (int n = first + 1; n < aLines.Length; n++)
             {
-                List<string> fields = CsvReaderHelper.SplitLine(lines[n]);
+                List<string> fields = CsvReaderHelper.SplitLine(aLines[n]);
                 while (fields.Count < headers.Count)
                     fields.Add(String.Empty);
                 if (valid >= 0 && fields[valid].ToUpperInvariant() == "NO FIX")
@@ -117,7 +117,7 @@ namespace SelnoRa.Model
             }
             if (speed < 0)
                 ConverterFactory.ComputeSpeedAndCourse(records);
-            TrackData td = ConverterFactory.CreateTrackData(mFileName, records, fullTrack);
+            TrackData td = ConverterFactory.CreateTrackData(mFileName, records, aFullTrack);
             if (trackee != null)
                 td.Trackee = trackee;
             return td;
@@ -165,13 +165,13 @@ namespace SelnoRa.Model
         /// <summary>
         /// Writes the track as CSV lines, with its trackee line when aWithTrackee.
         /// </summary>
-        internal static void Write(TrackData aTrackData, bool aWithTrackee, TextWriter writer)
+        internal static void Write(TrackData aTrackData, bool aWithTrackee, TextWriter aWriter)
         {
             List<string> keys = StatDictionary.ListCustomStats(false).Select(d => d.Key)
                 .Where(k => aTrackData.StatKeys.Contains(k)).ToList();
             if (aWithTrackee)
-                writer.WriteLine(TrackeeTag + "," + Quote(aTrackData.Trackee.ToString()));
-            writer.WriteLine(String.Join(",", mFixColumns.Take(12).Concat(keys.Select(Quote))));
+                aWriter.WriteLine(TrackeeTag + "," + Quote(aTrackData.Trackee.ToString()));
+            aWriter.WriteLine(String.Join(",", mFixColumns.Take(12).Concat(keys.Select(Quote))));
             int index = 0;
             foreach (LogRecord r in aTrackData.Records)
             {
@@ -182,7 +182,7 @@ namespace SelnoRa.Model
                     Math.Abs(r.lon).ToString("F7", CultureInfo.InvariantCulture), r.lon < 0 ? "W" : "E",
                     r.speed.ToString("F3", CultureInfo.InvariantCulture), r.Bearing.ToString("F2", CultureInfo.InvariantCulture) };
                 fields.AddRange(keys.Select(k => r.StatKeys.Contains(k) ? r.value(k).ToString("R", CultureInfo.InvariantCulture) : ""));
-                writer.WriteLine(String.Join(",", fields));
+                aWriter.WriteLine(String.Join(",", fields));
             }
         }
 

@@ -22,24 +22,24 @@ namespace SelnoRa.Model
         private string mFileName;
 
         /// <summary>
-        /// A converter for the file fileName.
+        /// A converter for the file aFileName.
         /// </summary>
-        public ConvertGpx(string fileName)
+        public ConvertGpx(string aFileName)
         {
-            mFileName = fileName;
+            mFileName = aFileName;
         }
 
         /// <summary>
         /// Writes the track as a GPX track named after its trackee.
         /// </summary>
-        public void ConvertFromTrackData(TrackData current)
+        public void ConvertFromTrackData(TrackData aCurrent)
         {
-            XmlDocument doc = CreateDocument(current.Records[0].utc);
+            XmlDocument doc = CreateDocument(aCurrent.Records[0].utc);
             XmlElement trk = Add(doc.DocumentElement, "trk", null);
-            Add(trk, "name", current.Trackee.Name);
+            Add(trk, "name", aCurrent.Trackee.Name);
             XmlElement segment = Add(trk, "trkseg", null);
             List<StatDictionary.StatDef> stats = StatDictionary.ListCustomStats(false);
-            foreach (LogRecord r in current.Records)
+            foreach (LogRecord r in aCurrent.Records)
             {
                 XmlElement point = AddPoint(segment, "trkpt", r.lat, r.lon);
                 Add(point, "time", XmlConvert.ToString(r.utc, XmlDateTimeSerializationMode.Utc));
@@ -67,19 +67,19 @@ namespace SelnoRa.Model
         /// Writes the event's course: a waypoint for each mark and a route through them in
         /// course order, named after the event.
         /// </summary>
-        public void WriteCourse(EventData eventData)
+        public void WriteCourse(EventData aEventData)
         {
             List<CourseMark> marks = new List<CourseMark>();
-            foreach (CourseMark mark in eventData.ListMarks())
+            foreach (CourseMark mark in aEventData.ListMarks())
             {
                 GateMark gate = mark as GateMark;
                 marks.AddRange(gate == null ? new[] { mark } : new[] { gate.GateA, gate.GateB });
             }
-            XmlDocument doc = CreateDocument(eventData.StartTime);
+            XmlDocument doc = CreateDocument(aEventData.StartTime);
             foreach (CourseMark mark in marks)
                 Add(AddPoint(doc.DocumentElement, "wpt", mark.Lat, mark.Lon), "name", mark.Name);
             XmlElement route = Add(doc.DocumentElement, "rte", null);
-            Add(route, "name", eventData.NameContext);
+            Add(route, "name", aEventData.NameContext);
             foreach (CourseMark mark in marks)
                 Add(AddPoint(route, "rtept", mark.Lat, mark.Lon), "name", mark.Name);
             doc.Save(mFileName);

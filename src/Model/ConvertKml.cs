@@ -17,23 +17,23 @@ namespace SelnoRa.Model
         private string mKmlPath;
 
         /// <summary>
-        /// A converter writing into the folder of kmlPath, or to kmlPath itself.
+        /// A converter writing into the folder of aKmlPath, or to aKmlPath itself.
         /// </summary>
-        public ConvertKml(string kmlPath)
+        public ConvertKml(string aKmlPath)
         {
-            mKmlPath = kmlPath;
+            mKmlPath = aKmlPath;
         }
 
         /// <summary>
-        /// Writes the tracks of trackDataList into a document named filename, kept as
-        /// "filename.kml" beside the given path (or at the given path when filename cannot name
+        /// Writes the tracks of aTrackDataList into a document named aFileName, kept as
+        /// "aFileName.kml" beside the given path (or at the given path when aFileName cannot name
         /// a file), and returns the path written.
         /// </summary>
-        public string ConvertFromTrackData(string filename, TrackDataList trackDataList)
+        public string ConvertFromTrackData(string aFileName, TrackDataList aTrackDataList)
         {
             string path = mKmlPath;
-            if (filename.Length != 0 && filename.IndexOfAny(Path.GetInvalidFileNameChars()) < 0)
-                path = Path.Combine(Path.GetDirectoryName(mKmlPath), filename + ".kml");
+            if (aFileName.Length != 0 && aFileName.IndexOfAny(Path.GetInvalidFileNameChars()) < 0)
+                path = Path.Combine(Path.GetDirectoryName(mKmlPath), aFileName + ".kml");
             Directory.CreateDirectory(Path.GetDirectoryName(path));
 
             XmlDocument doc = new XmlDocument();
@@ -41,10 +41,10 @@ namespace SelnoRa.Model
             XmlElement kml = doc.CreateElement("kml", Namespace);
             doc.AppendChild(kml);
             XmlElement document = Add(kml, "Document", null);
-            Add(document, "name", filename);
-            for (int i = 0; i < trackDataList.Count; i++)
+            Add(document, "name", aFileName);
+            for (int i = 0; i < aTrackDataList.Count; i++)
             {
-                TrackData td = trackDataList[i];
+                TrackData td = aTrackDataList[i];
                 Track track = td.CurrentTrack;
                 if (track == null)
                     continue;

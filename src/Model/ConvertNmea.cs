@@ -19,22 +19,22 @@ namespace SelnoRa.Model
         private string mFileName;
 
         /// <summary>
-        /// A converter for the file fileName.
+        /// A converter for the file aFileName.
         /// </summary>
-        public ConvertNmea(string fileName)
+        public ConvertNmea(string aFileName)
         {
-            mFileName = fileName;
+            mFileName = aFileName;
         }
 
         /// <summary>
         /// Writes the track as RMC sentences, each followed by the sentences of its custom stats.
         /// </summary>
-        public void ConvertFromTrackData(TrackData current)
+        public void ConvertFromTrackData(TrackData aCurrent)
         {
             List<StatDictionary.StatDef> stats = StatDictionary.ListCustomStats(false);
             using (StreamWriter writer = new StreamWriter(mFileName))
             {
-                foreach (LogRecord r in current.Records)
+                foreach (LogRecord r in aCurrent.Records)
                 {
                     string time = r.utc.ToString("HHmmss.fff", CultureInfo.InvariantCulture);
                     string date = r.utc.ToString("ddMMyy", CultureInfo.InvariantCulture);

@@ -20,21 +20,21 @@ namespace SelnoRa.Model
         private string mFileName;
 
         /// <summary>
-        /// A converter for the file fileName; a name ending in .ttz is compressed.
+        /// A converter for the file aFileName; a name ending in .ttz is compressed.
         /// </summary>
-        public ConvertTtx(string fileName)
+        public ConvertTtx(string aFileName)
         {
-            mFileName = fileName;
+            mFileName = aFileName;
         }
 
         /// <summary>
-        /// Writes the event and the tracks of trackDataList; a track with more fixes than
+        /// Writes the event and the tracks of aTrackDataList; a track with more fixes than
         /// MaxExportRecordCount keeps only every n-th fix, so that it has at most that many.
         /// </summary>
-        public void ExportTtx(TrackDataList trackDataList)
+        public void ExportTtx(TrackDataList aTrackDataList)
         {
             XElement root = new XElement(RootName, new XAttribute("version", 1));
-            EventData eventData = trackDataList.EventData;
+            EventData eventData = aTrackDataList.EventData;
             if (eventData != null)
             {
                 root.Add(new XAttribute("year", eventData.YearContext ?? ""), new XAttribute("month", eventData.MonthContext ?? ""),
@@ -52,9 +52,9 @@ namespace SelnoRa.Model
                     eventData.IsChanged = changed;
                 }
             }
-            for (int i = 0; i < trackDataList.Count; i++)
+            for (int i = 0; i < aTrackDataList.Count; i++)
             {
-                TrackData td = trackDataList[i];
+                TrackData td = aTrackDataList[i];
                 List<LogRecord> records = td.Records;
                 if (MaxExportRecordCount > 0 && records.Count > MaxExportRecordCount)
                 {
@@ -78,10 +78,10 @@ namespace SelnoRa.Model
         public int MaxExportRecordCount { get; set; }
 
         /// <summary>
-        /// Reads the file's event into trackDataList.EventData (when it has one) and adds its
+        /// Reads the file's event into aTrackDataList.EventData (when it has one) and adds its
         /// tracks.
         /// </summary>
-        internal void ImportTtx(TrackDataList trackDataList, TrackSplitMode aSplitMode)
+        internal void ImportTtx(TrackDataList aTrackDataList, TrackSplitMode aSplitMode)
         {
             XElement root;
             try
@@ -110,7 +110,7 @@ namespace SelnoRa.Model
                     eventElement.Save(eventFile);
                     EventData eventData = new EventData(eventFile);
                     eventData.SetContext((string)root.Attribute("year"), (string)root.Attribute("month"), (string)root.Attribute("event"));
-                    trackDataList.EventData = eventData;
+                    aTrackDataList.EventData = eventData;
                 }
                 finally
                 {
@@ -120,7 +120,7 @@ namespace SelnoRa.Model
             ConvertCsv csv = new ConvertCsv(mFileName);
             foreach (XElement track in root.Elements("Track"))
             {
-                trackDataList.Add(csv.Read(track.Value.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None), aSplitMode));
+                aTrackDataList.Add(csv.Read(track.Value.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None), aSplitMode));
             }
         }
 

@@ -11,15 +11,15 @@ namespace SelnoRa.Model
     public static class ConverterFactory
     {
         /// <summary>
-        /// The kind of the file f, told by its extension; a CSV file that begins with a trackee
+        /// The kind of the file aFilePath, told by its extension; a CSV file that begins with a trackee
         /// line is a raw track the program stored.
         /// </summary>
-        public static GpsSourceType GetGpsSourceType(string f)
+        public static GpsSourceType GetGpsSourceType(string aFilePath)
         {
-            switch (Path.GetExtension(f).ToLowerInvariant())
+            switch (Path.GetExtension(aFilePath).ToLowerInvariant())
             {
                 case ".csv":
-                    return ConvertCsv.IsRawTrack(f) ? GpsSourceType.SelnoRaRts : GpsSourceType.QStarzCsv;
+                    return ConvertCsv.IsRawTrack(aFilePath) ? GpsSourceType.SelnoRaRts : GpsSourceType.QStarzCsv;
                 case ".gpx":
                     return GpsSourceType.Gpx;
                 case ".log":

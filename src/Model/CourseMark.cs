@@ -17,14 +17,14 @@ namespace SelnoRa.Model
         /// <summary>
         /// Creates a mark laid at a position, stamped with the time of laying.
         /// </summary>
-        public CourseMark(DateTime utcNow, string name, double lat, double lon, string color, CourseMark.MarkType other)
+        public CourseMark(DateTime aLaidUtc, string aName, double aLat, double aLon, string aColor, CourseMark.MarkType aType)
         {
-            LaidUtc = utcNow;
-            Name = name;
-            mLat = lat;
-            mLon = lon;
-            MarkColor = color;
-            Type = other;
+            LaidUtc = aLaidUtc;
+            Name = aName;
+            mLat = aLat;
+            mLon = aLon;
+            MarkColor = aColor;
+            Type = aType;
             IsLaid = true;
             RallyRules = new RallyRule[0];
         }
@@ -45,9 +45,9 @@ namespace SelnoRa.Model
         /// <summary>
         /// Records that the mark was moved to a position at the given UTC time.
         /// </summary>
-        public void Drag(DateTime arg0, double lat, double lon)
+        public void Drag(DateTime aUtc, double aLat, double aLon)
         {
-            mDragPositions[arg0] = new LatLon(lat, lon);
+            mDragPositions[aUtc] = new LatLon(aLat, aLon);
             RaiseDragged(Lat, Lon);
         }
 
@@ -115,12 +115,12 @@ namespace SelnoRa.Model
         /// <summary>
         /// Lays the mark at a position.
         /// </summary>
-        public virtual void Lay(double lat, double lon)
+        public virtual void Lay(double aLat, double aLon)
         {
             double oldLat = Lat;
             double oldLon = Lon;
-            mLat = lat;
-            mLon = lon;
+            mLat = aLat;
+            mLon = aLon;
             IsLaid = true;
             LaidUtc = DateTime.UtcNow;
             RaiseDragged(oldLat, oldLon);
@@ -129,11 +129,11 @@ namespace SelnoRa.Model
         /// <summary>
         /// Lays the mark at a distance in meters and a true bearing from a position.
         /// </summary>
-        public void Lay(double lat, double lon, double dist, double brng)
+        public void Lay(double aLat, double aLon, double aMeter, double aBearing)
         {
             double newLat;
             double newLon;
-            TtMath.ComputeLatLonPrecise(lat, lon, dist, brng, out newLat, out newLon);
+            TtMath.ComputeLatLonPrecise(aLat, aLon, aMeter, aBearing, out newLat, out newLon);
             Lay(newLat, newLon);
         }
 
@@ -206,7 +206,7 @@ namespace SelnoRa.Model
         /// <summary>
         /// Signature of a mark-moved notification: the mark and its former position.
         /// </summary>
-        public delegate void CourseMarkMoved(SelnoRa.Model.CourseMark arg0, double arg1, double arg2);
+        public delegate void CourseMarkMoved(SelnoRa.Model.CourseMark aMark, double aOldLat, double aOldLon);
 
         /// <summary>
         /// Kind of a course mark. Spellings that callers use for the same kind share a value:

@@ -13,13 +13,13 @@ namespace SelnoRa.Model
     public class CsvReaderHelper
     {
         /// <summary>
-        /// Reads the file fileName.
+        /// Reads the file aFileName.
         /// </summary>
-        public CsvReaderHelper(string fileName)
+        public CsvReaderHelper(string aFileName)
         {
             List<List<string>> rows = new List<List<string>>();
             Headers = new List<string>();
-            foreach (string line in File.ReadAllLines(fileName))
+            foreach (string line in File.ReadAllLines(aFileName))
             {
                 if (line.Trim().Length == 0)
                     continue;

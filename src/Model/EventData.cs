@@ -38,38 +38,38 @@ namespace SelnoRa.Model
         /// <summary>
         /// Reads an event from its event data file.
         /// </summary>
-        public EventData(string eventFile)
+        public EventData(string aEventFile)
         {
             mWind = new WindData(this);
-            Load(XDocument.Load(eventFile).Root);
+            Load(XDocument.Load(aEventFile).Root);
         }
 
         /// <summary>
         /// Copies the type, course, marks, hazards and settings of an event for a race at another
         /// time; notes, wind, publishing and the library place are not copied.
         /// </summary>
-        public EventData(EventData eventData, DateTime startLocalTime, TimeSpan span)
+        public EventData(EventData aEventData, DateTime aStartLocalTime, TimeSpan aSpan)
         {
             mWind = new WindData(this);
-            mType = eventData.mType;
-            StartLocalTime = startLocalTime;
-            Span = span;
-            TrimMinutesPriorStart = eventData.TrimMinutesPriorStart;
-            TrimMinutesAfterFinish = eventData.TrimMinutesAfterFinish;
-            FinishAtStart = eventData.FinishAtStart;
-            StartAnalysisMode = eventData.StartAnalysisMode;
-            HandicapMode = eventData.HandicapMode;
-            HandicapCourseType = eventData.HandicapCourseType;
-            YachtClass = eventData.YachtClass;
-            RotateAutoReplay = eventData.RotateAutoReplay;
-            DefaultLat = eventData.DefaultLat;
-            DefaultLon = eventData.DefaultLon;
-            foreach (CourseMark mark in eventData.mMarks)
+            mType = aEventData.mType;
+            StartLocalTime = aStartLocalTime;
+            Span = aSpan;
+            TrimMinutesPriorStart = aEventData.TrimMinutesPriorStart;
+            TrimMinutesAfterFinish = aEventData.TrimMinutesAfterFinish;
+            FinishAtStart = aEventData.FinishAtStart;
+            StartAnalysisMode = aEventData.StartAnalysisMode;
+            HandicapMode = aEventData.HandicapMode;
+            HandicapCourseType = aEventData.HandicapCourseType;
+            YachtClass = aEventData.YachtClass;
+            RotateAutoReplay = aEventData.RotateAutoReplay;
+            DefaultLat = aEventData.DefaultLat;
+            DefaultLon = aEventData.DefaultLon;
+            foreach (CourseMark mark in aEventData.mMarks)
             {
                 AddMark(CopyMark(mark));
             }
-            mCourse.AddRange(eventData.mCourse);
-            foreach (CourseMark hazard in eventData.mHazards)
+            mCourse.AddRange(aEventData.mCourse);
+            foreach (CourseMark hazard in aEventData.mHazards)
             {
                 AddHazard(CopyMark(hazard));
             }
@@ -79,20 +79,20 @@ namespace SelnoRa.Model
         /// Creates an event of a type starting at a local time, with its start and finish waiting
         /// to be laid at a default location.
         /// </summary>
-        public EventData(EventData.EventType rally, DateTime eventStart, TimeSpan arg2, double lat, double lon)
+        public EventData(EventData.EventType aEventType, DateTime aEventStart, TimeSpan aSpan, double aLat, double aLon)
         {
             mWind = new WindData(this);
-            StartLocalTime = eventStart;
-            Span = arg2;
+            StartLocalTime = aEventStart;
+            Span = aSpan;
             TrimMinutesPriorStart = 5;
             TrimMinutesAfterFinish = 5;
             StartAnalysisMode = StartMode.Normal;
             HandicapMode = Settings.HandicapMode;
             YachtClass = string.Empty;
-            DefaultLat = lat;
-            DefaultLon = lon;
-            ChangeEventType(rally);
-            if (rally == EventType.Rally)
+            DefaultLat = aLat;
+            DefaultLon = aLon;
+            ChangeEventType(aEventType);
+            if (aEventType == EventType.Rally)
             {
                 // A rally starts, and until its finish is moved finishes, at the given position.
                 Start.IsLaid = true;
@@ -101,10 +101,10 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Adds a rally turn at the end of the course, arg0 meters on true bearing arg1 from the
+        /// Adds a rally turn at the end of the course, aMeter meters on true bearing aBearing from the
         /// last turn (or the start).
         /// </summary>
-        public CourseMark AddTurnByOffset(double arg0, double arg1)
+        public CourseMark AddTurnByOffset(double aMeter, double aBearing)
         {
             CourseMark last = Start;
             foreach (string name in mCourse)
@@ -115,7 +115,7 @@ namespace SelnoRa.Model
                     last = mark;
                 }
             }
-            return AddTurn(mCourse.Count, last, arg0, arg1);
+            return AddTurn(mCourse.Count, last, aMeter, aBearing);
         }
 
         /// <summary>
@@ -127,10 +127,10 @@ namespace SelnoRa.Model
         /// Changes the kind of event; the start and finish become lines for a race and single marks
         /// for a rally, the course stays.
         /// </summary>
-        public void ChangeEventType(EventData.EventType eType)
+        public void ChangeEventType(EventData.EventType aEventType)
         {
-            mType = eType;
-            bool rally = eType == EventType.Rally;
+            mType = aEventType;
+            bool rally = aEventType == EventType.Rally;
             CourseMark start = GetMark(rally ? "Start Boat" : "Start");
             CourseMark finish = GetMark(rally ? "Finish Boat" : "Finish");
             mMarks.RemoveAll(m => m.IsStart || m.IsFinish);
@@ -180,13 +180,13 @@ namespace SelnoRa.Model
         /// <summary>
         /// Notes of a leg, made on first use.
         /// </summary>
-        public Notes CourseNotes(int notesLeg)
+        public Notes CourseNotes(int aLeg)
         {
             Notes notes;
-            if (!mCourseNotes.TryGetValue(notesLeg, out notes))
+            if (!mCourseNotes.TryGetValue(aLeg, out notes))
             {
                 notes = new Notes();
-                mCourseNotes[notesLeg] = notes;
+                mCourseNotes[aLeg] = notes;
             }
             return notes;
         }
@@ -204,9 +204,9 @@ namespace SelnoRa.Model
         /// <summary>
         /// Removes a hazard.
         /// </summary>
-        public void DeleteHazard(CourseMark mark)
+        public void DeleteHazard(CourseMark aMark)
         {
-            mHazards.Remove(mark);
+            mHazards.Remove(aMark);
         }
 
         /// <summary>
@@ -220,15 +220,15 @@ namespace SelnoRa.Model
         /// <summary>
         /// Takes a mark out of the course; false for the start, the finish or a mark not on it.
         /// </summary>
-        public bool DeleteMark(CourseMark mark)
+        public bool DeleteMark(CourseMark aMark)
         {
-            if (mark == null || mark.IsStart || mark.IsFinish || !mCourse.Remove(mark.Name))
+            if (aMark == null || aMark.IsStart || aMark.IsFinish || !mCourse.Remove(aMark.Name))
             {
                 return false;
             }
-            if (!mCourse.Contains(mark.Name))
+            if (!mCourse.Contains(aMark.Name))
             {
-                mMarks.Remove(mark);
+                mMarks.Remove(aMark);
             }
             return true;
         }
@@ -237,7 +237,7 @@ namespace SelnoRa.Model
         /// Distance in meters along the course from the end of a leg to the finish: leg 0 ends at
         /// the start, leg n at the n-th course mark, the last leg at the finish.
         /// </summary>
-        public double DistanceToFinishFromEndOfLeg(int arg0, Track vTrack)
+        public double DistanceToFinishFromEndOfLeg(int aLeg, Track aTrack)
         {
             List<LatLon> route = new List<LatLon>();
             route.Add(StartLocation);
@@ -248,7 +248,7 @@ namespace SelnoRa.Model
             }
             route.Add(FinishLocation);
             double distance = 0;
-            for (int i = Math.Max(arg0, 0); i < route.Count - 1; ++i)
+            for (int i = Math.Max(aLeg, 0); i < route.Count - 1; ++i)
             {
                 distance += TtMath.ComputeDistance(route[i].lat, route[i].lon, route[i + 1].lat, route[i + 1].lon);
             }
@@ -266,9 +266,9 @@ namespace SelnoRa.Model
         /// <summary>
         /// The rounding mark before a mark, gates passed over; the start when there is none.
         /// </summary>
-        public CourseMark FindPreviousRoundingMark(CourseMark mark)
+        public CourseMark FindPreviousRoundingMark(CourseMark aMark)
         {
-            CourseMark previous = PreviousMark(mark);
+            CourseMark previous = PreviousMark(aMark);
             while (previous != null && previous is GateMark)
             {
                 previous = PreviousMark(previous);
@@ -353,26 +353,26 @@ namespace SelnoRa.Model
         /// <summary>
         /// The hazard of a name, or null.
         /// </summary>
-        public CourseMark GetHazard(string hazardName)
+        public CourseMark GetHazard(string aHazardName)
         {
-            return mHazards.Find(h => h.Name == hazardName);
+            return mHazards.Find(h => h.Name == aHazardName);
         }
 
         /// <summary>
         /// The mark or gate of a name, or the end of a gate of that name; null when there is none.
         /// </summary>
-        public CourseMark GetMark(string markId)
+        public CourseMark GetMark(string aMarkId)
         {
             foreach (CourseMark mark in mMarks)
             {
-                if (mark.Name == markId)
+                if (mark.Name == aMarkId)
                 {
                     return mark;
                 }
                 GateMark gate = mark as GateMark;
-                if (gate != null && (gate.GateA.Name == markId || gate.GateB.Name == markId))
+                if (gate != null && (gate.GateA.Name == aMarkId || gate.GateB.Name == aMarkId))
                 {
-                    return gate.GateA.Name == markId ? gate.GateA : gate.GateB;
+                    return gate.GateA.Name == aMarkId ? gate.GateA : gate.GateB;
                 }
             }
             return null;
@@ -381,30 +381,30 @@ namespace SelnoRa.Model
         /// <summary>
         /// The course mark at a place of the course, or null outside it.
         /// </summary>
-        public CourseMark GetMarkByIndex(int arg0)
+        public CourseMark GetMarkByIndex(int aIndex)
         {
-            return arg0 >= 0 && arg0 < mCourse.Count ? GetMark(mCourse[arg0]) : null;
+            return aIndex >= 0 && aIndex < mCourse.Count ? GetMark(mCourse[aIndex]) : null;
         }
 
         /// <summary>
-        /// The mark that ends leg arg1 + 1 of a track: the start boat before the course, the course
+        /// The mark that ends leg aLeg + 1 of a track: the start boat before the course, the course
         /// marks, then the finish boat; a variable laps race goes round its course again.
         /// </summary>
-        public CourseMark GetMarkByLeg(Track vTrack, int arg1)
+        public CourseMark GetMarkByLeg(Track aTrack, int aLeg)
         {
-            if (arg1 < 0)
+            if (aLeg < 0)
             {
                 return StartBoat;
             }
-            if (arg1 == mCourse.Count)
+            if (aLeg == mCourse.Count)
             {
                 return FinishBoat;
             }
-            if (mType == EventType.VariableLaps && mCourse.Count > 0 && vTrack != null && arg1 < vTrack.Legs.Count - 2)
+            if (mType == EventType.VariableLaps && mCourse.Count > 0 && aTrack != null && aLeg < aTrack.Legs.Count - 2)
             {
-                return GetMarkByIndex(arg1 % mCourse.Count);
+                return GetMarkByIndex(aLeg % mCourse.Count);
             }
-            return GetMarkByIndex(arg1);
+            return GetMarkByIndex(aLeg);
         }
 
         /// <summary>
@@ -418,23 +418,23 @@ namespace SelnoRa.Model
         public Settings.Handicap HandicapMode { get; set; }
 
         /// <summary>
-        /// Inserts a rally gate across the leg that starts at insertBefore (the start or a turn; for
-        /// a gate or the finish, the turn before it), gateOffset meters along the leg, centred on
-        /// the course line and defaultGateLengthMeter long. It follows the leg's gates that lie
+        /// Inserts a rally gate across the leg that starts at aInsertBefore (the start or a turn; for
+        /// a gate or the finish, the turn before it), aGateOffset meters along the leg, centred on
+        /// the course line and aDefaultGateLengthMeter long. It follows the leg's gates that lie
         /// nearer the leg start.
         /// </summary>
-        public GateMark InsertGate(CourseMark insertBefore, double gateOffset, double defaultGateLengthMeter)
+        public GateMark InsertGate(CourseMark aInsertBefore, double aGateOffset, double aDefaultGateLengthMeter)
         {
-            CourseMark legStart = insertBefore is GateMark || insertBefore.IsFinish ? PreviousMark(insertBefore) : insertBefore;
+            CourseMark legStart = aInsertBefore is GateMark || aInsertBefore.IsFinish ? PreviousMark(aInsertBefore) : aInsertBefore;
             CourseMark legEnd = NextMark(legStart);
             double legLength = TtMath.ComputeDistance(legStart.Lat, legStart.Lon, legEnd.Lat, legEnd.Lon);
-            double offset = Math.Max(0, Math.Min(gateOffset, legLength));
+            double offset = Math.Max(0, Math.Min(aGateOffset, legLength));
             double bearing = TtMath.ComputeAngle(legStart.Lat, legStart.Lon, legEnd.Lat, legEnd.Lon);
             // A lies half a length to the left of the course line, B a length from A to the right.
             double centreLat, centreLon, aLat, aLon, bLat, bLon;
             TtMath.ComputeLatLonPrecise(legStart.Lat, legStart.Lon, offset, bearing, out centreLat, out centreLon);
-            TtMath.ComputeLatLonPrecise(centreLat, centreLon, defaultGateLengthMeter / 2, TtMath.AddAngles(bearing, -90), out aLat, out aLon);
-            TtMath.ComputeLatLon(aLat, aLon, defaultGateLengthMeter, TtMath.AddAngles(bearing, 90), out bLat, out bLon);
+            TtMath.ComputeLatLonPrecise(centreLat, centreLon, aDefaultGateLengthMeter / 2, TtMath.AddAngles(bearing, -90), out aLat, out aLon);
+            TtMath.ComputeLatLon(aLat, aLon, aDefaultGateLengthMeter, TtMath.AddAngles(bearing, 90), out bLat, out bLon);
             string number = "G" + NewMarkNumber("G");
             GateMark gate = new GateMark(number + "a-" + number + "b",
                 new CourseMark(DateTime.UtcNow, number + "a", aLat, aLon, "Orange", CourseMark.MarkType.Rounding),
@@ -452,12 +452,12 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Inserts a rally turn after the mark (the start, a turn or a gate), arg1 meters on true
-        /// bearing arg2 from that mark (for a gate, from the turn before it).
+        /// Inserts a rally turn after the mark (the start, a turn or a gate), aMeter meters on true
+        /// bearing aBearing from that mark (for a gate, from the turn before it).
         /// </summary>
-        public CourseMark InsertTurnByOffset(CourseMark mark, double arg1, double arg2)
+        public CourseMark InsertTurnByOffset(CourseMark aMark, double aMeter, double aBearing)
         {
-            return AddTurn(mCourse.IndexOf(mark.Name) + 1, mark is GateMark ? PreviousMark(mark) : mark, arg1, arg2);
+            return AddTurn(mCourse.IndexOf(aMark.Name) + 1, aMark is GateMark ? PreviousMark(aMark) : aMark, aMeter, aBearing);
         }
 
         /// <summary>
@@ -514,11 +514,11 @@ namespace SelnoRa.Model
         /// <summary>
         /// True when a raw track's time overlaps the race, its lead-in and its tail included.
         /// </summary>
-        public bool MatchCandidateRawTrack(RawTrack rt)
+        public bool MatchCandidateRawTrack(RawTrack aRawTrack)
         {
             DateTime from = StartLocalTime - TimeSpan.FromMinutes(TrimMinutesPriorStart);
             DateTime to = StartLocalTime + Span + TimeSpan.FromMinutes(TrimMinutesAfterFinish);
-            return rt.FirstTime <= to && rt.FirstTime + rt.Duration >= from;
+            return aRawTrack.FirstTime <= to && aRawTrack.FirstTime + aRawTrack.Duration >= from;
         }
 
         /// <summary>
@@ -535,24 +535,24 @@ namespace SelnoRa.Model
         /// A name for the next race after the event folder name given: a trailing number goes up
         /// by one ("Sat7 Heat 2" gives "Sat7 Heat 3"), otherwise " 2" is added.
         /// </summary>
-        public static string NextEventName(string eventPath)
+        public static string NextEventName(string aEventPath)
         {
-            Match match = Regex.Match(eventPath, @"^(.*?)(\d+)$");
+            Match match = Regex.Match(aEventPath, @"^(.*?)(\d+)$");
             if (match.Success && match.Groups[1].Value.EndsWith(" "))
             {
                 return match.Groups[1].Value + (long.Parse(match.Groups[2].Value) + 1);
             }
-            return eventPath + " 2";
+            return aEventPath + " 2";
         }
 
         /// <summary>
         /// The turn (or the finish) after a mark on the way from start to finish, or null.
         /// </summary>
-        public CourseMark NextMark(CourseMark mark)
+        public CourseMark NextMark(CourseMark aMark)
         {
             // Gates lie across legs, so the next mark is the next turn (or the finish).
             List<CourseMark> route = Route();
-            int index = route.IndexOf(mark);
+            int index = route.IndexOf(aMark);
             for (int i = index + 1; index >= 0 && i < route.Count; ++i)
             {
                 if (!(route[i] is GateMark))
@@ -588,20 +588,20 @@ namespace SelnoRa.Model
         /// <summary>
         /// The gate just before this one on the same leg, or null.
         /// </summary>
-        public GateMark PreviousGateMark(GateMark gate)
+        public GateMark PreviousGateMark(GateMark aGate)
         {
-            int index = mCourse.IndexOf(gate.Name) - 1;
+            int index = mCourse.IndexOf(aGate.Name) - 1;
             return index >= 0 ? GetMark(mCourse[index]) as GateMark : null;
         }
 
         /// <summary>
         /// The turn (or the start) before a mark on the way from start to finish, or null.
         /// </summary>
-        public CourseMark PreviousMark(CourseMark mark)
+        public CourseMark PreviousMark(CourseMark aMark)
         {
             // Gates lie across legs, so the previous mark is the previous turn (or the start).
             List<CourseMark> route = Route();
-            for (int i = route.IndexOf(mark) - 1; i >= 0; --i)
+            for (int i = route.IndexOf(aMark) - 1; i >= 0; --i)
             {
                 if (!(route[i] is GateMark))
                 {
@@ -637,37 +637,37 @@ namespace SelnoRa.Model
         /// Places the event in the library under a race name or a full folder name: the year and
         /// month come from the start time, and a name that begins with the start day prefix keeps it.
         /// </summary>
-        public void SetContext(string eventName)
+        public void SetContext(string aEventName)
         {
             DateTime start = StartLocalTime;
             string prefix = TrackLibrary.EventPrefix(start);
-            if (eventName.StartsWith(prefix + " "))
+            if (aEventName.StartsWith(prefix + " "))
             {
-                eventName = eventName.Substring(prefix.Length + 1);
+                aEventName = aEventName.Substring(prefix.Length + 1);
             }
-            SetContext(start.ToString("yyyy"), start.ToString("MMM"), prefix + " " + eventName);
+            SetContext(start.ToString("yyyy"), start.ToString("MMM"), prefix + " " + aEventName);
         }
 
         /// <summary>
         /// Places the event in the library folder of a year, month and event folder name.
         /// </summary>
-        public void SetContext(string year, string month, string eventName)
+        public void SetContext(string aYear, string aMonth, string aEventName)
         {
-            YearContext = year;
-            MonthContext = month;
-            int at = eventName.IndexOf(' ');
-            mPrefix = at < 0 ? string.Empty : eventName.Substring(0, at);
-            NameContext = at < 0 ? eventName : eventName.Substring(at + 1);
+            YearContext = aYear;
+            MonthContext = aMonth;
+            int at = aEventName.IndexOf(' ');
+            mPrefix = at < 0 ? string.Empty : aEventName.Substring(0, at);
+            NameContext = at < 0 ? aEventName : aEventName.Substring(at + 1);
         }
 
         /// <summary>
         /// Sets the course from text: mark names separated by spaces, "A-B" for a gate. A new mark
         /// named like a landmark is laid on it; others wait to be laid at the default location.
         /// </summary>
-        public void SetCourse(string getCourse, SavedLandMarks landMarks)
+        public void SetCourse(string aCourse, SavedLandMarks aLandMarks)
         {
             mCourse.Clear();
-            mCourse.AddRange(getCourse.Split(new char[] { ' ', '\t', ',' }, StringSplitOptions.RemoveEmptyEntries));
+            mCourse.AddRange(aCourse.Split(new char[] { ' ', '\t', ',' }, StringSplitOptions.RemoveEmptyEntries));
             foreach (string name in mCourse)
             {
                 if (mMarks.Exists(m => m.Name == name))
@@ -677,11 +677,11 @@ namespace SelnoRa.Model
                 if (GateMark.IsGateMark(name))
                 {
                     string[] ends = name.Split(new char[] { '-' }, 2);
-                    AddMark(new GateMark(name, NewMark(ends[0], landMarks), NewMark(ends[1], landMarks)), mMarks.FindLastIndex(m => !m.IsFinish) + 1);
+                    AddMark(new GateMark(name, NewMark(ends[0], aLandMarks), NewMark(ends[1], aLandMarks)), mMarks.FindLastIndex(m => !m.IsFinish) + 1);
                 }
                 else
                 {
-                    AddMark(NewMark(name, landMarks), mMarks.FindLastIndex(m => !m.IsFinish) + 1);
+                    AddMark(NewMark(name, aLandMarks), mMarks.FindLastIndex(m => !m.IsFinish) + 1);
                 }
             }
             mMarks.RemoveAll(m => !m.IsStart && !m.IsFinish && !mCourse.Contains(m.Name));
@@ -691,10 +691,10 @@ namespace SelnoRa.Model
         /// Sets where the event is shown while nothing is laid or loaded; the marks still waiting
         /// to be laid move there.
         /// </summary>
-        public void SetDefaultLocation(double centerLat, double centerLon)
+        public void SetDefaultLocation(double aCenterLat, double aCenterLon)
         {
-            DefaultLat = centerLat;
-            DefaultLon = centerLon;
+            DefaultLat = aCenterLat;
+            DefaultLon = aCenterLon;
             foreach (CourseMark mark in mMarks)
             {
                 GateMark gate = mark as GateMark;
@@ -702,7 +702,7 @@ namespace SelnoRa.Model
                 {
                     if (!waiting.IsLaid)
                     {
-                        waiting.Place(centerLat, centerLon);
+                        waiting.Place(aCenterLat, aCenterLon);
                     }
                 }
             }
@@ -711,18 +711,18 @@ namespace SelnoRa.Model
         /// <summary>
         /// Lays a hazard of a name at a position, adding it when it is new.
         /// </summary>
-        public CourseMark SetHazard(string name, double lat, double lon, string markColor)
+        public CourseMark SetHazard(string aName, double aLat, double aLon, string aMarkColor)
         {
-            CourseMark hazard = GetHazard(name);
+            CourseMark hazard = GetHazard(aName);
             if (hazard == null)
             {
-                hazard = new CourseMark(DateTime.UtcNow, name, lat, lon, markColor, CourseMark.MarkType.Hazard);
+                hazard = new CourseMark(DateTime.UtcNow, aName, aLat, aLon, aMarkColor, CourseMark.MarkType.Hazard);
                 AddHazard(hazard);
             }
             else
             {
-                hazard.MarkColor = markColor;
-                hazard.Lay(lat, lon);
+                hazard.MarkColor = aMarkColor;
+                hazard.Lay(aLat, aLon);
             }
             return hazard;
         }

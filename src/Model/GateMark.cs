@@ -35,9 +35,9 @@ namespace SelnoRa.Model
         /// <summary>
         /// True for a course entry naming a gate, such as "2A-2B".
         /// </summary>
-        public static bool IsGateMark(string legMark)
+        public static bool IsGateMark(string aLegMark)
         {
-            return legMark.IndexOf('-') > 0;
+            return aLegMark.IndexOf('-') > 0;
         }
 
         /// <summary>
@@ -67,10 +67,10 @@ namespace SelnoRa.Model
         /// <summary>
         /// Moves the whole gate so that its middle is at the position; the ends keep their offsets.
         /// </summary>
-        public override void Lay(double lat, double lon)
+        public override void Lay(double aLat, double aLon)
         {
-            double dLat = lat - Lat;
-            double dLon = lon - Lon;
+            double dLat = aLat - Lat;
+            double dLon = aLon - Lon;
             GateA.Lay(GateA.Lat + dLat, GateA.Lon + dLon);
             GateB.Lay(GateB.Lat + dLat, GateB.Lon + dLon);
         }

@@ -10,10 +10,10 @@ namespace SelnoRa.Model
         /// <summary>
         /// Creates a position from latitude and longitude in decimal degrees.
         /// </summary>
-        public LatLon(double lat, double lon)
+        public LatLon(double aLat, double aLon)
         {
-            this.lat = lat;
-            this.lon = lon;
+            this.lat = aLat;
+            this.lon = aLon;
         }
 
         /// <summary>

@@ -46,9 +46,9 @@ namespace SelnoRa.Model
         /// The totals of the tack, leg or course from its beginning up to this fix, as the
         /// analysis left them, or null when this fix was not analysed.
         /// </summary>
-        public LogTotals GetTotals(LogRecord.Total courseDistanceTotal)
+        public LogTotals GetTotals(LogRecord.Total aCourseDistanceTotal)
         {
-            return mTotals == null ? null : mTotals[(int)courseDistanceTotal];
+            return mTotals == null ? null : mTotals[(int)aCourseDistanceTotal];
         }
 
         /// <summary>

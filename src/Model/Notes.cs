@@ -39,19 +39,19 @@ namespace SelnoRa.Model
         /// start and length in the text; the length is 0 for the reader's own note, so that only
         /// the other authors' notes are marked.
         /// </summary>
-        public string ToString(out int[,] ranges)
+        public string ToString(out int[,] aRanges)
         {
             StringBuilder text = new StringBuilder();
             List<Note> shown = mNotes.FindAll(n => n.Text.Length > 0);
-            ranges = new int[shown.Count, 2];
+            aRanges = new int[shown.Count, 2];
             for (int i = 0; i < shown.Count; ++i)
             {
                 if (text.Length > 0)
                 {
                     text.Append('\n');
                 }
-                ranges[i, 0] = text.Length;
-                ranges[i, 1] = shown[i].Author == Register.Id ? 0 : shown[i].Text.Length;
+                aRanges[i, 0] = text.Length;
+                aRanges[i, 1] = shown[i].Author == Register.Id ? 0 : shown[i].Text.Length;
                 text.Append(shown[i].Text);
             }
             return text.ToString();

@@ -65,9 +65,9 @@ namespace SelnoRa.Model
         /// <summary>
         /// States are equal when their names are.
         /// </summary>
-        public override bool Equals(object obj)
+        public override bool Equals(object aObj)
         {
-            PublishState other = obj as PublishState;
+            PublishState other = aObj as PublishState;
             return other != null && other.Name == Name;
         }
 
@@ -82,17 +82,17 @@ namespace SelnoRa.Model
         /// <summary>
         /// States are equal when their names are.
         /// </summary>
-        public static bool operator ==(PublishState a, PublishState b)
+        public static bool operator ==(PublishState aLeft, PublishState aRight)
         {
-            return ReferenceEquals(a, null) ? ReferenceEquals(b, null) : a.Equals(b);
+            return ReferenceEquals(aLeft, null) ? ReferenceEquals(aRight, null) : aLeft.Equals(aRight);
         }
 
         /// <summary>
         /// States differ when their names do.
         /// </summary>
-        public static bool operator !=(PublishState a, PublishState b)
+        public static bool operator !=(PublishState aLeft, PublishState aRight)
         {
-            return !(a == b);
+            return !(aLeft == aRight);
         }
     }
 }

@@ -28,13 +28,13 @@ namespace SelnoRa.Model
         /// Creates a copy of the given schedule (boats and penalties copied), or an empty schedule
         /// with a 1 minute interval when it is null. The copy starts unchanged.
         /// </summary>
-        public RallySchedule(RallySchedule rallySchedule)
+        public RallySchedule(RallySchedule aRallySchedule)
         {
-            if (rallySchedule != null)
+            if (aRallySchedule != null)
             {
-                mIntervalIndex = rallySchedule.mIntervalIndex;
-                mGpsNameIsBoatName = rallySchedule.mGpsNameIsBoatName;
-                foreach (BoatData lBoat in rallySchedule.mBoats)
+                mIntervalIndex = aRallySchedule.mIntervalIndex;
+                mGpsNameIsBoatName = aRallySchedule.mGpsNameIsBoatName;
+                foreach (BoatData lBoat in aRallySchedule.mBoats)
                 {
                     mBoats.Add(new BoatData(lBoat));
                 }
@@ -46,13 +46,13 @@ namespace SelnoRa.Model
         /// each custom offset is reduced by the change. Fixed intervals follow the event start
         /// by themselves, so they are left alone.
         /// </summary>
-        public void AdjustCustomStartOffsets(TimeSpan startTime)
+        public void AdjustCustomStartOffsets(TimeSpan aStartTime)
         {
-            if (StartIntervalSeconds < 0 && startTime != TimeSpan.Zero)
+            if (StartIntervalSeconds < 0 && aStartTime != TimeSpan.Zero)
             {
                 foreach (BoatData lBoat in mBoats)
                 {
-                    lBoat.StartOffset -= (int)startTime.TotalSeconds;
+                    lBoat.StartOffset -= (int)aStartTime.TotalSeconds;
                 }
                 IsChanged = true;
             }
@@ -151,9 +151,9 @@ namespace SelnoRa.Model
         /// <summary>
         /// Inserts a blank boat at the index.
         /// </summary>
-        public void Insert(int index)
+        public void Insert(int aIndex)
         {
-            mBoats.Insert(index, new BoatData());
+            mBoats.Insert(aIndex, new BoatData());
             UpdateOffsets();
             IsChanged = true;
         }
@@ -182,9 +182,9 @@ namespace SelnoRa.Model
         /// <summary>
         /// Removes the boat at the index.
         /// </summary>
-        public void RemoveAt(int index)
+        public void RemoveAt(int aIndex)
         {
-            mBoats.RemoveAt(index);
+            mBoats.RemoveAt(aIndex);
             UpdateOffsets();
             IsChanged = true;
         }
@@ -227,12 +227,12 @@ namespace SelnoRa.Model
         /// <summary>
         /// The boat at the index.
         /// </summary>
-        public RallySchedule.BoatData this[int i0]
+        public RallySchedule.BoatData this[int aIndex]
         {
-            get { return mBoats[i0]; }
+            get { return mBoats[aIndex]; }
             set
             {
-                mBoats[i0] = value;
+                mBoats[aIndex] = value;
                 IsChanged = true;
             }
         }

@@ -36,10 +36,10 @@ namespace SelnoRa.Model
         /// Moves the first fix back to aUtc when that is earlier, so the track overlaps an
         /// earlier start time.
         /// </summary>
-        public void BackDateTrack(DateTime toUniversalTime)
+        public void BackDateTrack(DateTime aUtc)
         {
-            if (toUniversalTime < this[FirstIndex].utc)
-                this[FirstIndex].utc = toUniversalTime;
+            if (aUtc < this[FirstIndex].utc)
+                this[FirstIndex].utc = aUtc;
         }
 
         /// <summary>
@@ -186,23 +186,23 @@ namespace SelnoRa.Model
         /// Makes the last shown fix at or before aUtc current, with the time past it as
         /// CurrentInterval; a time before the track gives its first fix.
         /// </summary>
-        public void GotoTime(DateTime toUniversalTime)
+        public void GotoTime(DateTime aUtc)
         {
             int lOldIndex = mCurrentIndex;
             int lOldLeg = CurrentLeg;
             int lOldTack = CurrentTack;
-            SetTime(toUniversalTime);
+            SetTime(aUtc);
             OnNavigated(lOldIndex, lOldLeg, lOldTack);
         }
 
         /// <summary>
         /// Moves to aUtc as GotoTime does, without telling anyone.
         /// </summary>
-        internal void SetTime(DateTime toUniversalTime)
+        internal void SetTime(DateTime aUtc)
         {
-            int index = IndexAtTime(toUniversalTime);
+            int index = IndexAtTime(aUtc);
             CurrentIndex = index;
-            CurrentInterval = toUniversalTime > CurrentUtc && index < LastIndex ? toUniversalTime - CurrentUtc : TimeSpan.Zero;
+            CurrentInterval = aUtc > CurrentUtc && index < LastIndex ? aUtc - CurrentUtc : TimeSpan.Zero;
         }
 
         /// <summary>
@@ -310,14 +310,14 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Makes the fix at firstIndex current (kept inside the shown range).
+        /// Makes the fix at aIndex current (kept inside the shown range).
         /// </summary>
-        public void Navigate(int firstIndex)
+        public void Navigate(int aIndex)
         {
             int lOldIndex = mCurrentIndex;
             int lOldLeg = CurrentLeg;
             int lOldTack = CurrentTack;
-            CurrentIndex = firstIndex;
+            CurrentIndex = aIndex;
             CurrentInterval = TimeSpan.Zero;
             OnNavigated(lOldIndex, lOldLeg, lOldTack);
         }
@@ -370,12 +370,12 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// The fix at index i0 of the track's record list.
+        /// The fix at index aIndex of the track's record list.
         /// </summary>
-        public LogRecord this[int i0]
+        public LogRecord this[int aIndex]
         {
-            get { return mRecords[i0]; }
-            set { mRecords[i0] = value; }
+            get { return mRecords[aIndex]; }
+            set { mRecords[aIndex] = value; }
         }
 
         /// <summary>

@@ -20,19 +20,19 @@ namespace SelnoRa.Model
         /// <summary>
         /// Widens the box to hold the given position.
         /// </summary>
-        public void AddLatLon(double lat, double lon)
+        public void AddLatLon(double aLat, double aLon)
         {
             if (IsEmpty)
             {
-                MinLat = MaxLat = lat;
-                MinLon = MaxLon = lon;
+                MinLat = MaxLat = aLat;
+                MinLon = MaxLon = aLon;
                 IsEmpty = false;
                 return;
             }
-            MinLat = Math.Min(MinLat, lat);
-            MaxLat = Math.Max(MaxLat, lat);
-            MinLon = Math.Min(MinLon, lon);
-            MaxLon = Math.Max(MaxLon, lon);
+            MinLat = Math.Min(MinLat, aLat);
+            MaxLat = Math.Max(MaxLat, aLat);
+            MinLon = Math.Min(MinLon, aLon);
+            MaxLon = Math.Max(MaxLon, aLon);
         }
 
         /// <summary>
@@ -55,11 +55,11 @@ namespace SelnoRa.Model
         /// Widens the box to hold the shown part (first to last index) of every loaded track; with
         /// no track position, the current landmark (a landmark or a searched place being shown).
         /// </summary>
-        public void AddTdList(TrackDataList trackDataList)
+        public void AddTdList(TrackDataList aTrackDataList)
         {
-            for (int i = 0; i < trackDataList.Count; i++)
+            for (int i = 0; i < aTrackDataList.Count; i++)
             {
-                Track track = trackDataList[i].CurrentTrack;
+                Track track = aTrackDataList[i].CurrentTrack;
                 if (track == null)
                     continue;
                 for (int j = track.FirstIndex; j <= track.LastIndex; j++)
@@ -67,9 +67,9 @@ namespace SelnoRa.Model
                     AddLatLon(track[j].lat, track[j].lon);
                 }
             }
-            if (IsEmpty && trackDataList.CurrentLandMark != null)
+            if (IsEmpty && aTrackDataList.CurrentLandMark != null)
             {
-                AddLatLon(trackDataList.CurrentLandMark.Lat, trackDataList.CurrentLandMark.Lon);
+                AddLatLon(aTrackDataList.CurrentLandMark.Lat, aTrackDataList.CurrentLandMark.Lon);
             }
         }
 

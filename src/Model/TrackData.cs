@@ -15,12 +15,12 @@ namespace SelnoRa.Model
         /// the one before it is dropped. The file readers have already split the file's tracks as
         /// the split mode asks. With no fix left, CurrentTrack is null.
         /// </summary>
-        public TrackData(TrackData.GpsSource source, string gpsFile, List<LogRecord> records, TrackSplitMode fullTrack)
+        public TrackData(TrackData.GpsSource aSource, string aGpsFile, List<LogRecord> aRecords, TrackSplitMode aSplitMode)
         {
-            Source = source;
-            GpsFile = gpsFile;
-            Records = new List<LogRecord>(records.Count);
-            foreach (LogRecord record in records)
+            Source = aSource;
+            GpsFile = aGpsFile;
+            Records = new List<LogRecord>(aRecords.Count);
+            foreach (LogRecord record in aRecords)
             {
                 if (Records.Count == 0 || record.utc > Records[Records.Count - 1].utc)
                     Records.Add(record);
@@ -58,11 +58,11 @@ namespace SelnoRa.Model
         public HashSet<string> StatKeys { get; private set; }
 
         /// <summary>
-        /// Keeps only the fixes from the UTC time start for the length arg1.
+        /// Keeps only the fixes from the UTC time aStart for the length aSpan.
         /// </summary>
-        public void Resize(DateTime start, TimeSpan arg1)
+        public void Resize(DateTime aStart, TimeSpan aSpan)
         {
-            Records.RemoveAll(r => r.utc < start || r.utc > start + arg1);
+            Records.RemoveAll(r => r.utc < aStart || r.utc > aStart + aSpan);
             Reindex();
         }
 
@@ -151,12 +151,12 @@ namespace SelnoRa.Model
         /// <summary>
         /// Tells that a track's fixes were edited.
         /// </summary>
-        public delegate void TrackDataEdited(SelnoRa.Model.TrackData arg0);
+        public delegate void TrackDataEdited(SelnoRa.Model.TrackData aTrackData);
 
         /// <summary>
         /// Tells that a track's replay moved: the track, then the old index, leg and tack and the
         /// new leg and tack.
         /// </summary>
-        public delegate void TrackNavigation(SelnoRa.Model.TrackData arg0, int arg1, int arg2, int arg3, int arg4, int arg5);
+        public delegate void TrackNavigation(SelnoRa.Model.TrackData aTrackData, int aOldIndex, int aOldLeg, int aOldTack, int aNewLeg, int aNewTack);
     }
 }

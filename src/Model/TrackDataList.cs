@@ -352,11 +352,11 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// True when track i is shown.
+        /// True when track aIndex is shown.
         /// </summary>
-        public bool IsActive(int i)
+        public bool IsActive(int aIndex)
         {
-            return i >= 0 && i < mList.Count && mList[i].IsActive;
+            return aIndex >= 0 && aIndex < mList.Count && mList[aIndex].IsActive;
         }
 
         /// <summary>

@@ -41,12 +41,12 @@ namespace SelnoRa.Model
         /// <summary>
         /// Adds an event folder to the end of the autoplay list.
         /// </summary>
-        public void AddEventToAutoPlayList(string src)
+        public void AddEventToAutoPlayList(string aEventPath)
         {
             List<string> list = ReadAutoPlayList();
-            if (!list.Contains(LibraryPath(src)))
+            if (!list.Contains(LibraryPath(aEventPath)))
             {
-                list.Add(LibraryPath(src));
+                list.Add(LibraryPath(aEventPath));
                 WriteAutoPlayList(list);
             }
         }
@@ -60,19 +60,19 @@ namespace SelnoRa.Model
         /// <summary>
         /// Path of the folder of an event in the library.
         /// </summary>
-        public static string GetEventPath(EventData eventData)
+        public static string GetEventPath(EventData aEventData)
         {
-            return TrackLibrary.GetEventPath(eventData.YearContext, eventData.MonthContext, eventData.FullNameContext);
+            return TrackLibrary.GetEventPath(aEventData.YearContext, aEventData.MonthContext, aEventData.FullNameContext);
         }
 
         /// <summary>
         /// The event folder to play after the loaded event: the next one of the autoplay list that
         /// still exists, going round to the first; empty when none exists.
         /// </summary>
-        public string GetNextAutoPlayEventName(TrackDataList trackDataList)
+        public string GetNextAutoPlayEventName(TrackDataList aTrackDataList)
         {
             List<string> list = ReadAutoPlayList();
-            int index = trackDataList.EventData == null ? -1 : list.IndexOf(LibraryPath(GetEventPath(trackDataList.EventData)));
+            int index = aTrackDataList.EventData == null ? -1 : list.IndexOf(LibraryPath(GetEventPath(aTrackDataList.EventData)));
             for (int i = 1; i <= list.Count; ++i)
             {
                 string next = Path.Combine(TrackLibrary.LocalTrackRoot, list[(index + i) % list.Count]);
@@ -87,9 +87,9 @@ namespace SelnoRa.Model
         /// <summary>
         /// The track files of an event folder, in name order.
         /// </summary>
-        public static string[] GetTrackPaths(string yearFolder, string monthFolder, string eventFolder)
+        public static string[] GetTrackPaths(string aYearFolder, string aMonthFolder, string aEventFolder)
         {
-            string eventPath = TrackLibrary.GetEventPath(yearFolder, monthFolder, eventFolder);
+            string eventPath = TrackLibrary.GetEventPath(aYearFolder, aMonthFolder, aEventFolder);
             if (!Directory.Exists(eventPath))
             {
                 return new string[0];
@@ -105,21 +105,21 @@ namespace SelnoRa.Model
         /// current track. CSV columns and GPX extension elements that are not defined stats are
         /// defined first (learnt). Gives whether any value was merged, and a message saying what.
         /// </summary>
-        public Tuple<bool, string> ImportFile(string fileName, TrackDataList trackDataList)
+        public Tuple<bool, string> ImportFile(string aFileName, TrackDataList aTrackDataList)
         {
-            if (trackDataList.Count == 0)
+            if (aTrackDataList.Count == 0)
                 return Tuple.Create(false, "No track is loaded. Load the race or track the stats belong to, then import them.");
-            GpsSourceType type = ConverterFactory.GetGpsSourceType(fileName);
+            GpsSourceType type = ConverterFactory.GetGpsSourceType(aFileName);
             List<TrackData> sources;
             try
             {
                 if (type == GpsSourceType.QStarzCsv || type == GpsSourceType.SelnoRaRts)
-                    new ConvertCsv(fileName).LearnStats();
+                    new ConvertCsv(aFileName).LearnStats();
                 else if (type == GpsSourceType.Gpx)
-                    new ConvertGpx(fileName).LearnStats();
+                    new ConvertGpx(aFileName).LearnStats();
                 else if (type != GpsSourceType.Nmea)
-                    return Tuple.Create(false, "Custom stats are imported from CSV, GPX or NMEA files, not from \"" + fileName + "\".");
-                sources = ReadTracks(fileName, type, null, TrackSplitMode.None);
+                    return Tuple.Create(false, "Custom stats are imported from CSV, GPX or NMEA files, not from \"" + aFileName + "\".");
+                sources = ReadTracks(aFileName, type, null, TrackSplitMode.None);
             }
             catch (Exception e) when (e is IOException || e is InvalidDataException || e is System.Xml.XmlException)
             {
@@ -131,11 +131,11 @@ namespace SelnoRa.Model
             List<string> targets = new List<string>();
             foreach (TrackData source in sources)
             {
-                TrackData target = trackDataList.Current;
-                for (int i = 0; i < trackDataList.Count; i++)
+                TrackData target = aTrackDataList.Current;
+                for (int i = 0; i < aTrackDataList.Count; i++)
                 {
-                    if (source.Trackee.Name != Trackee.UnknownTrackee && trackDataList[i].Trackee.Moniker == source.Trackee.Moniker)
-                        target = trackDataList[i];
+                    if (source.Trackee.Name != Trackee.UnknownTrackee && aTrackDataList[i].Trackee.Moniker == source.Trackee.Moniker)
+                        target = aTrackDataList[i];
                 }
                 int count = MergeStats(source, target, keys);
                 if (count != 0 && !targets.Contains(target.Trackee.Moniker))
@@ -143,9 +143,9 @@ namespace SelnoRa.Model
                 merged += count;
             }
             if (merged == 0)
-                return Tuple.Create(false, "\"" + fileName + "\" holds no custom stat values at the times of the loaded track. "
+                return Tuple.Create(false, "\"" + aFileName + "\" holds no custom stat values at the times of the loaded track. "
                     + "Check that the stats are defined (tag name and NMEA indexes) and that the file covers the track's time.");
-            trackDataList.AnalyseFull();
+            aTrackDataList.AnalyseFull();
             return Tuple.Create(true, merged + " values of " + String.Join(", ", keys) + " merged into " + String.Join(", ", targets) + ".");
         }
 
@@ -214,54 +214,54 @@ namespace SelnoRa.Model
         /// <summary>
         /// True when an event folder is locked against changes.
         /// </summary>
-        public static bool IsEventLocked(string eventPath)
+        public static bool IsEventLocked(string aEventPath)
         {
-            return File.Exists(Path.Combine(eventPath, LockFileName));
+            return File.Exists(Path.Combine(aEventPath, LockFileName));
         }
 
         /// <summary>
         /// Loads an event folder into the list: its event data and every track, then analyses it.
         /// </summary>
-        public void LoadEvent(TrackDataList trackDataList, string nextEvent)
+        public void LoadEvent(TrackDataList aTrackDataList, string aNextEvent)
         {
-            trackDataList.StopNotifications();
-            string eventFolder = Path.GetFileName(nextEvent);
-            string monthFolder = Path.GetFileName(Path.GetDirectoryName(nextEvent));
-            string yearFolder = Path.GetFileName(Path.GetDirectoryName(Path.GetDirectoryName(nextEvent)));
-            string eventFile = TrackLibrary.GetEventDataPath(nextEvent);
+            aTrackDataList.StopNotifications();
+            string eventFolder = Path.GetFileName(aNextEvent);
+            string monthFolder = Path.GetFileName(Path.GetDirectoryName(aNextEvent));
+            string yearFolder = Path.GetFileName(Path.GetDirectoryName(Path.GetDirectoryName(aNextEvent)));
+            string eventFile = TrackLibrary.GetEventDataPath(aNextEvent);
             if (File.Exists(eventFile))
             {
                 EventData eventData = new EventData(eventFile);
                 eventData.SetContext(yearFolder, monthFolder, eventFolder);
-                trackDataList.EventData = eventData;
+                aTrackDataList.EventData = eventData;
             }
             foreach (string track in GetTrackPaths(yearFolder, monthFolder, eventFolder))
             {
-                LoadFile(track, trackDataList, TrackSplitMode.SM_IgnoreBreaks);
+                LoadFile(track, aTrackDataList, TrackSplitMode.SM_IgnoreBreaks);
             }
-            if (trackDataList.Count > 0)
+            if (aTrackDataList.Count > 0)
             {
-                trackDataList.AnalyseFull();
-                trackDataList.SelectFirst();
+                aTrackDataList.AnalyseFull();
+                aTrackDataList.SelectFirst();
             }
-            trackDataList.PlayerSettings.LoadEventPath(nextEvent);
-            trackDataList.ResumeNotifications();
+            aTrackDataList.PlayerSettings.LoadEventPath(aNextEvent);
+            aTrackDataList.ResumeNotifications();
         }
 
         /// <summary>
-        /// Adds the tracks of a GPS file to trackDataList (for a race file, also its event), cut
-        /// as splitMode says, and gives the kind of the file. A file that is missing ends in a
+        /// Adds the tracks of a GPS file to aTrackDataList (for a race file, also its event), cut
+        /// as aSplitMode says, and gives the kind of the file. A file that is missing ends in a
         /// FileNotFoundException; one that is not valid in an InvalidDataException or, for XML
         /// files, an XmlException, whose message names the file and the fault.
         /// </summary>
-        public GpsSourceType LoadFile(string gpsFile, TrackDataList trackDataList, TrackSplitMode splitMode)
+        public GpsSourceType LoadFile(string aGpsFile, TrackDataList aTrackDataList, TrackSplitMode aSplitMode)
         {
-            if (!File.Exists(gpsFile))
-                throw new FileNotFoundException("The GPS file \"" + gpsFile + "\" does not exist.", gpsFile);
-            GpsSourceType type = ConverterFactory.GetGpsSourceType(gpsFile);
-            foreach (TrackData td in ReadTracks(gpsFile, type, trackDataList, splitMode))
+            if (!File.Exists(aGpsFile))
+                throw new FileNotFoundException("The GPS file \"" + aGpsFile + "\" does not exist.", aGpsFile);
+            GpsSourceType type = ConverterFactory.GetGpsSourceType(aGpsFile);
+            foreach (TrackData td in ReadTracks(aGpsFile, type, aTrackDataList, aSplitMode))
             {
-                trackDataList.Add(td);
+                aTrackDataList.Add(td);
             }
             return type;
         }
@@ -269,47 +269,47 @@ namespace SelnoRa.Model
         /// <summary>
         /// Locks an event folder against changes.
         /// </summary>
-        public static void LockEvent(string src)
+        public static void LockEvent(string aEventPath)
         {
-            File.WriteAllText(Path.Combine(src, LockFileName), string.Empty);
+            File.WriteAllText(Path.Combine(aEventPath, LockFileName), string.Empty);
         }
 
         /// <summary>
         /// Adds the tracks of another event to the loaded race, moved in time so that both races
         /// start together; each overlaid trackee's name is followed by its race in brackets.
         /// </summary>
-        public void OverlayEvent(TrackDataList trackDataList, string src)
+        public void OverlayEvent(TrackDataList aTrackDataList, string aEventPath)
         {
-            EventData source = new EventData(TrackLibrary.GetEventDataPath(src));
-            TimeSpan shift = trackDataList.EventData.StartTime - source.StartTime;
-            trackDataList.StopNotifications();
-            string[] tracks = Directory.GetFiles(src, "*" + TrackExtension);
+            EventData source = new EventData(TrackLibrary.GetEventDataPath(aEventPath));
+            TimeSpan shift = aTrackDataList.EventData.StartTime - source.StartTime;
+            aTrackDataList.StopNotifications();
+            string[] tracks = Directory.GetFiles(aEventPath, "*" + TrackExtension);
             Array.Sort(tracks, StringComparer.Ordinal);
             foreach (string track in tracks)
             {
-                int count = trackDataList.Count;
-                LoadFile(track, trackDataList, TrackSplitMode.SM_IgnoreBreaks);
-                for (int i = count; i < trackDataList.Count; ++i)
+                int count = aTrackDataList.Count;
+                LoadFile(track, aTrackDataList, TrackSplitMode.SM_IgnoreBreaks);
+                for (int i = count; i < aTrackDataList.Count; ++i)
                 {
-                    TrackData trackData = trackDataList[i];
-                    trackData.Trackee.Name = trackData.Trackee.Name + " [" + Path.GetFileName(src) + "]";
+                    TrackData trackData = aTrackDataList[i];
+                    trackData.Trackee.Name = trackData.Trackee.Name + " [" + Path.GetFileName(aEventPath) + "]";
                     foreach (LogRecord record in trackData.Records)
                     {
                         record.utc += shift;
                     }
                 }
             }
-            trackDataList.AnalyseFull();
-            trackDataList.ResumeNotifications();
+            aTrackDataList.AnalyseFull();
+            aTrackDataList.ResumeNotifications();
         }
 
         /// <summary>
         /// Takes an event folder off the autoplay list.
         /// </summary>
-        public void RemoveEventFromAutoPlayList(string src)
+        public void RemoveEventFromAutoPlayList(string aEventPath)
         {
             List<string> list = ReadAutoPlayList();
-            if (list.Remove(LibraryPath(src)))
+            if (list.Remove(LibraryPath(aEventPath)))
             {
                 WriteAutoPlayList(list);
             }
@@ -318,11 +318,11 @@ namespace SelnoRa.Model
         /// <summary>
         /// Renames the file of a track of the loaded event after its trackee was renamed.
         /// </summary>
-        public void RenameTrack(TrackDataList trackDataList, string arg1, string name)
+        public void RenameTrack(TrackDataList aTrackDataList, string aOldName, string aName)
         {
-            string eventPath = GetEventPath(trackDataList.EventData);
-            string oldFile = Path.Combine(eventPath, arg1 + TrackExtension);
-            string newFile = Path.Combine(eventPath, name + TrackExtension);
+            string eventPath = GetEventPath(aTrackDataList.EventData);
+            string oldFile = Path.Combine(eventPath, aOldName + TrackExtension);
+            string newFile = Path.Combine(eventPath, aName + TrackExtension);
             if (File.Exists(oldFile) && !File.Exists(newFile))
             {
                 File.Move(oldFile, newFile);
@@ -333,11 +333,11 @@ namespace SelnoRa.Model
         /// Writes every track of the loaded event into its folder, each named after its trackee
         /// (a name used twice gets a number); tracks not loaded from an event are left where they are.
         /// </summary>
-        public void SaveAllTracks(TrackDataList trackDataList)
+        public void SaveAllTracks(TrackDataList aTrackDataList)
         {
-            if (trackDataList.EventData != null)
+            if (aTrackDataList.EventData != null)
             {
-                WriteTracks(trackDataList);
+                WriteTracks(aTrackDataList);
             }
         }
 
@@ -345,11 +345,11 @@ namespace SelnoRa.Model
         /// Saves the loaded event: its event data and its tracks; track files of tracks no longer
         /// in the race are removed. The library tree is told.
         /// </summary>
-        public void SaveEvent(TrackDataList trackDataList)
+        public void SaveEvent(TrackDataList aTrackDataList)
         {
-            EventData eventData = trackDataList.EventData;
+            EventData eventData = aTrackDataList.EventData;
             SaveEventData(eventData);
-            List<string> kept = WriteTracks(trackDataList);
+            List<string> kept = WriteTracks(aTrackDataList);
             foreach (string track in Directory.GetFiles(GetEventPath(eventData), "*" + TrackExtension))
             {
                 if (!kept.Contains(Path.GetFileName(track)))
@@ -363,31 +363,31 @@ namespace SelnoRa.Model
         /// <summary>
         /// Writes an event's data file into its folder, making the folder when it is new.
         /// </summary>
-        public static void SaveEventData(EventData eventData)
+        public static void SaveEventData(EventData aEventData)
         {
-            string eventPath = GetEventPath(eventData);
+            string eventPath = GetEventPath(aEventData);
             Directory.CreateDirectory(eventPath);
-            eventData.Save(TrackLibrary.GetEventDataPath(eventPath));
+            aEventData.Save(TrackLibrary.GetEventDataPath(eventPath));
         }
 
         /// <summary>
         /// Writes an event's data file; with aNotify the library tree is told.
         /// </summary>
-        public void SaveEventData(EventData eventData, bool aNotify)
+        public void SaveEventData(EventData aEventData, bool aNotify)
         {
-            SaveEventData(eventData);
+            SaveEventData(aEventData);
             if (aNotify)
             {
-                RaiseEventUpdate(eventData);
+                RaiseEventUpdate(aEventData);
             }
         }
 
         /// <summary>
         /// Unlocks an event folder; false when it was not locked.
         /// </summary>
-        public static bool UnlockEvent(string src)
+        public static bool UnlockEvent(string aEventPath)
         {
-            string lockFile = Path.Combine(src, LockFileName);
+            string lockFile = Path.Combine(aEventPath, LockFileName);
             if (!File.Exists(lockFile))
             {
                 return false;
@@ -407,9 +407,9 @@ namespace SelnoRa.Model
         /// <summary>
         /// True when an event folder is on the autoplay list.
         /// </summary>
-        public bool isEventInAutoPlayList(string eventPath)
+        public bool isEventInAutoPlayList(string aEventPath)
         {
-            return ReadAutoPlayList().Contains(LibraryPath(eventPath));
+            return ReadAutoPlayList().Contains(LibraryPath(aEventPath));
         }
 
         /// <summary>

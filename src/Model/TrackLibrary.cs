@@ -37,9 +37,9 @@ namespace SelnoRa.Model
         /// <summary>
         /// Makes the folder of a new event started at the local time aEventStart and returns its path.
         /// </summary>
-        public static string CreateEventPath(DateTime eventStart, string eventName)
+        public static string CreateEventPath(DateTime aEventStart, string aEventName)
         {
-            string path = GetEventPath(eventStart.ToString("yyyy"), eventStart.ToString("MMM"), EventPrefix(eventStart) + " " + eventName);
+            string path = GetEventPath(aEventStart.ToString("yyyy"), aEventStart.ToString("MMM"), EventPrefix(aEventStart) + " " + aEventName);
             Directory.CreateDirectory(path);
             return path;
         }
@@ -47,37 +47,37 @@ namespace SelnoRa.Model
         /// <summary>
         /// Deletes an event folder with everything in it.
         /// </summary>
-        public static void DeleteEvent(string oldPath)
+        public static void DeleteEvent(string aOldPath)
         {
-            if (Directory.Exists(oldPath))
+            if (Directory.Exists(aOldPath))
             {
-                Directory.Delete(oldPath, true);
+                Directory.Delete(aOldPath, true);
             }
         }
 
         /// <summary>
         /// Deletes the event folder of a year, month and event folder name.
         /// </summary>
-        public static void DeleteEvent(string year, string month, string eventName)
+        public static void DeleteEvent(string aYear, string aMonth, string aEventName)
         {
-            DeleteEvent(GetEventPath(year, month, eventName));
+            DeleteEvent(GetEventPath(aYear, aMonth, aEventName));
         }
 
         /// <summary>
         /// Deletes one track file of an event.
         /// </summary>
-        public static void DeleteTrack(string trackName)
+        public static void DeleteTrack(string aTrackName)
         {
-            File.Delete(trackName);
+            File.Delete(aTrackName);
         }
 
         /// <summary>
         /// The event folder names of a month, in order of the day and then of the name, so that
         /// "Sat7 Heat 2" comes before "Sat7 Heat 10".
         /// </summary>
-        public static string[] EventFolders(string yearFolder, string monthFolder)
+        public static string[] EventFolders(string aYearFolder, string aMonthFolder)
         {
-            List<string> names = SubFolders(Path.Combine(LocalTrackRoot, yearFolder, monthFolder));
+            List<string> names = SubFolders(Path.Combine(LocalTrackRoot, aYearFolder, aMonthFolder));
             names.Sort(delegate (string a, string b)
             {
                 int result = DayOf(a).CompareTo(DayOf(b));
@@ -101,33 +101,33 @@ namespace SelnoRa.Model
         /// <summary>
         /// Path of the event data file of an event folder.
         /// </summary>
-        public static string GetEventDataPath(string eventPath)
+        public static string GetEventDataPath(string aEventPath)
         {
-            return Path.Combine(eventPath, EventDataFileName);
+            return Path.Combine(aEventPath, EventDataFileName);
         }
 
         /// <summary>
         /// Path of the event data file of a year, month and event folder name.
         /// </summary>
-        public static string GetEventDataPath(string year, string month, string eventName)
+        public static string GetEventDataPath(string aYear, string aMonth, string aEventName)
         {
-            return GetEventDataPath(GetEventPath(year, month, eventName));
+            return GetEventDataPath(GetEventPath(aYear, aMonth, aEventName));
         }
 
         /// <summary>
         /// Path of the event folder of a year, month and event folder name.
         /// </summary>
-        public static string GetEventPath(string yearFolder, string monthFolder, string eventFolder)
+        public static string GetEventPath(string aYearFolder, string aMonthFolder, string aEventFolder)
         {
-            return Path.Combine(LocalTrackRoot, yearFolder, monthFolder, eventFolder);
+            return Path.Combine(LocalTrackRoot, aYearFolder, aMonthFolder, aEventFolder);
         }
 
         /// <summary>
         /// True when a name holds a character that a file name may not hold.
         /// </summary>
-        public static bool HasInvalidChars(string name)
+        public static bool HasInvalidChars(string aName)
         {
-            return name.IndexOfAny(mInvalidChars) >= 0;
+            return aName.IndexOfAny(mInvalidChars) >= 0;
         }
 
         /// <summary>
@@ -175,23 +175,23 @@ namespace SelnoRa.Model
         /// <summary>
         /// The month folders of a year, in calendar order.
         /// </summary>
-        public static string[] SecondaryFolders(string yearFolder)
+        public static string[] SecondaryFolders(string aYearFolder)
         {
-            List<string> months = SubFolders(Path.Combine(LocalTrackRoot, yearFolder));
+            List<string> months = SubFolders(Path.Combine(LocalTrackRoot, aYearFolder));
             months.Sort((a, b) => MonthOf(a).CompareTo(MonthOf(b)));
             return months.ToArray();
         }
 
         /// <summary>
-        /// Checks a race name for a race starting at the local time eventStart: the name is returned
+        /// Checks a race name for a race starting at the local time aEventStart: the name is returned
         /// trimmed, or empty when it is empty, holds an invalid character or is already taken by a
         /// race of that day.
         /// </summary>
-        public static string ValidateCandidateEventName(DateTime eventStart, string arg1)
+        public static string ValidateCandidateEventName(DateTime aEventStart, string aEventName)
         {
-            string name = arg1.Trim();
+            string name = aEventName.Trim();
             if (name.Length == 0 || HasInvalidChars(name) ||
-                Directory.Exists(GetEventPath(eventStart.ToString("yyyy"), eventStart.ToString("MMM"), EventPrefix(eventStart) + " " + name)))
+                Directory.Exists(GetEventPath(aEventStart.ToString("yyyy"), aEventStart.ToString("MMM"), EventPrefix(aEventStart) + " " + name)))
             {
                 return string.Empty;
             }

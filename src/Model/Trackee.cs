@@ -20,10 +20,10 @@ namespace SelnoRa.Model
         /// Reads a trackee back from the form ToString gives; a plain name gives a white trackee
         /// of that name.
         /// </summary>
-        public Trackee(string toString)
+        public Trackee(string aText)
             : this("", "", "White")
         {
-            string[] parts = toString.Split(Separator);
+            string[] parts = aText.Split(Separator);
             Name = parts[0];
             if (parts.Length < 9)
                 return;
@@ -47,11 +47,11 @@ namespace SelnoRa.Model
         /// <summary>
         /// Creates a trackee with a name, details and a line colour name.
         /// </summary>
-        public Trackee(string arg0, string arg1, string arg2)
+        public Trackee(string aName, string aDetails, string aLineColor)
         {
-            Name = arg0;
-            Details = arg1;
-            LineColor = arg2;
+            Name = aName;
+            Details = aDetails;
+            LineColor = aLineColor;
             OrcReference = String.Empty;
         }
 
@@ -79,19 +79,19 @@ namespace SelnoRa.Model
         /// <summary>
         /// Takes the reference and handicap values of an ORC certificate.
         /// </summary>
-        public void ApplyOrcRecord(TrackeeOrcRecord tor)
+        public void ApplyOrcRecord(TrackeeOrcRecord aOrcRecord)
         {
             // The certificate's values hold for every course type.
-            OrcReference = tor.RefNo;
+            OrcReference = aOrcRecord.RefNo;
             foreach (EventData.CourseType ct in Enum.GetValues(typeof(EventData.CourseType)))
             {
-                SetTcc(ct, tor.Tcc);
-                SetTod(ct, tor.Tod);
-                SetPlt(ct, tor.Plt);
-                SetPld(ct, tor.Pld);
-                SetTccLow(ct, tor.TccLow);
-                SetTccMed(ct, tor.TccMed);
-                SetTccHigh(ct, tor.TccHigh);
+                SetTcc(ct, aOrcRecord.Tcc);
+                SetTod(ct, aOrcRecord.Tod);
+                SetPlt(ct, aOrcRecord.Plt);
+                SetPld(ct, aOrcRecord.Pld);
+                SetTccLow(ct, aOrcRecord.TccLow);
+                SetTccMed(ct, aOrcRecord.TccMed);
+                SetTccHigh(ct, aOrcRecord.TccHigh);
             }
         }
 
@@ -114,57 +114,57 @@ namespace SelnoRa.Model
         /// <summary>
         /// Performance line distance handicap for the course type.
         /// </summary>
-        public double GetPld(EventData.CourseType cType)
+        public double GetPld(EventData.CourseType aCourseType)
         {
-            return GetHandicap(cType, 3);
+            return GetHandicap(aCourseType, 3);
         }
 
         /// <summary>
         /// Performance line time handicap for the course type.
         /// </summary>
-        public double GetPlt(EventData.CourseType cType)
+        public double GetPlt(EventData.CourseType aCourseType)
         {
-            return GetHandicap(cType, 2);
+            return GetHandicap(aCourseType, 2);
         }
 
         /// <summary>
         /// Time correction coefficient for the course type.
         /// </summary>
-        public double GetTcc(EventData.CourseType cType)
+        public double GetTcc(EventData.CourseType aCourseType)
         {
-            return GetHandicap(cType, 0);
+            return GetHandicap(aCourseType, 0);
         }
 
         /// <summary>
         /// Time correction coefficient in strong wind for the course type.
         /// </summary>
-        public double GetTccHigh(EventData.CourseType cType)
+        public double GetTccHigh(EventData.CourseType aCourseType)
         {
-            return GetHandicap(cType, 6);
+            return GetHandicap(aCourseType, 6);
         }
 
         /// <summary>
         /// Time correction coefficient in light wind for the course type.
         /// </summary>
-        public double GetTccLow(EventData.CourseType cType)
+        public double GetTccLow(EventData.CourseType aCourseType)
         {
-            return GetHandicap(cType, 4);
+            return GetHandicap(aCourseType, 4);
         }
 
         /// <summary>
         /// Time correction coefficient in medium wind for the course type.
         /// </summary>
-        public double GetTccMed(EventData.CourseType cType)
+        public double GetTccMed(EventData.CourseType aCourseType)
         {
-            return GetHandicap(cType, 5);
+            return GetHandicap(aCourseType, 5);
         }
 
         /// <summary>
         /// Time on distance handicap (seconds per mile) for the course type.
         /// </summary>
-        public double GetTod(EventData.CourseType cType)
+        public double GetTod(EventData.CourseType aCourseType)
         {
-            return GetHandicap(cType, 1);
+            return GetHandicap(aCourseType, 1);
         }
 
         /// <summary>
@@ -231,57 +231,57 @@ namespace SelnoRa.Model
         /// <summary>
         /// Sets the performance line distance handicap for the course type.
         /// </summary>
-        public void SetPld(EventData.CourseType handicapCourseType, double val)
+        public void SetPld(EventData.CourseType aHandicapCourseType, double aValue)
         {
-            SetHandicap(handicapCourseType, 3, val);
+            SetHandicap(aHandicapCourseType, 3, aValue);
         }
 
         /// <summary>
         /// Sets the performance line time handicap for the course type.
         /// </summary>
-        public void SetPlt(EventData.CourseType handicapCourseType, double val)
+        public void SetPlt(EventData.CourseType aHandicapCourseType, double aValue)
         {
-            SetHandicap(handicapCourseType, 2, val);
+            SetHandicap(aHandicapCourseType, 2, aValue);
         }
 
         /// <summary>
         /// Sets the time correction coefficient for the course type.
         /// </summary>
-        public void SetTcc(EventData.CourseType handicapCourseType, double val)
+        public void SetTcc(EventData.CourseType aHandicapCourseType, double aValue)
         {
-            SetHandicap(handicapCourseType, 0, val);
+            SetHandicap(aHandicapCourseType, 0, aValue);
         }
 
         /// <summary>
         /// Sets the strong-wind time correction coefficient for the course type.
         /// </summary>
-        public void SetTccHigh(EventData.CourseType handicapCourseType, double val)
+        public void SetTccHigh(EventData.CourseType aHandicapCourseType, double aValue)
         {
-            SetHandicap(handicapCourseType, 6, val);
+            SetHandicap(aHandicapCourseType, 6, aValue);
         }
 
         /// <summary>
         /// Sets the light-wind time correction coefficient for the course type.
         /// </summary>
-        public void SetTccLow(EventData.CourseType handicapCourseType, double val)
+        public void SetTccLow(EventData.CourseType aHandicapCourseType, double aValue)
         {
-            SetHandicap(handicapCourseType, 4, val);
+            SetHandicap(aHandicapCourseType, 4, aValue);
         }
 
         /// <summary>
         /// Sets the medium-wind time correction coefficient for the course type.
         /// </summary>
-        public void SetTccMed(EventData.CourseType handicapCourseType, double val)
+        public void SetTccMed(EventData.CourseType aHandicapCourseType, double aValue)
         {
-            SetHandicap(handicapCourseType, 5, val);
+            SetHandicap(aHandicapCourseType, 5, aValue);
         }
 
         /// <summary>
         /// Sets the time on distance handicap for the course type.
         /// </summary>
-        public void SetTod(EventData.CourseType handicapCourseType, double val)
+        public void SetTod(EventData.CourseType aHandicapCourseType, double aValue)
         {
-            SetHandicap(handicapCourseType, 1, val);
+            SetHandicap(aHandicapCourseType, 1, aValue);
         }
 
         /// <summary>
@@ -305,12 +305,12 @@ namespace SelnoRa.Model
         /// <summary>
         /// Sets name, details, line colour and craft.
         /// </summary>
-        public void Update(string arg0, string arg1, string s, Trackee.Craft craftType)
+        public void Update(string aName, string aDetails, string aLineColor, Trackee.Craft aCraftType)
         {
-            Name = arg0;
-            Details = arg1;
-            LineColor = s;
-            CraftType = craftType;
+            Name = aName;
+            Details = aDetails;
+            LineColor = aLineColor;
+            CraftType = aCraftType;
         }
 
         private double GetHandicap(EventData.CourseType aType, int aIndex)

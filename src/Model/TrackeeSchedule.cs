@@ -29,9 +29,9 @@ namespace SelnoRa.Model
         /// Reads a schedule file of the Schedules folder; an empty name stands for the primary
         /// schedule. A schedule whose file does not exist yet starts empty.
         /// </summary>
-        public TrackeeSchedule(string schedule)
+        public TrackeeSchedule(string aSchedule)
         {
-            mFileName = Path.Combine(SchedulePath, schedule.Length == 0 ? PrimarySchedule : schedule);
+            mFileName = Path.Combine(SchedulePath, aSchedule.Length == 0 ? PrimarySchedule : aSchedule);
             Load();
         }
 
@@ -96,9 +96,9 @@ namespace SelnoRa.Model
         /// <summary>
         /// File name of a schedule of a name.
         /// </summary>
-        public static string ScheduleFileName(string newName)
+        public static string ScheduleFileName(string aNewName)
         {
-            return newName.Trim() + ".csv";
+            return aNewName.Trim() + ".csv";
         }
 
         /// <summary>
@@ -145,10 +145,10 @@ namespace SelnoRa.Model
         /// schedule names takes its row's colour, craft, length and handicaps and is written back.
         /// False when no track was named.
         /// </summary>
-        public bool UpdateEventFromSchedule(string src)
+        public bool UpdateEventFromSchedule(string aEventPath)
         {
             bool updated = false;
-            foreach (string file in Directory.GetFiles(src, "*.csv"))
+            foreach (string file in Directory.GetFiles(aEventPath, "*.csv"))
             {
                 ConvertCsv convert = new ConvertCsv(file);
                 TrackData trackData = convert.ConvertToTrackData(TrackSplitMode.FullTrack);
@@ -167,9 +167,9 @@ namespace SelnoRa.Model
         /// or updated with its colour, craft, length and handicaps; the schedule is then written.
         /// False when the event has no track.
         /// </summary>
-        public bool UpdateSchedule(string src)
+        public bool UpdateSchedule(string aEventPath)
         {
-            string[] files = Directory.GetFiles(src, "*.csv");
+            string[] files = Directory.GetFiles(aEventPath, "*.csv");
             foreach (string file in files)
             {
                 Trackee trackee = new ConvertCsv(file).ConvertToTrackData(TrackSplitMode.FullTrack).Trackee;
@@ -209,45 +209,45 @@ namespace SelnoRa.Model
         /// Gives a trackee the details, colour, craft, length and handicaps of its row, when the
         /// schedule names it; empty cells leave the trackee's values.
         /// </summary>
-        public void UpdateTrackee(Trackee trackee)
+        public void UpdateTrackee(Trackee aTrackee)
         {
-            List<string> row = FindRow(trackee.Name);
+            List<string> row = FindRow(aTrackee.Name);
             if (row == null)
             {
                 return;
             }
             if (Value(row, "DETAILS").Length > 0)
             {
-                trackee.Details = Value(row, "DETAILS");
+                aTrackee.Details = Value(row, "DETAILS");
             }
             if (Value(row, "COLOR").Length > 0)
             {
-                trackee.LineColor = Value(row, "COLOR");
+                aTrackee.LineColor = Value(row, "COLOR");
             }
             Trackee.Craft craft;
             if (Enum.TryParse(Value(row, "CRAFT"), true, out craft))
             {
-                trackee.CraftType = craft;
+                aTrackee.CraftType = craft;
             }
             double number;
             if (TryNumber(row, "METERS", out number) && number > 0)
             {
-                trackee.LengthMeter = number;
+                aTrackee.LengthMeter = number;
             }
             else if (TryNumber(row, "FEET", out number) && number > 0)
             {
-                trackee.LengthFeet = number;
+                aTrackee.LengthFeet = number;
             }
             foreach (EventData.CourseType type in new EventData.CourseType[] { EventData.CourseType.Inshore, EventData.CourseType.Offshore })
             {
                 string prefix = type == EventData.CourseType.Offshore ? "O" : string.Empty;
-                if (TryNumber(row, prefix + "TCC", out number)) trackee.SetTcc(type, number);
-                if (TryNumber(row, prefix + "TOD", out number)) trackee.SetTod(type, number);
-                if (TryNumber(row, prefix + "PLT", out number)) trackee.SetPlt(type, number);
-                if (TryNumber(row, prefix + "PLD", out number)) trackee.SetPld(type, number);
-                if (TryNumber(row, prefix + "TCCLOW", out number)) trackee.SetTccLow(type, number);
-                if (TryNumber(row, prefix + "TCCMED", out number)) trackee.SetTccMed(type, number);
-                if (TryNumber(row, prefix + "TCCHIGH", out number)) trackee.SetTccHigh(type, number);
+                if (TryNumber(row, prefix + "TCC", out number)) aTrackee.SetTcc(type, number);
+                if (TryNumber(row, prefix + "TOD", out number)) aTrackee.SetTod(type, number);
+                if (TryNumber(row, prefix + "PLT", out number)) aTrackee.SetPlt(type, number);
+                if (TryNumber(row, prefix + "PLD", out number)) aTrackee.SetPld(type, number);
+                if (TryNumber(row, prefix + "TCCLOW", out number)) aTrackee.SetTccLow(type, number);
+                if (TryNumber(row, prefix + "TCCMED", out number)) aTrackee.SetTccMed(type, number);
+                if (TryNumber(row, prefix + "TCCHIGH", out number)) aTrackee.SetTccHigh(type, number);
             }
         }
 

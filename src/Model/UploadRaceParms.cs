@@ -23,19 +23,19 @@ namespace SelnoRa.Model
         /// <summary>
         /// Creates the parameters of one upload.
         /// </summary>
-        public UploadRaceParms(int clientId, string name, string arg2, bool arg3, bool arg4, int raceid, int rgid, int seq, bool replace, PublishState state, string message)
+        public UploadRaceParms(int aClientId, string aName, string aComment, bool aLocked, bool aPrivate, int aRaceId, int aRgid, int aSeq, bool aReplace, PublishState aState, string aMessage)
         {
-            ClientId = clientId;
-            Name = name;
-            Comment = arg2;
-            Locked = arg3;
-            Private = arg4;
-            RaceId = raceid;
-            Rgid = rgid;
-            Seq = seq;
-            Replace = replace;
-            State = state;
-            Message = message;
+            ClientId = aClientId;
+            Name = aName;
+            Comment = aComment;
+            Locked = aLocked;
+            Private = aPrivate;
+            RaceId = aRaceId;
+            Rgid = aRgid;
+            Seq = aSeq;
+            Replace = aReplace;
+            State = aState;
+            Message = aMessage;
         }
 
         /// <summary>Client id of the installation that published the race.</summary>

@@ -65,9 +65,9 @@ namespace SelnoRa.Model
         /// <summary>
         /// Drops the completion of a queued request: it is not raised.
         /// </summary>
-        public void Cancel(int id)
+        public void Cancel(int aId)
         {
-            mCancelled.Add(id);
+            mCancelled.Add(aId);
         }
 
         /// <summary>
@@ -115,39 +115,39 @@ namespace SelnoRa.Model
         /// Gets the signed-in user's tracks that overlap the time window into aTdList; completes
         /// as Get with the filled list as context.
         /// </summary>
-        public int GetMyTracks(TrackDataList trackDataList, DateTime arg1, TimeSpan arg2)
+        public int GetMyTracks(TrackDataList aTrackDataList, DateTime aStart, TimeSpan aSpan)
         {
-            return Queue(WebServer.ServiceType.Get, "Get my tracks", trackDataList,
-                Get("service/tracks?mine=1&start=" + Iso(arg1) + "&span=" + (int)arg2.TotalSeconds),
-                delegate(WebCloudConnection aWcc) { AddTracks(trackDataList, XElement.Parse(aWcc.ResponseText)); });
+            return Queue(WebServer.ServiceType.Get, "Get my tracks", aTrackDataList,
+                Get("service/tracks?mine=1&start=" + Iso(aStart) + "&span=" + (int)aSpan.TotalSeconds),
+                delegate(WebCloudConnection aWcc) { AddTracks(aTrackDataList, XElement.Parse(aWcc.ResponseText)); });
         }
 
         /// <summary>
         /// Gets the tracks the user may see (own and public) that overlap the time window and the
-        /// tiles xlatLon±zoomLevel, ylatLat±zoomLevel at WebServer.TileZoom into tdList; completes
+        /// tiles aXlatLon±aZoomLevel, aYlatLat±aZoomLevel at WebServer.TileZoom into aTdList; completes
         /// as Get2 with the filled list as context.
         /// </summary>
-        public int GetTracks(TrackDataList tdList, DateTime start, TimeSpan finish, int xlatLon, int ylatLat, int zoomLevel)
+        public int GetTracks(TrackDataList aTdList, DateTime aStart, TimeSpan aFinish, int aXlatLon, int aYlatLat, int aZoomLevel)
         {
-            return Queue(WebServer.ServiceType.Get2, "Get tracks", tdList,
-                Get("service/tracks?start=" + Iso(start) + "&span=" + (int)finish.TotalSeconds + "&x=" + xlatLon
-                    + "&y=" + ylatLat + "&z=" + zoomLevel + "&zoom=" + WebServer.TileZoom),
-                delegate(WebCloudConnection aWcc) { AddTracks(tdList, XElement.Parse(aWcc.ResponseText)); });
+            return Queue(WebServer.ServiceType.Get2, "Get tracks", aTdList,
+                Get("service/tracks?start=" + Iso(aStart) + "&span=" + (int)aFinish.TotalSeconds + "&x=" + aXlatLon
+                    + "&y=" + aYlatLat + "&z=" + aZoomLevel + "&zoom=" + WebServer.TileZoom),
+                delegate(WebCloudConnection aWcc) { AddTracks(aTdList, XElement.Parse(aWcc.ResponseText)); });
         }
 
         /// <summary>
-        /// Adds all tracks of a tracking device to trackDataList; completes as DeviceTracks.
+        /// Adds all tracks of a tracking device to aTrackDataList; completes as DeviceTracks.
         /// </summary>
-        public void GetDeviceTracks(TrackDataList trackDataList, string deviceId)
+        public void GetDeviceTracks(TrackDataList aTrackDataList, string aDeviceId)
         {
-            Queue(WebServer.ServiceType.DeviceTracks, "Get tracks of " + deviceId, trackDataList,
-                Get("service/device/" + Uri.EscapeDataString(deviceId) + "/tracks"),
+            Queue(WebServer.ServiceType.DeviceTracks, "Get tracks of " + aDeviceId, aTrackDataList,
+                Get("service/device/" + Uri.EscapeDataString(aDeviceId) + "/tracks"),
                 delegate(WebCloudConnection aWcc)
                 {
-                    trackDataList.StopNotifications();
-                    AddTracks(trackDataList, XElement.Parse(aWcc.ResponseText));
-                    trackDataList.ResumeNotifications();
-                    trackDataList.AnalyseFull();
+                    aTrackDataList.StopNotifications();
+                    AddTracks(aTrackDataList, XElement.Parse(aWcc.ResponseText));
+                    aTrackDataList.ResumeNotifications();
+                    aTrackDataList.AnalyseFull();
                 });
         }
 
@@ -155,10 +155,10 @@ namespace SelnoRa.Model
         /// Asks which races on the service the raw tracks fit in time; completes as RaceTrackList
         /// with a MatchingRaces as context.
         /// </summary>
-        public int GetMatchingRaces(IList<RawTrack> rawTracks)
+        public int GetMatchingRaces(IList<RawTrack> aRawTracks)
         {
             List<string> lines = new List<string>();
-            foreach (RawTrack rt in rawTracks)
+            foreach (RawTrack rt in aRawTracks)
             {
                 TrackData td = new ConvertCsv(rt.FilePath).ConvertToTrackData(TrackSplitMode.NoSplit);
                 Track t = td.CurrentTrack;
@@ -175,24 +175,24 @@ namespace SelnoRa.Model
         /// UploadTrack (the same value as Send) with the raw track as context. Returns 0 when the
         /// track file can't be read.
         /// </summary>
-        public int UploadTrack(RawTrack arg0, bool arg1, int[] arg2)
+        public int UploadTrack(RawTrack aRawTrack, bool aPrivate, int[] aRaceIds)
         {
-            TrackData td = new ConvertCsv(arg0.FilePath).ConvertToTrackData(TrackSplitMode.NoSplit);
+            TrackData td = new ConvertCsv(aRawTrack.FilePath).ConvertToTrackData(TrackSplitMode.NoSplit);
             if (td == null || td.CurrentTrack == null || td.CurrentTrack.Count == 0) return 0;
-            string path = "service/track?name=" + Uri.EscapeDataString(arg0.Name) + "&private=" + (arg1 ? 1 : 0)
-                + "&raceids=" + string.Join(",", arg2) + MetaQuery(td);
-            string csv = File.ReadAllText(arg0.FilePath);
-            return Queue(WebServer.ServiceType.UploadTrack, "Upload track " + arg0.Name, arg0,
+            string path = "service/track?name=" + Uri.EscapeDataString(aRawTrack.Name) + "&private=" + (aPrivate ? 1 : 0)
+                + "&raceids=" + string.Join(",", aRaceIds) + MetaQuery(td);
+            string csv = File.ReadAllText(aRawTrack.FilePath);
+            return Queue(WebServer.ServiceType.UploadTrack, "Upload track " + aRawTrack.Name, aRawTrack,
                 delegate(WebCloudConnection aWcc) { aWcc.Run(path, csv, "text/csv"); }, null);
         }
 
         /// <summary>
-        /// Loads a race by id into tdList: its event, its tracks and its live status. Completes as LoadRace; the
+        /// Loads a race by id into aTdList: its event, its tracks and its live status. Completes as LoadRace; the
         /// context is the service's text when it has no such race, the list otherwise.
         /// </summary>
-        public int LoadRace(TrackDataList tdList, int raceId, string raceName)
+        public int LoadRace(TrackDataList aTdList, int aRaceId, string aRaceName)
         {
-            return Queue(WebServer.ServiceType.LoadRace, "View " + raceName, tdList, Get("service/race/" + raceId),
+            return Queue(WebServer.ServiceType.LoadRace, "View " + aRaceName, aTdList, Get("service/race/" + aRaceId),
                 delegate(WebCloudConnection aWcc)
                 {
                     if (!aWcc.ResponseText.StartsWith("<race"))
@@ -201,47 +201,47 @@ namespace SelnoRa.Model
                         return;
                     }
                     XElement race = XElement.Parse(aWcc.ResponseText);
-                    tdList.StopNotifications();
-                    tdList.Clear(0, "cloud race " + raceId);
-                    tdList.EventData = ReadEvent(race);
-                    AddTracks(tdList, race.Element("tracks"));
-                    tdList.ResumeNotifications();
-                    tdList.AnalyseFull();
-                    SetLiveStatus(tdList, race);
+                    aTdList.StopNotifications();
+                    aTdList.Clear(0, "cloud race " + aRaceId);
+                    aTdList.EventData = ReadEvent(race);
+                    AddTracks(aTdList, race.Element("tracks"));
+                    aTdList.ResumeNotifications();
+                    aTdList.AnalyseFull();
+                    SetLiveStatus(aTdList, race);
                 });
         }
 
         /// <summary>
         /// Publishes a race: its event and the tracks of the list (none for a list without tracks),
-        /// as a new race when parms.RaceId is 0, otherwise as an update. Completes as UploadRace
+        /// as a new race when aParms.RaceId is 0, otherwise as an update. Completes as UploadRace
         /// with the service's reply text, e.g. "Race saved (1234)", as context.
         /// </summary>
-        public int UploadRace(TrackDataList raceOnlyList, UploadRaceParms parms)
+        public int UploadRace(TrackDataList aRaceOnlyList, UploadRaceParms aParms)
         {
-            EventData ed = raceOnlyList.EventData;
-            XElement race = new XElement("race", new XElement("event", EventText(raceOnlyList)));
+            EventData ed = aRaceOnlyList.EventData;
+            XElement race = new XElement("race", new XElement("event", EventText(aRaceOnlyList)));
             XElement tracks = new XElement("tracks");
             race.Add(tracks);
-            for (int i = 0; i < raceOnlyList.Count; i++)
+            for (int i = 0; i < aRaceOnlyList.Count; i++)
             {
-                tracks.Add(TrackElement(raceOnlyList[i]));
+                tracks.Add(TrackElement(aRaceOnlyList[i]));
             }
             TrackBounds tb = ed.CourseBounds;
-            string path = "service/race?" + parms.Query + "&start=" + Iso(ed.StartTime) + "&span=" + (int)ed.Span.TotalSeconds
+            string path = "service/race?" + aParms.Query + "&start=" + Iso(ed.StartTime) + "&span=" + (int)ed.Span.TotalSeconds
                 + (tb.IsEmpty ? "" : "&minlat=" + Num(tb.MinLat) + "&minlon=" + Num(tb.MinLon) + "&maxlat=" + Num(tb.MaxLat) + "&maxlon=" + Num(tb.MaxLon));
             string body = race.ToString();
-            return Queue(WebServer.ServiceType.UploadRace, "Upload race " + parms.Name, null,
+            return Queue(WebServer.ServiceType.UploadRace, "Upload race " + aParms.Name, null,
                 delegate(WebCloudConnection aWcc) { aWcc.Run(path, body, "text/xml"); },
                 delegate(WebCloudConnection aWcc) { aWcc.Context = aWcc.ResponseText; });
         }
 
         /// <summary>
-        /// Gets the signed-in user's regattas with their races (arg0 0 = all); completes as
+        /// Gets the signed-in user's regattas with their races (aRegattaId 0 = all); completes as
         /// GetRegattaData with a WebRegattaData as context.
         /// </summary>
-        public int GetRegattaData(int arg0)
+        public int GetRegattaData(int aRegattaId)
         {
-            return Queue(WebServer.ServiceType.GetRegattaData, "Get regattas", null, Get("service/regattas?rgid=" + arg0),
+            return Queue(WebServer.ServiceType.GetRegattaData, "Get regattas", null, Get("service/regattas?rgid=" + aRegattaId),
                 delegate(WebCloudConnection aWcc) { aWcc.Context = Deserialize<WebRegattaData>(aWcc.ResponseText); });
         }
 
@@ -270,20 +270,20 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Fetches the fixes received so far of the published race of tdList and puts them in its
+        /// Fetches the fixes received so far of the published race of aTdList and puts them in its
         /// tracks; the list's live status follows the race's start and state. Completes as
         /// LiveUpdate.
         /// </summary>
-        internal int GetLiveUpdate(TrackDataList tdList)
+        internal int GetLiveUpdate(TrackDataList aTdList)
         {
-            int raceId = tdList.EventData.UploadParms.RaceId;
-            return Queue(WebServer.ServiceType.LiveUpdate, "Live update", tdList, Get("service/race/" + raceId + "/live"),
+            int raceId = aTdList.EventData.UploadParms.RaceId;
+            return Queue(WebServer.ServiceType.LiveUpdate, "Live update", aTdList, Get("service/race/" + raceId + "/live"),
                 delegate(WebCloudConnection aWcc)
                 {
                     XElement race = XElement.Parse(aWcc.ResponseText);
                     string state = (string)race.Attribute("state");
-                    tdList.EventData.UploadParms.State = PublishState.FromName(state);
-                    tdList.EventData.UploadParms.Message = (string)race.Attribute("message");
+                    aTdList.EventData.UploadParms.State = PublishState.FromName(state);
+                    aTdList.EventData.UploadParms.Message = (string)race.Attribute("message");
                     // Each boat shown gets the fixes so far in place, keeping its trackee (name,
                     // colour, handicap) and replay time; the list is not cleared, since new event
                     // data would stop the navigator's live play.
@@ -292,30 +292,30 @@ namespace SelnoRa.Model
                         TrackData td = TrackOf(e);
                         if (td == null) continue;
                         int i = 0;
-                        while (i < tdList.Count && tdList[i].Trackee.Name != td.Trackee.Name) i++;
-                        if (i == tdList.Count) { tdList.Add(td); continue; }
-                        td.Trackee = tdList[i].Trackee;
-                        if (tdList[i].CurrentTrack != null) td.CurrentTrack.SetTime(tdList[i].CurrentTrack.CurrentUtc);
-                        tdList[i] = td;
+                        while (i < aTdList.Count && aTdList[i].Trackee.Name != td.Trackee.Name) i++;
+                        if (i == aTdList.Count) { aTdList.Add(td); continue; }
+                        td.Trackee = aTdList[i].Trackee;
+                        if (aTdList[i].CurrentTrack != null) td.CurrentTrack.SetTime(aTdList[i].CurrentTrack.CurrentUtc);
+                        aTdList[i] = td;
                     }
-                    tdList.AnalyseFull();
-                    SetLiveStatus(tdList, race);
+                    aTdList.AnalyseFull();
+                    SetLiveStatus(aTdList, race);
                 });
         }
 
         /// <summary>
-        /// Sets the live status of tdList from the race's state and start: not started while
+        /// Sets the live status of aTdList from the race's state and start: not started while
         /// postponed or before the start, live until the race's span is over, replay after.
         /// </summary>
-        static void SetLiveStatus(TrackDataList tdList, XElement race)
+        static void SetLiveStatus(TrackDataList aTdList, XElement aRace)
         {
-            DateTime start = ParseIso((string)race.Attribute("start"));
-            if ((string)race.Attribute("state") == PublishState.Postponed.Name || DateTime.UtcNow < start)
-                tdList.Status = TrackDataList.LiveStatus.NotStarted;
-            else if (DateTime.UtcNow < start + tdList.EventData.Span)
-                tdList.Status = TrackDataList.LiveStatus.Live;
+            DateTime start = ParseIso((string)aRace.Attribute("start"));
+            if ((string)aRace.Attribute("state") == PublishState.Postponed.Name || DateTime.UtcNow < start)
+                aTdList.Status = TrackDataList.LiveStatus.NotStarted;
+            else if (DateTime.UtcNow < start + aTdList.EventData.Span)
+                aTdList.Status = TrackDataList.LiveStatus.Live;
             else
-                tdList.Status = TrackDataList.LiveStatus.Replay;
+                aTdList.Status = TrackDataList.LiveStatus.Replay;
         }
 
         #endregion

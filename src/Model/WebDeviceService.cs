@@ -23,10 +23,10 @@ namespace SelnoRa.Model
         /// Counts the trackers scheduled for a race; completes as CountSubscribers with the count
         /// (an int) as context, or null when the service could not answer.
         /// </summary>
-        public void CountTrackersScheduled(int raceId)
+        public void CountTrackersScheduled(int aRaceId)
         {
             WebCloudConnection wcc = new WebCloudConnection(0, WebServer.ServiceType.CountSubscribers, "Count trackers", null);
-            WebCloudService.RunInBackground(delegate { wcc.Run("service/schedule/count/" + raceId, null); },
+            WebCloudService.RunInBackground(delegate { wcc.Run("service/schedule/count/" + aRaceId, null); },
                 delegate
                 {
                     int count;

@@ -20,10 +20,10 @@ namespace SelnoRa.Model
         /// Looks up a certificate; completes as OrcByRefNumber with a TrackeeOrcData, or with the
         /// reason as a string when the service could not answer.
         /// </summary>
-        public void GetDataByRefNumber(string reference)
+        public void GetDataByRefNumber(string aReference)
         {
-            WebCloudConnection wcc = new WebCloudConnection(0, WebServer.ServiceType.OrcByRefNumber, "ORC lookup " + reference, null);
-            WebCloudService.RunInBackground(delegate { wcc.Run("service/orc?ref=" + Uri.EscapeDataString(reference), null); },
+            WebCloudConnection wcc = new WebCloudConnection(0, WebServer.ServiceType.OrcByRefNumber, "ORC lookup " + aReference, null);
+            WebCloudService.RunInBackground(delegate { wcc.Run("service/orc?ref=" + Uri.EscapeDataString(aReference), null); },
                 delegate
                 {
                     if (wcc.StatusCode == HttpStatusCode.OK)

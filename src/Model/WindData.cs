@@ -22,11 +22,11 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Removes the reading at index (in the order of ListWindEntries).
+        /// Removes the reading at aIndex (in the order of ListWindEntries).
         /// </summary>
-        public void ClearWindEntry(int index)
+        public void ClearWindEntry(int aIndex)
         {
-            mEntries.RemoveAt(index);
+            mEntries.RemoveAt(aIndex);
         }
 
         /// <summary>
@@ -46,19 +46,19 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Sets the wind at utc (bearing in degrees the wind comes from, speed in km/h or -1); a
+        /// Sets the wind at aUtc (bearing in degrees the wind comes from, speed in km/h or -1); a
         /// reading at the same time is replaced.
         /// </summary>
-        public void SetWind(DateTime utc, int bearing, int kmh)
+        public void SetWind(DateTime aUtc, int aBearing, int aKmh)
         {
-            TimeSpan offset = utc.ToLocalTime() - mEventData.StartLocalTime;
+            TimeSpan offset = aUtc.ToLocalTime() - mEventData.StartLocalTime;
             int index = mEntries.FindIndex(e => e.TimeOffset >= offset);
             if (index < 0)
-                mEntries.Add(new WindEntry(offset, bearing, kmh));
+                mEntries.Add(new WindEntry(offset, aBearing, aKmh));
             else if (mEntries[index].TimeOffset == offset)
-                mEntries[index] = new WindEntry(offset, bearing, kmh);
+                mEntries[index] = new WindEntry(offset, aBearing, aKmh);
             else
-                mEntries.Insert(index, new WindEntry(offset, bearing, kmh));
+                mEntries.Insert(index, new WindEntry(offset, aBearing, aKmh));
         }
 
         /// <summary>

@@ -44,12 +44,12 @@ namespace SelnoRa.Reports
         }
 
         /// <summary>
-        /// Time a boat at aKmh takes from its start to the mark along the course (turns in
+        /// Time a boat at aKmh takes from its start to aMark along the course (turns in
         /// order, a gate where it crosses its leg, the finish after the last turn).
         /// </summary>
-        public TimeSpan GetExpectedTime(CourseMark mark, double kmh)
+        public TimeSpan GetExpectedTime(CourseMark aMark, double aKmh)
         {
-            return TimeSpan.FromSeconds(GetCourseDistance(mark) / (kmh / 3.6));
+            return TimeSpan.FromSeconds(GetCourseDistance(aMark) / (aKmh / 3.6));
         }
 
         /// <summary>
@@ -85,10 +85,10 @@ namespace SelnoRa.Reports
         /// Scores one track. A track that matches no boat of the schedule is scored at its
         /// trackee's speed from the event start; with no speed at all it gets no gate results.
         /// </summary>
-        public RallyResult GetResult(TrackData trackData)
+        public RallyResult GetResult(TrackData aTrackData)
         {
-            RallyResult lResult = new RallyResult(trackData);
-            string lName = trackData.Trackee == null ? null : trackData.Trackee.Name;
+            RallyResult lResult = new RallyResult(aTrackData);
+            string lName = aTrackData.Trackee == null ? null : aTrackData.Trackee.Name;
             lResult.Boat = mEventData.RallySchedule == null ? null : mEventData.RallySchedule.FindBoat(lName);
             double lKmh = 0;
             int lOffset = 0;
@@ -97,11 +97,11 @@ namespace SelnoRa.Reports
                 lKmh = TtMath.SpeedKmh(lResult.Boat.SpeedKnots);
                 lOffset = lResult.Boat.StartOffset;
                 // The stats strip shows the trackee's speed as the expected one.
-                trackData.Trackee.SpeedKmh = lKmh;
+                aTrackData.Trackee.SpeedKmh = lKmh;
             }
-            else if (trackData.Trackee != null)
+            else if (aTrackData.Trackee != null)
             {
-                lKmh = trackData.Trackee.SpeedKmh;
+                lKmh = aTrackData.Trackee.SpeedKmh;
             }
             lResult.SpeedKnots = lKmh / 1.852;
             lResult.StartUtc = mEventData.StartLocalTime.AddSeconds(lOffset).ToUniversalTime();
@@ -124,7 +124,7 @@ namespace SelnoRa.Reports
                 lGateResult.ExpectedUtc = lResult.StartUtc + GetExpectedTime(lGate, lKmh);
                 lGateResult.ActualUtc = DateTime.MinValue;
                 bool lStartGate = lLast == mEventData.Start && GateLegDistance(lLast, lNext, lGate) < 1;
-                ScoreGate(lGateResult, trackData.Records, CourseLineAt(lGate, lLast, lNext), lStartGate);
+                ScoreGate(lGateResult, aTrackData.Records, CourseLineAt(lGate, lLast, lNext), lStartGate);
                 lResult.GateResults.Add(lGateResult);
             }
             return lResult;

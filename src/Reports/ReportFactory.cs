@@ -14,9 +14,9 @@ namespace SelnoRa.Reports
         /// A rally report named by aTitle: "Rally Schedule", "Rally Course" or "Rally Results"
         /// (RallyResults.CreateReporter).
         /// </summary>
-        public static ReportWriter CreateRallyReporter(EventData eventData, string aTitle)
+        public static ReportWriter CreateRallyReporter(EventData aEventData, string aTitle)
         {
-            return eventData.RallyResults.CreateReporter(aTitle);
+            return aEventData.RallyResults.CreateReporter(aTitle);
         }
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace SelnoRa.Model.Chart
         /// loaded tracks can give except aOther (None is always offered). The distance charts
         /// need an event with a course.
         /// </summary>
-        public static object[] SelectionData(TrackDataList trackDataList, ChartType aOther)
+        public static object[] SelectionData(TrackDataList aTrackDataList, ChartType aOther)
         {
             List<object> lEntries = new List<object>();
             lEntries.Add(new ChartSelection(ChartType.Empty, "None"));
@@ -44,7 +44,7 @@ namespace SelnoRa.Model.Chart
             {
                 lEntries.Add(new ChartSelection(ChartType.Speed, "Speed"));
             }
-            if (trackDataList.IsRaceEvent)
+            if (aTrackDataList.IsRaceEvent)
             {
                 if (aOther != ChartType.Current)
                 {
