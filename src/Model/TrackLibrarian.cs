@@ -32,13 +32,6 @@ namespace SelnoRa.Model
         private const string TrackExtension = ".csv";
 
         /// <summary>
-        /// Creates the TrackLibrarian.
-        /// </summary>
-        public TrackLibrarian()
-        {
-        }
-
-        /// <summary>
         /// Adds an event folder to the end of the autoplay list.
         /// </summary>
         public void AddEventToAutoPlayList(string aEventPath)

@@ -10,13 +10,6 @@ namespace SelnoRa.Model
     public class WebOrcService
     {
         /// <summary>
-        /// Creates the lookup.
-        /// </summary>
-        public WebOrcService()
-        {
-        }
-
-        /// <summary>
         /// Looks up a certificate; completes as OrcByRefNumber with a TrackeeOrcData, or with the
         /// reason as a string when the service could not answer.
         /// </summary>
