@@ -119,7 +119,7 @@ namespace SelnoRa.View
             gridCsv.EndEdit();
             FillAddedRows();
             List<string> lines = new List<string>();
-            lines.Add(string.Join(",", gridCsv.Columns.Cast<DataGridViewColumn>().Select(c => Quote(c.HeaderText))));
+            lines.Add(string.Join(",", gridCsv.Columns.Cast<DataGridViewColumn>().Select(c => ConvertCsv.Quote(c.HeaderText))));
             HashSet<string> keys = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (DataGridViewRow row in gridCsv.Rows)
             {
@@ -134,7 +134,7 @@ namespace SelnoRa.View
                     MessageBox.Show(this, problem + "  Each record needs its own " + mKeyColumn + ".", "Cannot Save", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                lines.Add(string.Join(",", row.Cells.Cast<DataGridViewCell>().Select(c => Quote(Cell(c)))));
+                lines.Add(string.Join(",", row.Cells.Cast<DataGridViewCell>().Select(c => ConvertCsv.Quote(Cell(c)))));
             }
             File.WriteAllLines(mFileName, lines.ToArray());
             DialogResult = DialogResult.OK;
@@ -146,14 +146,6 @@ namespace SelnoRa.View
         private static string Cell(DataGridViewCell aCell)
         {
             return aCell.Value == null ? string.Empty : aCell.Value.ToString().Trim();
-        }
-
-        /// <summary>
-        /// A CSV field, quoted when it holds a comma or a quote.
-        /// </summary>
-        private static string Quote(string aField)
-        {
-            return aField.Contains(",") || aField.Contains("\"") ? "\"" + aField.Replace("\"", "\"\"") + "\"" : aField;
         }
 
         private void InitializeComponent()

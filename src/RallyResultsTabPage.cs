@@ -16,7 +16,6 @@ namespace SelnoRa.View
     public class RallyResultsTabPage : TabPageBase
     {
         private TrackDataList mTrackDataList;
-        private TrackLibrarian mTrackLibrarian;
         private DataGridView mGrid;
         private LinkLabel mLnkRptCourse;
         private LinkLabel mLnkRptResults;
@@ -28,7 +27,6 @@ namespace SelnoRa.View
             : base(aTabControlBottom, aPage)
         {
             mTrackDataList = aTrackDataList;
-            mTrackLibrarian = aTrackLibrarian;
             mGrid = aRallyResultsDataGrid;
             mLnkRptCourse = aLnkRptCourse;
             mLnkRptResults = aLnkRptResults;

@@ -31,7 +31,6 @@ namespace SelnoRa.View.Cloud
             if (aLat == 0 && aLon == 0 && aTdList.Count > 0)
             {
                 TrackBounds tb = new TrackBounds();
-                tb.Initialize();
                 tb.AddTdList(aTdList);
                 aLat = tb.CenterLat;
                 aLon = tb.CenterLon;

@@ -129,7 +129,7 @@ namespace SelnoRa.Device
                 double knots = aFields[7].Length > 0 ? double.Parse(aFields[7], ci) : 0;
                 double course = aFields[8].Length > 0 ? double.Parse(aFields[8], ci) : 0;
                 return new LogRecord(utc, aFields[4] == "S" ? -lat : lat, aFields[6] == "W" ? -lon : lon,
-                    knots * 1.852, course);
+                    SelnoRa.Framework.TtMath.SpeedKmh(knots), course);
             }
             catch (FormatException)
             {

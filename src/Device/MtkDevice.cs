@@ -13,10 +13,10 @@ namespace SelnoRa.Device
     public class MtkDevice : GpsDevice
     {
         /// <summary>Setting numbers of $PMTK182,2 / $PMTK182,1.</summary>
-        public const int LogFormat = 2, LogInterval = 3, LogMethod = 6, NextAddress = 8, RecordCount = 10;
+        public const int LogInterval = 3, LogMethod = 6, NextAddress = 8, RecordCount = 10;
 
         /// <summary>Bytes asked for with each read of memory.</summary>
-        public const int ReadChunk = 0x800;
+        private const int ReadChunk = 0x800;
 
         /// <summary>
         /// The log has been erased.
@@ -41,13 +41,13 @@ namespace SelnoRa.Device
         }
 
         /// <summary>
-        /// The value of log setting aSetting; format, next address and record count come in hex,
+        /// The value of log setting aSetting; next address and record count come in hex,
         /// the interval (tenths of a second) and method in decimal.
         /// </summary>
         public int ReadSetting(int aSetting)
         {
             string[] f = Command("PMTK182,2," + aSetting, "PMTK182,3," + aSetting);
-            bool hex = aSetting == LogFormat || aSetting == NextAddress || aSetting == RecordCount;
+            bool hex = aSetting == NextAddress || aSetting == RecordCount;
             return int.Parse(f[3], hex ? NumberStyles.HexNumber : NumberStyles.Integer, CultureInfo.InvariantCulture);
         }
 

@@ -65,7 +65,7 @@ namespace SelnoRa.Framework
         /// </summary>
         public static double DefaultLength
         {
-            get { return mDefaultLengthUnits == LengthUnits.Feet ? TtMath.LengthFeet(DefaultLengthMeter) : DefaultLengthMeter; }
+            get { return TtUtils.LocalizedDistance(DefaultLengthMeter); }
             set { DefaultLengthMeter = mDefaultLengthUnits == LengthUnits.Feet ? TtMath.LengthMeter(value) : value; }
         }
 
@@ -258,7 +258,7 @@ namespace SelnoRa.Framework
             {
                 return TtMath.LengthNMFromMeter(aMeter);
             }
-            return mDefaultLengthUnits == LengthUnits.Feet ? TtMath.LengthFeet(aMeter) : aMeter;
+            return TtUtils.LocalizedDistance(aMeter);
         }
 
         /// <summary>

@@ -186,7 +186,10 @@ namespace SelnoRa.Model
             }
         }
 
-        private static string Quote(string aField)
+        /// <summary>
+        /// A CSV field, quoted when it holds a comma or a quote.
+        /// </summary>
+        internal static string Quote(string aField)
         {
             return aField.Contains(",") || aField.Contains("\"") ? "\"" + aField.Replace("\"", "\"\"") + "\"" : aField;
         }

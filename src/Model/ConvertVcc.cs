@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml;
+using SelnoRa.Framework;
 
 namespace SelnoRa.Model
 {
@@ -54,7 +55,7 @@ namespace SelnoRa.Model
                     {
                         TryRead(point, "speed", out speed);
                         TryRead(point, "heading", out heading);
-                        records.Add(new LogRecord(time.UtcDateTime, lat, lon, speed * 1.852, heading));
+                        records.Add(new LogRecord(time.UtcDateTime, lat, lon, TtMath.SpeedKmh(speed), heading));
                     }
                 }
                 if (records.Count == 0)

@@ -1025,7 +1025,7 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// The element of the notes of the event (leg -1) or of a leg.
+        /// The rally rules of a mark element; none when it names none.
         /// </summary>
         private static RallyRule[] ReadRallyRules(XElement aElement)
         {
@@ -1037,6 +1037,9 @@ namespace SelnoRa.Model
             return rules.Split(',').Select(r => new RallyRule((RallyRule.RuleType)Enum.Parse(typeof(RallyRule.RuleType), r))).ToArray();
         }
 
+        /// <summary>
+        /// The element of the notes of the event (leg -1) or of a leg.
+        /// </summary>
         private static XElement NotesElement(int aLeg, Notes aNotes)
         {
             XElement element = new XElement("Notes", new XAttribute("leg", aLeg));
@@ -1107,9 +1110,6 @@ namespace SelnoRa.Model
             return mark;
         }
 
-        /// <summary>
-        /// The first mark of a kind, or null.
-        /// </summary>
         // Adds a rally turn, named T and the next free number, at course index aIndex, aMeter
         // meters on true bearing aBearing from aFrom.
         private CourseMark AddTurn(int aIndex, CourseMark aFrom, double aMeter, double aBearing)
@@ -1137,6 +1137,9 @@ namespace SelnoRa.Model
             return highest + 1;
         }
 
+        /// <summary>
+        /// The first mark of a kind, or null.
+        /// </summary>
         private CourseMark MarkOfType(CourseMark.MarkType aType)
         {
             return mMarks.Find(m => m.Type == aType);

@@ -116,7 +116,7 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// TACK vs Tack and COURSE vs CourseDistanceTotal variants are suspicious.
+        /// Which totals GetTotals gives; the view files name the tack and the course totals two ways.
         /// </summary>
         public enum Total
         {

@@ -90,7 +90,7 @@ namespace SelnoRa.Model
                 {
                     continue;
                 }
-                DateTime lStart = lEventData.StartTime + TimeSpan.FromSeconds(lTrackData.Trackee.StartOffsetSeconds);
+                DateTime lStart = mTrackDataList.StartUtc(lTrackData);
                 double lScore = 0;
                 double lOrderKey;
                 bool lFinished = lTrack.Legs.Count == lTargets.Count + 1 && lTrack.CurrentIndex >= lTrack.LastLeg;

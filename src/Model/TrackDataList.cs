@@ -642,7 +642,7 @@ namespace SelnoRa.Model
         /// <summary>
         /// The start time of a track's trackee: the event start plus its start offset.
         /// </summary>
-        private DateTime StartUtc(TrackData aTrackData)
+        internal DateTime StartUtc(TrackData aTrackData)
         {
             return mEventData.StartTime + TimeSpan.FromSeconds(aTrackData.Trackee.StartOffsetSeconds);
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using SelnoRa.Framework;
 
 namespace SelnoRa.Model
 {
@@ -188,8 +189,8 @@ namespace SelnoRa.Model
         /// </summary>
         public double LengthFeet
         {
-            get { return LengthMeter / 0.3048; }
-            set { LengthMeter = value * 0.3048; }
+            get { return TtMath.LengthFeet(LengthMeter); }
+            set { LengthMeter = TtMath.LengthMeter(value); }
         }
 
         /// <summary>

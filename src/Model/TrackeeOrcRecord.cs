@@ -17,7 +17,6 @@ namespace SelnoRa.Model
         {
             RefNo = (string)aRecord.Attribute("RefNo");
             YachtName = (string)aRecord.Attribute("YachtName");
-            SailNo = (string)aRecord.Attribute("SailNo");
             Tcc = Value(aRecord, "Tcc");
             Tod = Value(aRecord, "Tod");
             Plt = Value(aRecord, "Plt");
@@ -32,9 +31,6 @@ namespace SelnoRa.Model
 
         /// <summary>Name of the yacht.</summary>
         public string YachtName { get; }
-
-        /// <summary>Sail number of the yacht.</summary>
-        public string SailNo { get; }
 
         /// <summary>Time-on-time correction coefficient.</summary>
         public double Tcc { get; }

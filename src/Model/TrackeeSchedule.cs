@@ -85,10 +85,10 @@ namespace SelnoRa.Model
         {
             Directory.CreateDirectory(SchedulePath);
             List<string> lines = new List<string>();
-            lines.Add(string.Join(",", mHeaders.Select(Quote)));
+            lines.Add(string.Join(",", mHeaders.Select(ConvertCsv.Quote)));
             foreach (List<string> row in mRows)
             {
-                lines.Add(string.Join(",", row.Select(Quote)));
+                lines.Add(string.Join(",", row.Select(ConvertCsv.Quote)));
             }
             File.WriteAllLines(mFileName, lines.ToArray());
         }
@@ -300,14 +300,6 @@ namespace SelnoRa.Model
         private static string Number(double aNumber)
         {
             return aNumber.ToString("R", CultureInfo.InvariantCulture);
-        }
-
-        /// <summary>
-        /// A CSV field, quoted when it holds a comma or a quote.
-        /// </summary>
-        private static string Quote(string aField)
-        {
-            return aField.Contains(",") || aField.Contains("\"") ? "\"" + aField.Replace("\"", "\"\"") + "\"" : aField;
         }
 
         /// <summary>

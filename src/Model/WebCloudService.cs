@@ -438,15 +438,14 @@ namespace SelnoRa.Model
         /// </summary>
         static XElement TrackElement(TrackData aTd)
         {
-            string file = Path.Combine(TempFolder(), Guid.NewGuid().ToString("N") + ".csv");
-            new ConvertCsv(file).ConvertFromTrackData(aTd);
-            XElement e = new XElement("track", new XAttribute("name", aTd.Trackee.Name), File.ReadAllText(file));
+            StringWriter csv = new StringWriter();
+            ConvertCsv.Write(aTd, true, csv);
+            XElement e = new XElement("track", new XAttribute("name", aTd.Trackee.Name), csv.ToString());
             foreach (string pair in MetaQuery(aTd).Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] kv = pair.Split('=');
                 e.SetAttributeValue(kv[0], kv[1]);
             }
-            File.Delete(file);
             return e;
         }
 

@@ -8,8 +8,8 @@ commands the program sends over it, from a log memory it builds out of the track
 
   $PMTK605                 firmware/model query     -> $PMTK705,<release>,<id>,<model>,<version>
   $PMTK182,2,<n>           query setting n          -> $PMTK182,3,<n>,<value>, then $PMTK001,182,2,3
-                           (2 log format, 3 interval in 0.1 s, 6 1=overwrite/2=stop when full,
-                            7 status, 8 next write address, 10 record count)
+                           (3 interval in 0.1 s, 6 1=overwrite/2=stop when full,
+                            8 next write address, 10 record count)
   $PMTK182,1,<n>,<value>   set setting n (3, 6)     -> $PMTK001,182,1,3
   $PMTK182,7,<addr>,<size> read memory (hex)        -> $PMTK182,8,<addr>,<hex data> per 0x800
                                                        bytes, then $PMTK001,182,7,3
@@ -22,7 +22,7 @@ mode, period), then records of the format's fields (UTC, VALID, LAT, LON, HEIGHT
 RCR), each ended by '*' and the XOR of its bytes. Settings are kept for the life of the process;
 every command and answer is written to the log file (-l) or stdout.
 
-  python3 mtk_logger.py TRACK.gpx [-p /tmp/selnora/mtk-logger.tty] [-m BT-Q1000X] [-i 1] [-n NAME] [-l log]
+  python3 mtk_logger.py TRACK.gpx [-p /tmp/selnora/mtk-logger.tty] [-n NAME] [-l log]
 """
 
 import argparse
@@ -45,6 +45,7 @@ MEMORY = 0x400000
 CHUNK = 0x800
 # UTC | VALID | LAT | LON | HEIGHT | SPEED | HEADING | RCR
 LOG_FORMAT = 0x0002007F
+MODEL = 'BT-Q1000X'
 
 
 def checksum(body):
@@ -107,9 +108,8 @@ def course(a, b):
 
 
 class Logger:
-    def __init__(self, model, interval, fixes):
-        self.model = model
-        self.interval = interval * 10      # tenths of a second, as the chipset keeps it
+    def __init__(self, fixes):
+        self.interval = 10                 # tenths of a second, as the chipset keeps it
         self.method = 1                    # 1 overwrite when full, 2 stop when full
         self.name = ''
         self.fixes = fixes
@@ -171,7 +171,7 @@ class Logger:
         """Return the answer sentences to one command body (without $ and checksum)."""
         f = body.split(',')
         if f[0] == 'PMTK605':
-            return ['PMTK705,AXN_1.0-B_1.3_C01,0001,%s,1.0' % self.model]
+            return ['PMTK705,AXN_1.0-B_1.3_C01,0001,%s,1.0' % MODEL]
         if f[0] == 'PQNAME':
             if len(f) == 1:
                 return ['PQNAME,' + self.name]
@@ -181,8 +181,7 @@ class Logger:
             return ['PMTK001,%s,1' % f[0][4:]]
         cmd = f[1]
         if cmd == '2' and len(f) == 3:
-            values = {'2': '%08X' % LOG_FORMAT, '3': str(self.interval), '6': str(self.method),
-                      '7': '%X' % (0x0002 if self.method == 2 else 0x0004),
+            values = {'3': str(self.interval), '6': str(self.method),
                       '8': '%08X' % self.next, '10': '%08X' % self.count}
             if f[2] not in values:
                 return ['PMTK001,182,2,1']
@@ -245,14 +244,12 @@ def main():
     ap.add_argument('track', help='GPX or NMEA file whose fixes fill the log')
     ap.add_argument('-p', '--port', default='/tmp/selnora/mtk-logger.tty',
                     help='path linked to the pseudo-terminal (as in src/App.config)')
-    ap.add_argument('-m', '--model', default='BT-Q1000X')
-    ap.add_argument('-i', '--interval', type=int, default=1, help='log interval in seconds')
     ap.add_argument('-n', '--name', default='', help='name data the unit holds at start')
     ap.add_argument('-l', '--log', help='file for the stand-in log (default stdout)')
     args = ap.parse_args()
 
     log = open(args.log, 'a', buffering=1) if args.log else sys.stdout
-    logger = Logger(args.model, args.interval, read_track(args.track))
+    logger = Logger(read_track(args.track))
     logger.name = args.name
 
     master, slave = os.openpty()
