@@ -969,12 +969,9 @@ namespace SelnoRa.View
       if (!mInOperation && (mEventData != null))
       {
         double val = (double)nudWindSpeed.Value;
-        if (Settings.DefaultSpeedUnits == Settings.SpeedUnits.Mph)
-        {
-          // Wind speed is stored as whole km/h. A value in mph is converted and then rounded
-          // before the cast.
-          val = Math.Round(TtMath.SpeedKmh(val));
-        }
+        // Wind speed is stored as whole km/h. A value in the chosen speed units is converted and
+        // then rounded before the cast.
+        val = Math.Round(val / TtUtils.LocalizedSpeed(1.0));
         mEventData.Wind.SpeedKmh = (int)val;
       }
     }

@@ -342,9 +342,9 @@ namespace SelnoRa.View
             // Enable the About panel if app info is not present
             showAboutPanel(mClientId.ClientId == 0);
 
-            // Listen for a license upgrade not yet acknowledged
-            if (!mClientId.LicenseUpgradeAcknowledged)
-                mClientId.LicenseUpgradedEvent += new EventHandler(mClientId_LicenseUpgradedEvent);
+            // Listen for a license upgrade, and tell of one reported while About was open and not yet acknowledged
+            mClientId.LicenseUpgradedEvent += new EventHandler(mClientId_LicenseUpgradedEvent);
+            mClientId_LicenseUpgradedEvent(mClientId, EventArgs.Empty);
 
             // and show them again
             tabControlTop.Show();

@@ -437,7 +437,6 @@ namespace SelnoRa.View
             if (!mInOperation)
             {
                 mInOperation = true;
-                rbStopOnFull.Checked = !rbStopOnFull.Checked;
                 rbOverwriteOnFull.Checked = !rbStopOnFull.Checked;
                 mTrackLoader.Driver.StopOnFull = rbStopOnFull.Checked;
                 mInOperation = false;
@@ -449,7 +448,6 @@ namespace SelnoRa.View
             if (!mInOperation)
             {
                 mInOperation = true;
-                rbOverwriteOnFull.Checked = !rbOverwriteOnFull.Checked;
                 rbStopOnFull.Checked = !rbOverwriteOnFull.Checked;
                 mTrackLoader.Driver.StopOnFull = rbStopOnFull.Checked;
                 mInOperation = false;

@@ -1,13 +1,15 @@
 using System;
 using System.Windows.Forms;
+using SelnoRa.Framework;
 
 namespace SelnoRa.View
 {
     /// <summary>
     /// Base of the objects that fill the main window's tab pages: it holds the page, tells whether
     /// the page is the one shown, enables or disables it, and calls TabPageSelected when its tab
-    /// control selects it. Feature() names the features the page belongs to; no feature hides or
-    /// disables a page here (the licence checks are the Register.AppCode tests of the pages).
+    /// control selects it. Feature() names the features the page belongs to; a page of the rally
+    /// (Feature.Rally) is disabled and never shown as selected without bit 64 of Register.AppCode.
+    /// The code names no licence bit for the other features.
     /// </summary>
     public abstract class TabPageBase
     {
@@ -20,6 +22,7 @@ namespace SelnoRa.View
         {
             mTabControl = aTabControl;
             Page = aTabPage;
+            Page.Enabled = IsLicensed;
             mTabControl.SelectedIndexChanged += HandleSelectedIndexChanged;
         }
 
@@ -29,19 +32,28 @@ namespace SelnoRa.View
         public TabPage Page { get; private set; }
 
         /// <summary>
-        /// True while the page is the selected page of its tab control and that control is shown.
+        /// True while the page is the selected page of its tab control, that control is shown and
+        /// the page is licensed; a page that is not shown is neither populated nor acts.
         /// </summary>
         public bool IsVisible
         {
-            get { return mTabControl.SelectedTab == Page && mTabControl.Visible; }
+            get { return mTabControl.SelectedTab == Page && mTabControl.Visible && IsLicensed; }
         }
 
         /// <summary>
-        /// Lets the user work on the page's controls.
+        /// False for a page of the rally (Feature.Rally) without bit 64 of Register.AppCode.
+        /// </summary>
+        public bool IsLicensed
+        {
+            get { return Array.IndexOf(Feature(), SelnoRa.Framework.Modules.Feature.Rally) < 0 || (Register.AppCode & 64) != 0; }
+        }
+
+        /// <summary>
+        /// Lets the user work on the page's controls, when the page is licensed.
         /// </summary>
         public void Enable()
         {
-            Page.Enabled = true;
+            Page.Enabled = IsLicensed;
         }
 
         /// <summary>

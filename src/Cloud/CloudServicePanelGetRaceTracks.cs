@@ -25,7 +25,7 @@ namespace SelnoRa.View.Cloud
 
             if (aRaceId != 0)
             {
-                mArchiveUrl = "http://race-cloud.example/cloud/service/schedule/archive/" + aRaceId;
+                mArchiveUrl = WebServer.CloudUrl + "service/schedule/archive/" + aRaceId;
                 llArchive.Text = "1. Download archive CSV file for race: " + aRaceId;
             }
             else

@@ -517,8 +517,28 @@ namespace SelnoRa.Model
         public bool MatchCandidateRawTrack(RawTrack aRawTrack)
         {
             DateTime from = StartLocalTime - TimeSpan.FromMinutes(TrimMinutesPriorStart);
-            DateTime to = StartLocalTime + Span + TimeSpan.FromMinutes(TrimMinutesAfterFinish);
+            DateTime to = FinishLocalTime + TimeSpan.FromMinutes(TrimMinutesAfterFinish);
             return aRawTrack.FirstTime <= to && aRawTrack.FirstTime + aRawTrack.Duration >= from;
+        }
+
+        /// <summary>
+        /// Local time the race ends: its start plus Span. A rally runs on to the last scheduled
+        /// boat's expected finish: its start in the schedule plus its time for the course.
+        /// </summary>
+        public DateTime FinishLocalTime
+        {
+            get
+            {
+                DateTime finish = StartLocalTime + Span;
+                for (int ii = 0; mType == EventType.Rally && Finish != null && ii < RallySchedule.Count; ii++)
+                {
+                    RallySchedule.BoatData boat = RallySchedule[ii];
+                    TimeSpan course = boat.SpeedKnots > 0 ? RallyResults.GetExpectedTime(Finish, TtMath.SpeedKmh(boat.SpeedKnots)) : TimeSpan.Zero;
+                    if (StartLocalTime.AddSeconds(boat.StartOffset) + course > finish)
+                        finish = StartLocalTime.AddSeconds(boat.StartOffset) + course;
+                }
+                return finish;
+            }
         }
 
         /// <summary>

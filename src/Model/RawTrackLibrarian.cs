@@ -62,7 +62,7 @@ namespace SelnoRa.Model
         {
             TrackData raw = new ConvertCsv(aRawTrack.FilePath).ConvertToTrackData(TrackSplitMode.FullTrack);
             DateTime from = (aEventData.StartLocalTime - TimeSpan.FromMinutes(aEventData.TrimMinutesPriorStart)).ToUniversalTime();
-            DateTime to = (aEventData.StartLocalTime + aEventData.Span + TimeSpan.FromMinutes(aEventData.TrimMinutesAfterFinish)).ToUniversalTime();
+            DateTime to = (aEventData.FinishLocalTime + TimeSpan.FromMinutes(aEventData.TrimMinutesAfterFinish)).ToUniversalTime();
             List<LogRecord> records = raw.Records.FindAll(r => r.utc >= from && r.utc <= to);
             if (records.Count == 0)
             {

@@ -179,7 +179,7 @@ namespace SelnoRa.Model
         {
             TrackData td = new ConvertCsv(aRawTrack.FilePath).ConvertToTrackData(TrackSplitMode.NoSplit);
             if (td == null || td.CurrentTrack == null || td.CurrentTrack.Count == 0) return 0;
-            string path = "service/track?name=" + Uri.EscapeDataString(aRawTrack.Name) + "&private=" + (aPrivate ? 1 : 0)
+            string path = "service/track?name=" + Uri.EscapeDataString(aRawTrack.Trackee.Name) + "&private=" + (aPrivate ? 1 : 0)
                 + "&raceids=" + string.Join(",", aRaceIds) + MetaQuery(td);
             string csv = File.ReadAllText(aRawTrack.FilePath);
             return Queue(WebServer.ServiceType.UploadTrack, "Upload track " + aRawTrack.Name, aRawTrack,

@@ -60,9 +60,10 @@ namespace SelnoRa.Reports
                 if (lFinished || lLegs == 0)
                 {
                     double lTcc = lEventData == null ? 1.0 : lTrackData.Trackee.GetTcc(lEventData.HandicapCourseType);
-                    lCells[3] = DateUtils.ShortStringFromInterval(lCourse.Time, true);
-                    lCells[4] = DateUtils.ShortStringFromInterval(TimeSpan.FromSeconds(lCourse.Time.TotalSeconds * lTcc), true);
-                    lOrder = lCourse.Time.TotalSeconds * lTcc - 1e9;
+                    TimeSpan lElapsed = lFinished ? lTrack[lEnd].utc - aTrackDataList.StartUtc(lTrackData) : lCourse.Time;
+                    lCells[3] = DateUtils.ShortStringFromInterval(lElapsed, true);
+                    lCells[4] = DateUtils.ShortStringFromInterval(TimeSpan.FromSeconds(lElapsed.TotalSeconds * lTcc), true);
+                    lOrder = lElapsed.TotalSeconds * lTcc - 1e9;
                 }
                 else
                 {

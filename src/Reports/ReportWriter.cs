@@ -74,9 +74,10 @@ namespace SelnoRa.Reports
         /// </summary>
         public string CreateXmlReport()
         {
-            StringBuilder lXml = new StringBuilder();
+            MemoryStream lXml = new MemoryStream();
             XmlWriterSettings lSettings = new XmlWriterSettings();
             lSettings.Indent = true;
+            lSettings.Encoding = new UTF8Encoding(false);
             using (XmlWriter lWriter = XmlWriter.Create(lXml, lSettings))
             {
                 lWriter.WriteStartElement("report");
@@ -95,7 +96,7 @@ namespace SelnoRa.Reports
                 }
                 lWriter.WriteEndElement();
             }
-            return Write(".xml", lXml.ToString());
+            return Write(".xml", Encoding.UTF8.GetString(lXml.ToArray()));
         }
 
         /// <summary>

@@ -583,6 +583,10 @@ namespace SelnoRa.Tests
             create.PerformClick();                                 // nothing selected: only the box
             Assert.Equal(before, reports().Length);
 
+            // Charlie's class starts 2 s after the gun, between two of its fixes: its elapsed time
+            // runs from its own start, not from its next fix.
+            mTdl[2].Trackee.StartOffsetSeconds = 2;
+            mTdl.AnalyseFull();
             list.SelectedIndex = 0;
             create.PerformClick();
             string text = File.ReadAllText(newest());
@@ -591,9 +595,12 @@ namespace SelnoRa.Tests
             // 2828 m at 10 km/h = 16:58; Charlie at 8 km/h = 21:12.
             int bravo = text.IndexOf("<td>1</td><td>Bravo</td><td>Bravo details</td><td>15:29</td><td>15:29</td><td>2828</td>");
             int alpha = text.IndexOf("<td>2</td><td>Alpha</td><td>Alpha details</td><td>16:58</td>");
-            int charlie = text.IndexOf("<td>3</td><td>Charlie</td><td>Charlie details</td><td>21:12</td>");
+            int charlie = text.IndexOf("<td>3</td><td>Charlie</td><td>Charlie details</td><td>21:10</td>");
             Assert.True(bravo > 0 && alpha > bravo && charlie > alpha, text);
             Assert.Contains("<td>8:29</td><td>4:14</td><td>4:14</td>", text);   // Alpha's legs
+            type.SelectedIndex = 1;
+            create.PerformClick();
+            Assert.Equal("Bravo", System.Xml.Linq.XDocument.Load(newest()).Root.Element("row").Elements("cell").ElementAt(1).Value);
 
             list.SelectedIndex = 1;
             type.SelectedIndex = 2;
@@ -603,7 +610,7 @@ namespace SelnoRa.Tests
             Assert.Equal("Alpha,2,707,4:14,4:14,0,0,5.40,5.40,5.40,5.40", csv[2]);
             Assert.Equal(10, csv.Length);
             closer.Stop();
-            Assert.Equal(3, boxes.Count);
+            Assert.Equal(4, boxes.Count);
         }
 
         [Fact]

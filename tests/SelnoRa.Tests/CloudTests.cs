@@ -104,6 +104,38 @@ namespace SelnoRa.Tests
         }
 
         /// <summary>
+        /// Starts the main window as Program does; the About box it opens, and any message box,
+        /// whose caption goes to aBoxes, are closed as a user would.
+        /// </summary>
+        static MainForm OpenMainForm(List<string> aBoxes = null)
+        {
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+            closer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is AboutTT || f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    if (!(f is AboutTT)) aBoxes?.Add(f.Text);
+                    f.Close();
+                }
+            };
+            closer.Start();
+            MainForm main = new MainForm(new string[0]);
+            closer.Stop();
+            return main;
+        }
+
+        /// <summary>The window is gone: its pages stop listening to the service.</summary>
+        static void CloseMainForm(MainForm aMain)
+        {
+            FieldInfo field = typeof(WebCloudService).GetField("RequestCompleteEvent", BindingFlags.NonPublic | BindingFlags.Instance);
+            Delegate handlers = (Delegate)field.GetValue(WebCloudService.Instance());
+            foreach (Delegate d in handlers.GetInvocationList().Where(d => d.Target is MainForm || d.Target is BrowseTabPage))
+                handlers = Delegate.Remove(handlers, d);
+            field.SetValue(WebCloudService.Instance(), handlers);
+            aMain.Dispose();
+        }
+
+        /// <summary>
         /// Signs in as the stand-in's sign-in page would: posts the form, and hands the session
         /// cookie of its answer to the code the sign-in dialog hands it to. Returns false when
         /// the stand-in refuses.
@@ -153,7 +185,7 @@ namespace SelnoRa.Tests
         /// </summary>
         internal static RawTrack MakeRawTrack(string aName, DateTime aStartUtc, double aLat, double aLon)
         {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), aName + ".csv");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), aStartUtc.ToString("yyyy-MM-dd HHmmss ") + aName + ".csv");
             Directory.CreateDirectory(Path.GetDirectoryName(file));
             StringBuilder sb = new StringBuilder("INDEX,RCR,UTC DATE,UTC TIME,MS,VALID,LATITUDE,N/S,LONGITUDE,E/W,SPEED,HEADING\n");
             for (int i = 0; i < 30; i++)
@@ -163,7 +195,7 @@ namespace SelnoRa.Tests
                     i + 1, t, aLat, aLon + i * 0.0005));
             }
             File.WriteAllText(file, sb.ToString());
-            return new RawTrack { FilePath = file, FirstTime = aStartUtc, Duration = TimeSpan.FromSeconds(290) };
+            return new RawTrack { FilePath = file, FirstTime = aStartUtc, Duration = TimeSpan.FromSeconds(290), Trackee = new Trackee(aName, "", "Red") };
         }
 
         /// <summary>Posts to the stand-in as a web page of it would, with the session cookie.</summary>
@@ -355,7 +387,7 @@ namespace SelnoRa.Tests
                 WebOrcService orc = new WebOrcService();
                 object result = null;
                 orc.RequestCompleteEvent += (w, c) => { Assert.Equal(WebServer.ServiceType.OrcByRefNumber, w.ServiceType); result = c; };
-                orc.GetDataByRefNumber("orc-1002");
+                orc.GetDataByRefNumber("orc-2026-02");
                 PumpUntil(() => result != null);
                 TrackeeOrcData data = (TrackeeOrcData)result;
                 Assert.Equal(1, data.Count);
@@ -510,13 +542,12 @@ namespace SelnoRa.Tests
                 Assert.Equal("Club Race", race.EventData.NameContext);
                 form.Close();
 
-                // Merge with the race's archive CSV as the name map: the cloud names become the boat names.
-                WebCloudConnection archive = new WebCloudConnection(0, WebServer.ServiceType.Get, "archive", null);
-                archive.Run("service/schedule/archive/" + raceId, null);
-                string csv = Path.Combine(Path.GetTempPath(), "archive-" + raceId + ".csv");
-                File.WriteAllText(csv, archive.ResponseText);
+                // Merge with the race's archive CSV, downloaded from the panel's link, as the name map:
+                // the cloud names become the boat names.
                 form = ShowWizard(new GetRaceTracksController(race, librarian, "Club Race"));
                 CloudServicePanelGetRaceTracks panel = (CloudServicePanelGetRaceTracks)form.Panel;
+                string csv = Path.Combine(Path.GetTempPath(), "archive-" + raceId + ".csv");
+                new WebClient().DownloadFile((string)typeof(CloudServicePanelGetRaceTracks).GetField("mArchiveUrl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel), csv);
                 ((CheckBox)Find(form, "cbReplaceExisting")).Checked = false;
                 ((CheckBox)Find(form, "cbMapNames")).Checked = true;
                 // As "Load CSV" does with the file the user picks.
@@ -597,12 +628,7 @@ namespace SelnoRa.Tests
                 string file = Path.GetTempFileName();
                 File.WriteAllText(file, "<ClientId><Id>5150</Id></ClientId>");
                 UseClientId(file);
-                // The About box the window opens at start is closed as a user would.
-                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
-                closer.Tick += delegate { foreach (Form f in Application.OpenForms.OfType<AboutTT>().ToList()) f.Close(); };
-                closer.Start();
-                MainForm main = new MainForm(new string[0]);
-                closer.Stop();
+                MainForm main = OpenMainForm();
                 Button login = (Button)Find(main, "btLogin");
                 Assert.Equal("Sign in", login.Text);
 
@@ -619,14 +645,7 @@ namespace SelnoRa.Tests
                 Assert.NotSame(WebServer.Profile.Photo, login.Image);
                 PumpUntil(() => mServer.Log.Contains("signed out judy"));
                 Assert.Contains("signed out judy", mServer.Log);
-
-                // The window is gone: its pages stop listening to the service.
-                FieldInfo field = typeof(WebCloudService).GetField("RequestCompleteEvent", BindingFlags.NonPublic | BindingFlags.Instance);
-                Delegate handlers = (Delegate)field.GetValue(WebCloudService.Instance());
-                foreach (Delegate d in handlers.GetInvocationList().Where(d => d.Target is MainForm || d.Target is BrowseTabPage))
-                    handlers = Delegate.Remove(handlers, d);
-                field.SetValue(WebCloudService.Instance(), handlers);
-                main.Dispose();
+                CloseMainForm(main);
             });
         }
 
@@ -680,11 +699,16 @@ namespace SelnoRa.Tests
                 PumpUntil(() => control("lbSchedule").Text == "1 tracker is scheduled");
                 Assert.Equal("1 tracker is scheduled", control("lbSchedule").Text);
 
-                // Tracks tab: the ORC lookup fills the current boat's handicap.
-                control("tbOrcRef").Text = "ORC-1003";
-                typeof(EditRace).GetMethod("btOrcFind_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editRace, new object[] { null, EventArgs.Empty });
+                // Tracks tab, with the handicap licence (bit 32): the user picks a boat, types its ORC
+                // reference and clicks Find, which fills the boat's handicap.
+                RallyTests.SetAppCode(32);
+                ((TabControl)control("tabControl")).SelectedTab = (TabPage)control("tracksTab");
+                ((ComboBox)control("cmbTracks")).SelectedIndex = 1;
+                control("tbOrcRef").Text = "ORC-2026-03";
+                ((Button)control("btOrcFind")).PerformClick();
+                RallyTests.SetAppCode(0);
                 Trackee boat = race.Current.Trackee;
-                PumpUntil(() => boat.OrcReference == "ORC-1003");
+                PumpUntil(() => boat.OrcReference == "ORC-2026-03");
                 Assert.Equal(1.1042, boat.GetTcc(EventData.CourseType.Inshore));
                 Assert.Equal(540.1, boat.GetTod(EventData.CourseType.Offshore));
                 closer.Stop();
@@ -712,11 +736,7 @@ namespace SelnoRa.Tests
                 string file = Path.GetTempFileName();
                 File.WriteAllText(file, "<ClientId><Id>5150</Id></ClientId>");
                 UseClientId(file);
-                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
-                closer.Tick += delegate { foreach (Form f in Application.OpenForms.OfType<AboutTT>().ToList()) f.Close(); };
-                closer.Start();
-                MainForm main = new MainForm(new string[0]);
-                closer.Stop();
+                MainForm main = OpenMainForm();
                 Func<Type, string, object> field = (t, n) => t.GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
                 TrackDataList list = (TrackDataList)field(typeof(MainForm), "mTrackDataList");
                 Navigator navigator = (Navigator)field(typeof(MainForm), "mNavigator");
@@ -742,12 +762,7 @@ namespace SelnoRa.Tests
                 Assert.Equal(TrackDataList.LiveStatus.Live, list.Status);
                 Assert.True(navigator.Playing && navigator.Enabled);
                 navigator.TogglePlay();
-                FieldInfo handlersField = typeof(WebCloudService).GetField("RequestCompleteEvent", BindingFlags.NonPublic | BindingFlags.Instance);
-                Delegate handlers = (Delegate)handlersField.GetValue(WebCloudService.Instance());
-                foreach (Delegate d in handlers.GetInvocationList().Where(d => d.Target is MainForm || d.Target is BrowseTabPage))
-                    handlers = Delegate.Remove(handlers, d);
-                handlersField.SetValue(WebCloudService.Instance(), handlers);
-                main.Dispose();
+                CloseMainForm(main);
                 WebCloudService.Instance().Logout();
             });
         }
@@ -835,7 +850,7 @@ namespace SelnoRa.Tests
             {
                 string file = Path.GetTempFileName();
                 File.WriteAllText(file, "<ClientId><Id>77</Id></ClientId>");
-                WebClientId clientId = new WebClientId(file);
+                WebClientId clientId = UseClientId(file);
                 Assert.True(clientId.LicenseUpgradeAcknowledged);
                 int upgrades = 0;
                 clientId.LicenseUpgradedEvent += delegate { upgrades++; };
@@ -845,13 +860,15 @@ namespace SelnoRa.Tests
                 clientId.ReadReply("<client><id>77</id><appcode>0</appcode></client>");
                 Assert.Equal(0, upgrades);
 
-                // A code above the local one is announced and remembered until acknowledged; the local
-                // licence is not changed by it.
+                // A code above the local one, reported while About is open at start, is remembered
+                // and told by the main window after About; the local licence is not changed by it.
                 clientId.ReadReply("<client><id>77</id><appcode>16</appcode></client>");
                 Assert.Equal(1, upgrades);
                 Assert.Equal(0, Register.AppCode);
                 Assert.False(new WebClientId(file).LicenseUpgradeAcknowledged);
-                clientId.LicenseUpgradeAcknowledged = true;
+                List<string> boxes = new List<string>();
+                CloseMainForm(OpenMainForm(boxes));
+                Assert.Equal(new[] { "License Upgraded" }, boxes);
                 Assert.True(new WebClientId(file).LicenseUpgradeAcknowledged);
                 Assert.Equal(77, new WebClientId(file).ClientId);
             });

@@ -291,7 +291,10 @@ namespace SelnoRa.Tests
             Get<RadioButton>(edit, "rbGateCenter").Checked = true;
             LayByPosition(edit, "Rocks", 51.01, -1.004);
 
-            // Tracks and options tabs: the competitors' names and handicaps (gate 32) and the class.
+            // Tracks and options tabs: the competitors' names and handicaps (gate 32), the class and
+            // the wind, typed in knots.
+            Settings.DefaultSpeedUnits = Settings.SpeedUnits.Knots;
+            Get<NumericUpDown>(edit, "nudWindSpeed").Value = 12;
             Get<ComboBox>(edit, "cmbHandicap").SelectedIndex = 1;
             foreach (string[] boat in new[] { new[] { "0", "Arrow", "1.05" }, new[] { "1", "Bolt", "0.95" } })
             {
@@ -322,6 +325,7 @@ namespace SelnoRa.Tests
             Assert.Equal(-0.997, gate.GateB.Lon, 6);
             Assert.Equal(51.01, saved.GetHazard("Rocks").Lat, 6);
             Assert.Equal("Laser", saved.YachtClass);
+            Assert.Equal(22, saved.Wind.SpeedKmh);
             Assert.Equal(Settings.Handicap.Classic, saved.HandicapMode);
             string[] tracks = Directory.GetFiles(eventPath, "*.csv").Select(Path.GetFileName).OrderBy(n => n).ToArray();
             Assert.Equal(new[] { "Arrow.csv", "Bolt.csv" }, tracks);

@@ -463,7 +463,8 @@ namespace SelnoRa.Tests
             PumpUntil(() => Panel() is ManageGPS);
             ManageGPS mg = (ManageGPS)Panel();
             F<RadioButton>(mg, "rb4sec").Checked = true;
-            Click(mg, "rbStopOnFull_Click");
+            F<RadioButton>(mg, "rbStopOnFull").PerformClick();
+            Assert.True(F<RadioButton>(mg, "rbStopOnFull").Checked);
             WithDialogs(() => Click(mg, "btReset_Click"));
             Assert.Equal(new[] { "Confirm Reset" }, mCaptions);
             PumpUntil(() => Panel() is ManageGPSReset && F<Button>(Panel(), "btResetNext").Enabled);

@@ -12,9 +12,10 @@ using Xunit;
 namespace SelnoRa.Tests
 {
     /// <summary>
-    /// The navigation rally jobs (F1-F6), tried behind the licence gate: the rally tab, the
-    /// schedule, rules and penalty dialogs and the results tab are created as MainForm creates
-    /// them and driven like the user; then the scoring and gate-crossing rules.
+    /// The navigation rally jobs (F1-F6), tried behind the licence gate (the test's own call gives
+    /// the process bit 64): the rally tab, the schedule, rules and penalty dialogs and the results
+    /// tab are created as MainForm creates them and driven like the user; then the gate itself,
+    /// the scoring and gate-crossing rules.
     /// </summary>
     [CollectionDefinition("Rally", DisableParallelization = true)]
     public class RallyCollection
@@ -51,6 +52,7 @@ namespace SelnoRa.Tests
 
         public RallyTests()
         {
+            SetAppCode(64);
             mRoot = Path.Combine(Path.GetTempPath(), "selnora-rally-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(mRoot);
             Directory.SetCurrentDirectory(mRoot);
@@ -93,9 +95,15 @@ namespace SelnoRa.Tests
 
         public void Dispose()
         {
+            SetAppCode(0);
             mForm.Dispose();
             Directory.SetCurrentDirectory(mOldDirectory);
             try { Directory.Delete(mRoot, true); } catch (IOException) { }
+        }
+
+        internal static void SetAppCode(int aAppCode)
+        {
+            typeof(Register).GetProperty("AppCode").SetValue(null, aAppCode);
         }
 
         // The rally tab as MainForm builds it, on the tab page the user opened.
@@ -376,9 +384,22 @@ namespace SelnoRa.Tests
             mTdl.EventData = lEvent;
             mBottom.SelectedIndex = 1;
             new RallyResultsTabPage(mBottom, mBottom.TabPages[1], mTdl, new TrackLibrarian(), mResultsGrid, lnkCourse, lnkResults);
-            // Alpha crosses the gate 20 s late; Bravo sails 330 m north of it and misses it.
-            mTdl.Add(EastTrack("Bravo", 6, Lat0 + 0.003, 120, 0));
-            mTdl.Add(EastTrack("Alpha", 6, Lat0, 60, 20));
+            // Alpha crosses the gate 20 s late; Bravo sails 330 m north of it and misses it. The
+            // Track Loader's Save keeps each track to the boat's expected finish: its start in the
+            // schedule plus 20 min for the 2 NM course at 6 kn.
+            TrackLibrarian.SaveEventData(lEvent);
+            RawTracks lRaw = new RawTracks();
+            lRaw.AddTracksFromTrackData(EastTrack("Bravo", 6, Lat0 + 0.003, 120, 0), TrackSplitMode.LoadedFile);
+            lRaw.AddTracksFromTrackData(EastTrack("Alpha", 6, Lat0, 60, 20), TrackSplitMode.LoadedFile);
+            foreach (RawTrack lTrack in lRaw.SelectTracks(false, false, Start, null))
+            {
+                Assert.True(lEvent.MatchCandidateRawTrack(lTrack));
+                RawTrackLibrarian.SaveRawTrackToEvent(lTrack, lEvent);
+            }
+            foreach (string lFile in TrackLibrarian.GetTrackPaths(lEvent.YearContext, lEvent.MonthContext, lEvent.FullNameContext))
+                new TrackLibrarian().LoadFile(lFile, mTdl, TrackSplitMode.FullTrack);
+            Assert.Equal(1200, lEvent.RallyResults.GetExpectedTime(lEvent.Finish, TtMath.SpeedKmh(6)).TotalSeconds, 0);
+            Assert.True(mTdl[1].Records.Last().utc >= Start.ToUniversalTime().AddSeconds(120 + 1200));
             Assert.Equal(new object[] { "Alpha", 20, "Bravo", 200 }, new object[] { mResultsGrid.Rows[0].Cells[0].Value, mResultsGrid.Rows[0].Cells[2].Value,
                 mResultsGrid.Rows[1].Cells[0].Value, mResultsGrid.Rows[1].Cells[2].Value });
 
@@ -452,6 +473,33 @@ namespace SelnoRa.Tests
         static RallyGateResult Score(EventData aEvent, double aLat, double aLateSeconds)
         {
             return aEvent.RallyResults.GetResult(EastTrack("Alpha", 6, aLat, 60, aLateSeconds)).GateResults[0];
+        }
+
+        [Fact]
+        public void RallyPagesOfferNothingWithoutTheRallyLicence()
+        {
+            // Without bit 64 the tab opens no New Event dialog, a rally loaded from the library
+            // fills neither page, and the rally can't be saved from the page.
+            SetAppCode(0);
+            int lDialogs = 0;
+            Timer lCloser = new Timer { Interval = 50 };
+            lCloser.Tick += (s, e) => { foreach (Form f in Application.OpenForms.OfType<NewEvent>().ToList()) { lDialogs++; f.Close(); } };
+            lCloser.Start();
+            RallyEventTabPage lTab = CreateRallyTab();
+            mBottom.SelectedIndex = 1;
+            new RallyResultsTabPage(mBottom, mBottom.TabPages[1], mTdl, new TrackLibrarian(), mResultsGrid, lnkCourse, lnkResults);
+            lTab.TabPageSelected();
+            mTdl.EventData = GateRally();
+            Schedule(mTdl.EventData, "Alpha");
+            mTdl.Add(EastTrack("Alpha", 6, Lat0, 60, 0));
+            btSave.PerformClick();
+            Application.DoEvents();
+            lCloser.Stop();
+            Assert.Equal(0, lDialogs);
+            Assert.Equal("", lbName.Text);
+            Assert.False(btSave.Enabled);
+            Assert.False(Directory.Exists(TrackLibrarian.GetEventPath(mTdl.EventData)));
+            Assert.Equal(0, mResultsGrid.Rows.Count);
         }
 
         [Fact]

@@ -59,6 +59,7 @@ namespace SelnoRa.Tests
 
         public void Dispose()
         {
+            RallyTests.SetAppCode(0);
             mCloser.Stop();
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
@@ -216,6 +217,8 @@ namespace SelnoRa.Tests
         [Fact]
         public void A8_FullscreenCollapsePaneAndShowResults()
         {
+            // Show Results sits on the Nav Rally tab, behind the rally licence (bit 64).
+            RallyTests.SetAppCode(64);
             MainForm form = Start();
             Button fullscreen = Find<Button>(form, "btFullscreen");
             TableLayoutPanel plotGrid = Find<TableLayoutPanel>(form, "plotTableLayoutPanel");
