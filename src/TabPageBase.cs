@@ -7,9 +7,9 @@ namespace SelnoRa.View
     /// <summary>
     /// Base of the objects that fill the main window's tab pages: it holds the page, tells whether
     /// the page is the one shown, enables or disables it, and calls TabPageSelected when its tab
-    /// control selects it. Feature() names the features the page belongs to; a page of the rally
-    /// (Feature.Rally) is disabled and never shown as selected without bit 64 of Register.AppCode.
-    /// The code names no licence bit for the other features.
+    /// control selects it. Feature() names the features the page belongs to; the controls of a page
+    /// of the rally (Feature.Rally) are disabled, and the page never counts as shown, without bit
+    /// 64 of Register.AppCode; the code names no licence bit for the other features.
     /// </summary>
     public abstract class TabPageBase
     {
@@ -22,7 +22,7 @@ namespace SelnoRa.View
         {
             mTabControl = aTabControl;
             Page = aTabPage;
-            Page.Enabled = IsLicensed;
+            foreach (Control lControl in Page.Controls) lControl.Enabled &= IsLicensed;
             mTabControl.SelectedIndexChanged += HandleSelectedIndexChanged;
         }
 
@@ -49,11 +49,11 @@ namespace SelnoRa.View
         }
 
         /// <summary>
-        /// Lets the user work on the page's controls, when the page is licensed.
+        /// Lets the user work on the page's controls.
         /// </summary>
         public void Enable()
         {
-            Page.Enabled = IsLicensed;
+            Page.Enabled = true;
         }
 
         /// <summary>
