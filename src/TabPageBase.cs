@@ -43,7 +43,7 @@ namespace SelnoRa.View
         /// <summary>
         /// False for a page of the rally (Feature.Rally) without bit 64 of Register.AppCode.
         /// </summary>
-        public bool IsLicensed
+        private bool IsLicensed
         {
             get { return Array.IndexOf(Feature(), SelnoRa.Framework.Modules.Feature.Rally) < 0 || (Register.AppCode & 64) != 0; }
         }

@@ -86,19 +86,29 @@ namespace SelnoRa.Model
         }
 
         /// <summary>
-        /// Reads the file's tracks and routes; see TrackSplitMode for how segments are kept.
+        /// Reads an XML track file; one that does not read ends in an XmlException that names the
+        /// file and its format aFormat.
         /// </summary>
-        internal List<TrackData> ConvertToTrackDataList(TrackSplitMode aSplitMode)
+        internal static XmlDocument LoadXml(string aFileName, string aFormat)
         {
             XmlDocument doc = new XmlDocument();
             try
             {
-                doc.Load(mFileName);
+                doc.Load(aFileName);
             }
             catch (XmlException e)
             {
-                throw new XmlException("\"" + mFileName + "\" is not a readable GPX file: " + e.Message, e);
+                throw new XmlException("\"" + aFileName + "\" is not a readable " + aFormat + " file: " + e.Message, e);
             }
+            return doc;
+        }
+
+        /// <summary>
+        /// Reads the file's tracks and routes; see TrackSplitMode for how segments are kept.
+        /// </summary>
+        internal List<TrackData> ConvertToTrackDataList(TrackSplitMode aSplitMode)
+        {
+            XmlDocument doc = LoadXml(mFileName, "GPX");
             if (doc.DocumentElement.LocalName != "gpx")
                 throw new InvalidDataException("\"" + mFileName + "\" is not a GPX file: its root element is <" + doc.DocumentElement.LocalName + ">, not <gpx>.");
             bool split = aSplitMode == TrackSplitMode.BakedIn || aSplitMode == TrackSplitMode.SplitTracks;

@@ -31,15 +31,7 @@ namespace SelnoRa.Model
         /// </summary>
         internal List<TrackData> ConvertToTrackDataList(TrackSplitMode aSplitMode)
         {
-            XmlDocument doc = new XmlDocument();
-            try
-            {
-                doc.Load(mFileName);
-            }
-            catch (XmlException e)
-            {
-                throw new XmlException("\"" + mFileName + "\" is not a readable VCC file: " + e.Message, e);
-            }
+            XmlDocument doc = ConvertGpx.LoadXml(mFileName, "VCC");
             if (doc.DocumentElement.LocalName != "VelocitekControlCenter")
                 throw new InvalidDataException("\"" + mFileName + "\" is not a Velocitek VCC file: its root element is <" + doc.DocumentElement.LocalName + ">.");
             List<TrackData> tracks = new List<TrackData>();

@@ -533,9 +533,9 @@ namespace SelnoRa.Model
                 for (int ii = 0; mType == EventType.Rally && Finish != null && ii < RallySchedule.Count; ii++)
                 {
                     RallySchedule.BoatData boat = RallySchedule[ii];
-                    TimeSpan course = boat.SpeedKnots > 0 ? RallyResults.GetExpectedTime(Finish, TtMath.SpeedKmh(boat.SpeedKnots)) : TimeSpan.Zero;
-                    if (StartLocalTime.AddSeconds(boat.StartOffset) + course > finish)
-                        finish = StartLocalTime.AddSeconds(boat.StartOffset) + course;
+                    DateTime boatFinish = StartLocalTime.AddSeconds(boat.StartOffset)
+                        + (boat.SpeedKnots > 0 ? RallyResults.GetExpectedTime(Finish, TtMath.SpeedKmh(boat.SpeedKnots)) : TimeSpan.Zero);
+                    if (boatFinish > finish) finish = boatFinish;
                 }
                 return finish;
             }

@@ -499,7 +499,7 @@ namespace SelnoRa.Tests
             Assert.Equal("", lbName.Text);
             Assert.False(btSave.Enabled);
             Assert.False(Directory.Exists(TrackLibrarian.GetEventPath(mTdl.EventData)));
-            Assert.Equal(0, mResultsGrid.Rows.Count);
+            Assert.Empty(mResultsGrid.Rows);
         }
 
         [Fact]
