@@ -31,8 +31,8 @@ namespace SelnoRa.View
             mTrackLoader.Driver.PositionReceivedEvent += HandlePositionReceived;
             cmbLengthUnits.SelectedIndex = Settings.DefaultLengthUnits == Settings.LengthUnits.Meters ? 0 : 1;
             lbIdSaved.Text = String.Empty;
-            // AutoCheck is off so the Click handlers alone decide the checked state; otherwise the
-            // control would toggle first and the handlers' own toggle would undo it.
+            // AutoCheck is off so the Click handlers alone decide the checked state: the button
+            // clicked is chosen whether or not the control has already changed its own state.
             rbStopOnFull.AutoCheck = false;
             rbOverwriteOnFull.AutoCheck = false;
             btCraft.LineColor = "DarkBlue";
@@ -429,14 +429,15 @@ namespace SelnoRa.View
 
         /// <summary>
         /// mInOperation blocks re-entry while Populate or another handler is setting the buttons.
-        /// The click inverts the current state, then the partner is set to the opposite, and the
-        /// driver receives the new stop flag.
+        /// The clicked button is chosen, the partner is set to the opposite, and the driver
+        /// receives the new stop flag.
         /// </summary>
         private void rbStopOnFull_Click(object sender, EventArgs e)
         {
             if (!mInOperation)
             {
                 mInOperation = true;
+                rbStopOnFull.Checked = true;
                 rbOverwriteOnFull.Checked = !rbStopOnFull.Checked;
                 mTrackLoader.Driver.StopOnFull = rbStopOnFull.Checked;
                 mInOperation = false;
@@ -448,6 +449,7 @@ namespace SelnoRa.View
             if (!mInOperation)
             {
                 mInOperation = true;
+                rbOverwriteOnFull.Checked = true;
                 rbStopOnFull.Checked = !rbOverwriteOnFull.Checked;
                 mTrackLoader.Driver.StopOnFull = rbStopOnFull.Checked;
                 mInOperation = false;

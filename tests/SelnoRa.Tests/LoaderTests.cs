@@ -464,7 +464,9 @@ namespace SelnoRa.Tests
             ManageGPS mg = (ManageGPS)Panel();
             F<RadioButton>(mg, "rb4sec").Checked = true;
             F<RadioButton>(mg, "rbStopOnFull").PerformClick();
+            F<RadioButton>(mg, "rbStopOnFull").PerformClick();
             Assert.True(F<RadioButton>(mg, "rbStopOnFull").Checked);
+            Assert.False(F<RadioButton>(mg, "rbOverwriteOnFull").Checked);
             WithDialogs(() => Click(mg, "btReset_Click"));
             Assert.Equal(new[] { "Confirm Reset" }, mCaptions);
             PumpUntil(() => Panel() is ManageGPSReset && F<Button>(Panel(), "btResetNext").Enabled);
