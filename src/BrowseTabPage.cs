@@ -91,7 +91,7 @@ namespace SelnoRa.View
         private bool mHasSchedule;
         /// <summary>
         /// Starts true so the first visible Populate builds the tree. Populate clears it, and
-        /// Refresh or an unknown year in HandleEventUpdate sets it again.
+        /// Refresh, an unknown year in HandleEventUpdate or a first schedule sets it again.
         /// </summary>
         private bool mIsDirty = true;
 
@@ -907,8 +907,8 @@ namespace SelnoRa.View
         #region Efent Handlers
 
         /// <summary>
-        /// Rebuilds as little as it can. A month given, or a null month, refreshes only the first
-        /// matching month's events. A month not found rebuilds all months of that year. An unknown
+        /// Rebuilds as little as it can. A month given refreshes only that month's events. A null
+        /// month or a month not found rebuilds all months of that year. An unknown
         /// year rebuilds the whole tree. The event name is not used.
         /// </summary>
         void HandleEventUpdate(String aYear, String aMonth, String aEventName)
@@ -921,9 +921,9 @@ namespace SelnoRa.View
                     yearNode = node;
                     foreach (TreeNode monthNode in yearNode.Nodes)
                     {
-                        // With a null month, only the first month is refreshed. The return below
-                        // skips any other month of that year.
-                        if (aMonth == null || monthNode.Text == aMonth)
+                        // With a null month no single month matches, so the whole year is rebuilt
+                        // below.
+                        if (aMonth != null && monthNode.Text == aMonth)
                         {
                             mTreeView.BeginUpdate();
                             monthNode.Nodes.Clear();
@@ -1278,10 +1278,11 @@ namespace SelnoRa.View
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                 // A rebuild is needed only when no schedule node was shown yet. An existing node
-                // already points at the updated file. Populate still returns early unless the tree
-                // is marked dirty.
+                // already points at the updated file. Populate returns early unless the tree is
+                // marked dirty, so it is marked first.
                 if (!mHasSchedule)
                 {
+                    mIsDirty = true;
                     Populate();
                 }
             }
