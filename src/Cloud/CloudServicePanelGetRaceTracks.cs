@@ -111,6 +111,9 @@ namespace SelnoRa.View.Cloud
                     MessageBox.Show(this, "CSV file needs at least two columns",
                         "Invalid CSV file", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     mCsvReader = null;
+                    cmbSource.Items.Clear();
+                    cmbTarget.Items.Clear();
+                    gbLoadCsv.Hide();
                     return;
                 }
                 cmbSource.Enabled = true;
