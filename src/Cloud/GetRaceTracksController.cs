@@ -144,7 +144,8 @@ namespace SelnoRa.View.Cloud
 
             int lTrackCount = 0;
 
-            if (lTdList.Count == 0)
+            // Replacing with a name map that matches none of the tracks would leave an empty race.
+            if (lTdList.Count == 0 || (mReplaceExisting && mNameMap.Count > 0 && !AnyMappedName(lTdList)))
             {
                 Form.ShowMessage("No matching tracks were found");
             }
@@ -255,6 +256,15 @@ namespace SelnoRa.View.Cloud
             }
 
             Form.Done();
+        }
+
+        private bool AnyMappedName(TrackDataList aTdList)
+        {
+            for (int i = 0; i < aTdList.Count; i++)
+            {
+                if (mNameMap.ContainsKey(aTdList[i].Trackee.Name)) return true;
+            }
+            return false;
         }
     }
 }
