@@ -168,6 +168,7 @@ namespace SelnoRa.View.Cloud
 				}
 				else
 				{
+					this.mRgid = 0;
 					this.Form.NextPanel(new CloudServicePanelPublish4(this, mRaceName, null));
 				}
 			}
