@@ -54,8 +54,11 @@ namespace SelnoRa.View
                 }
             }
             // Setting SelectedIndex raises OnSelectedIndexChanged. After a toggle this reselects
-            // the current PlotText, so the toggle entry does not stay selected.
-            this.SelectedIndex = Math.Max(0, (int)mTdList.PlayerSettings.PlotText);
+            // the current PlotText, so the toggle entry does not stay selected. The Name and Details
+            // items both plot the trackee, so the name mode tells them apart.
+            bool lDetails = mTdList.PlayerSettings.PlotText == PlayerSettings.ePlotText.Trackee
+                && mTdList.PlayerSettings.NameMode == PlayerSettings.eNameMode.Details;
+            this.SelectedIndex = lDetails ? 1 : Math.Max(0, (int)mTdList.PlayerSettings.PlotText);
         }
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
