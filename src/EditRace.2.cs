@@ -426,10 +426,10 @@ namespace SelnoRa.View
 
       mInOperation = true;
       EventData.EventType eType = IndexToEventType(i);
-      // This return leaves mInOperation set to true, so the guarded handlers stay inactive until
-      // something resets it.
+      // Selecting the current type changes nothing, so mInOperation is cleared before this return.
       if (eType == mEventData.Type)
       {
+        mInOperation = false;
         return;
       }
 
