@@ -220,7 +220,10 @@ namespace SelnoRa.View
 
 			cmbCourse.Items.Clear();
 			cmbCourse.Items.AddRange(mRaceEditor.TrackDataList.PlayerSettings.Courses.Entries);
-			cmbEventType.SelectedIndex = EventTypeToIndex(mEventData.Type);
+			if (mEventData != null)
+			{
+				cmbEventType.SelectedIndex = EventTypeToIndex(mEventData.Type);
+			}
 
 			rbGateCenter.Select();
 			rbGateA.Hide();
@@ -262,6 +265,8 @@ namespace SelnoRa.View
 		{
 			mRaceEditor.TrackPlotter.CancelLayMark();
 			mStopwatch.Stop();
+			WebCloudService.Instance().RequestCompleteEvent -= HandleWcsComplete;
+			mWds.RequestCompleteEvent -= HandleWdsComplete;
 			mRaceEditor.TrackDataList.TrackNavigationEvent -= HandleTrackNavigation;
 			mRaceEditor.TrackDataList.EventDataChangedEvent -= HandleEventDataChanged;
 			mRaceEditor.TrackDataList.CourseMarkMovedEvent -= HandleCourseMarkMoved;
@@ -785,8 +790,8 @@ namespace SelnoRa.View
 			}
 
 			LogRecord record = mRaceEditor.TrackDataList.CurrentTrack.CurrentRecord;
-			// No selection (-1) is treated as the first start.
-			int index = cmbSelectStart.SelectedIndex < 0 ? 0 : cmbSelectStart.SelectedIndex;
+			// No selection (-1) or a single start is treated as the first start.
+			int index = (!cbMultipleStarts.Checked || cmbSelectStart.SelectedIndex < 0) ? 0 : cmbSelectStart.SelectedIndex;
 			if (index == 0)
 			{
 				mEventData.StartLocalTime = record.utc.ToLocalTime();
