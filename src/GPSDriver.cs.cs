@@ -331,10 +331,10 @@ namespace SelnoRa.View
     #region Device Adornments
     public Image GetDeviceImage()
     {
-      // May open the device; a COM port that fails to open yields null here and the next line
-      // throws.
+      // May open the device; a COM port that fails to open yields null here and no image is
+      // returned.
       DeviceManager dm = DeviceManager;
-      if (!dm.ValidDevice)
+      if (null == dm || !dm.ValidDevice)
       {
         return null;
       }
@@ -366,10 +366,10 @@ namespace SelnoRa.View
       get
       {
         DeviceManager dm = DeviceManager;
-        return dm.DeviceType.Contains("BT-Q1000X") ||
+        return null != dm && (dm.DeviceType.Contains("BT-Q1000X") ||
                dm.DeviceType.Contains("Q1100") ||
                dm.DeviceType.Contains("1300S") ||
-               dm.DeviceType.Contains("AMOD");
+               dm.DeviceType.Contains("AMOD"));
       }
     }
       #endregion Device Adornments
