@@ -591,6 +591,8 @@ namespace SelnoRa.View
 
         private void btCraft_Click(object sender, EventArgs e)
         {
+            if (!mInOperation)
+                TrackeeDataChanged = true;
             UpdateCharacterCount();
         }
 
