@@ -458,7 +458,12 @@ namespace SelnoRa.View
             if (mPlotAction == PlotAction.Pause && mTrackPlotter.AutoPlayMode != TrackPlotter.PlayMode.Auto)
             {
                 Stop();
+                SleepUtil.AllowSleep();
                 SetActionPlay();
+                if (StoppedEvent != null)
+                {
+                    StoppedEvent();
+                }
             }
             UpdateTime();
         }
