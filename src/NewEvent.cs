@@ -165,6 +165,7 @@ namespace SelnoRa.View
             {
                 MessageBox.Show("Please try another race name.", 
                     "Invalid or Duplicate Race", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.DialogResult = DialogResult.None;
             }
             else
             {
