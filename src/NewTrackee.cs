@@ -123,7 +123,7 @@ namespace SelnoRa.View
             string s = tbName.Text.Trim().ToLower();
             // Compared in lower case, so UnknownTrackee must be held in lower case for this test
             // to match.
-            btOK.Enabled =  !(s.Length == 0 || s == Trackee.UnknownTrackee);
+            btOK.Enabled =  !(s.Length == 0 || s == Trackee.UnknownTrackee || TrackLibrary.HasInvalidChars(s));
         }
 		//	apply a color, unless the user has chosen one
 		private void tbName_TextChanged(object sender, EventArgs e) 
