@@ -178,7 +178,10 @@ namespace SelnoRa.View
 
 		void HandleTrackDataChanged()
 		{
-			this.PopulateLegNotes();
+			if (this.mTbLegNotes.ReadOnly)
+			{
+				this.PopulateLegNotes();
+			}
 			this.mBtSave.Enabled = this.mTrackDataList.EventData == null || !this.mTrackDataList.ReadOnly;
 		}
 
