@@ -225,7 +225,7 @@ namespace SelnoRa.View
         // Mark String - will be specialized below
         CourseMark lMark = aRallyEvent.GetMark( lMarkName );
         string lRuleString = "";
-        if ( lRules )
+        if ( lRules && lMark != null )
         {
           foreach ( RallyRule lRule in lMark.RallyRules )
             lRuleString += ", " + lRule.Desc;
