@@ -338,12 +338,16 @@ namespace SelnoRa.View
                 mbInOperation = true;
 
                 RallySchedule.BoatData rowData = ReadRow(gridSchedule.Rows[index]);
+                RallySchedule.BoatData otherData = ReadRow(gridSchedule.Rows[index - 1]);
+                mSchedule[index - 1] = rowData;
+                mSchedule[index] = otherData;
                 // A blank row is inserted above. The original row shifts to index + 1 and is
-                // removed, and its data is written into the blank row. Start times are not written
-                // here; UpdateGrid recomputes them.
+                // removed, and its data is written into the blank row. Its start time is written
+                // too; UpdateGrid recomputes fixed start times.
                 gridSchedule.Rows.Insert(index - 1, new DataGridViewRow());
                 gridSchedule.Rows.RemoveAt(index + 1);
                 WriteRow(gridSchedule.Rows[index - 1], rowData);
+                SetTime(gridSchedule.Rows[index - 1].Cells[0], rowData.StartOffset);
 
                 UpdateGrid();
                 mbInOperation = false;
@@ -362,6 +366,9 @@ namespace SelnoRa.View
                 mbInOperation = true;
 
                 RallySchedule.BoatData rowData = ReadRow(gridSchedule.Rows[index]);
+                RallySchedule.BoatData otherData = ReadRow(gridSchedule.Rows[index + 1]);
+                mSchedule[index + 1] = rowData;
+                mSchedule[index] = otherData;
                 // A blank row is placed two below, or appended when the selected row is next to
                 // last. After the original is removed, that blank sits at index + 1.
                 if ((index + 2) < gridSchedule.Rows.Count)
@@ -374,6 +381,7 @@ namespace SelnoRa.View
                 }
                 gridSchedule.Rows.RemoveAt(index);
                 WriteRow(gridSchedule.Rows[index + 1], rowData);
+                SetTime(gridSchedule.Rows[index + 1].Cells[0], rowData.StartOffset);
 
                 UpdateGrid();
                 mbInOperation = false;
