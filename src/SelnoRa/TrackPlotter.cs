@@ -25,8 +25,8 @@ namespace SelnoRa
 
       /// <summary>
       /// Tile decoder for the map servers. Invalid data is logged and returns null. The stream is
-      /// disposed after construction. Bitmap can require its stream to stay open, so this relies on
-      /// the map code not reading the pixels later. Width and height in the log are always 0,
+      /// disposed only when decoding fails, because Bitmap can require its stream to stay open
+      /// while the pixels are read later. Width and height in the log are always 0,
       /// because the bitmap is null when an exception occurs.
       /// </summary>
       private static Bitmap MakeBitmap(byte[] aData)
@@ -43,7 +43,8 @@ namespace SelnoRa
         }
         finally
         {
-          memoryStream.Dispose();
+          if (bitmap == null)
+            memoryStream.Dispose();
         }
         return bitmap;
       }
@@ -761,14 +762,14 @@ namespace SelnoRa
               // Laying a line takes two clicks: the boat end first, then the cursor switches to
               // the pin.
               case DrawMode.LayStartLine:
-                mMark.Lay(newLocation.lat, newLocation.lon);
+                mTrackDataList.EventData.StartBoat.Lay(newLocation.lat, newLocation.lon);
                 CreateMarkCursor("Pin");
                 mMark = mTrackDataList.EventData.StartPin;
                 mDrawMode = DrawMode.LayStartPin;
                 break;
 
               case DrawMode.LayFinishLine:
-                mMark.Lay(newLocation.lat, newLocation.lon);
+                mTrackDataList.EventData.FinishBoat.Lay(newLocation.lat, newLocation.lon);
                 CreateMarkCursor("Pin");
                 mMark = mTrackDataList.EventData.FinishPin;
                 mDrawMode = DrawMode.LayFinishPin;
