@@ -357,7 +357,7 @@ namespace SelnoRa.View
 				if(vTrack.CurrentRecord.DistanceToFinish == 0)
 					xBoatStart = xWidth - mBoatLen ;
 				else if(vTrack.CurrentRecord.DistanceToFinish < dTotalDist)
-					xBoatStart = iLegMargin + mBoatOffset + (int)(dStepSize*(dTotalDist-vTrack.CurrentRecord.DistanceToFinish));
+					xBoatStart = iLegMargin - mBoatOffset + (int)(dStepSize*(dTotalDist-vTrack.CurrentRecord.DistanceToFinish));
 
 				int xTrackeeHeight = vMargin + xHeight/2 - 2 ;
 				this.DrawTrail(aGraphics, xBoatColor, vTrackee, xBoatSize, xBoatStart, xTrackeeHeight, fTics);
@@ -601,7 +601,7 @@ namespace SelnoRa.View
 			if(aMouseX < iMargin) aMouseX = iMargin;
 			else if(aMouseX + iMargin > this.ClientRectangle.Width) aMouseX = this.ClientRectangle.Width - iMargin ;
 
-			int iWidth = this.ClientRectangle.Width - 2*iMargin;
+			int iWidth = this.ClientRectangle.Width - this.StatusWidth - 2*iMargin;
 			int iBoatSize = iWidth - mBoatLen ;
 			int iTotalTacks = vTrack.LastIndex - vTrack.FirstIndex ;
 			// A track with a single index, or a control narrower than the boat, would divide by
