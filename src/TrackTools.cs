@@ -239,7 +239,7 @@ namespace SelnoRa.View {
             // run against a null Current.
             TrackData lTrackData = mRaceEditor.TrackDataList.Current;
             if (lTrackData == null) {
-                Close();
+                Load += delegate { Close(); };
                 return;
             }
             gbTools.Text = "Track: " + lTrackData.Trackee.Moniker;
@@ -260,7 +260,7 @@ namespace SelnoRa.View {
             mRaceEditor.TrackDataList.Current.Smooth();
             // Smoothing can also remove points, so the count is read again after the call rather
             // than kept from before.
-            lbTrackPoints.Text = mRaceEditor.TrackDataList.CurrentTrack.Count.ToString();
+            ShowTrackPoints();
         }
         /// <summary>
         /// Smooth all tracks
@@ -270,14 +270,14 @@ namespace SelnoRa.View {
                 mRaceEditor.TrackDataList[i].Smooth();
             }
             // Only the current track's count is shown, even after every track has been processed.
-            lbTrackPoints.Text = mRaceEditor.TrackDataList.CurrentTrack.Count.ToString();
+            ShowTrackPoints();
         }
         /// <summary>
         /// Thin current track
         /// </summary>
         private void btThinTrack_Click(object sender, EventArgs e) {
             mRaceEditor.TrackDataList.Current.Thin();
-            lbTrackPoints.Text = mRaceEditor.TrackDataList.CurrentTrack.Count.ToString();
+            ShowTrackPoints();
         }
         /// <summary>
         /// Thin all tracks
@@ -286,7 +286,14 @@ namespace SelnoRa.View {
             for (int i = 0; i < mRaceEditor.TrackDataList.Count; i++) {
                 mRaceEditor.TrackDataList[i].Thin();
             }
-            lbTrackPoints.Text = mRaceEditor.TrackDataList.CurrentTrack.Count.ToString();
+            ShowTrackPoints();
+        }
+
+        private void ShowTrackPoints() {
+            Track lTrack = mRaceEditor.TrackDataList.CurrentTrack;
+            if (lTrack != null) {
+                lbTrackPoints.Text = lTrack.Count.ToString();
+            }
         }
         /// <summary>
         /// Copy current track into the track loader
