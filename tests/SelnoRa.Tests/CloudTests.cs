@@ -562,6 +562,21 @@ namespace SelnoRa.Tests
                 Assert.Equal("Added 2 new matching tracks", Find(form, "lbMessage").Text);
                 Assert.Equal(new[] { "Osprey", "Osprey Sailing", "Tern", "Tern II" }, names());
                 form.Close();
+
+                // Replace with the columns the wrong way round: no cloud name is in the map, so the race is kept.
+                form = ShowWizard(new GetRaceTracksController(race, librarian, "Club Race"));
+                panel = (CloudServicePanelGetRaceTracks)form.Panel;
+                ((CheckBox)Find(form, "cbMapNames")).Checked = true;
+                typeof(CloudServicePanelGetRaceTracks).GetField("mCsvReader", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel, reader);
+                foreach (string combo in new[] { "cmbSource", "cmbTarget" })
+                    ((ComboBox)Find(form, combo)).Items.AddRange(reader.Headers.ToArray());
+                ((ComboBox)Find(form, "cmbSource")).SelectedIndex = reader.Headers.IndexOf("BoatName");
+                ((ComboBox)Find(form, "cmbTarget")).SelectedIndex = reader.Headers.IndexOf("CloudName");
+                Click(form, "btNext");
+                PumpUntil(() => Find(form, "btCancel").Text == "Close");
+                Assert.Equal("No matching tracks were found", Find(form, "lbMessage").Text);
+                Assert.Equal(4, race.Count);
+                form.Close();
                 WebCloudService.Instance().Logout();
             });
         }

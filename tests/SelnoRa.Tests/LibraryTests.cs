@@ -186,10 +186,15 @@ namespace SelnoRa.Tests
             Assert.Equal("Bravo [" + prefix + " Final]", tdl[2].Trackee.Name);
             Assert.Equal(Day.AddHours(10).AddMinutes(-5), tdl[2].Records.First().utc.ToLocalTime());
 
-            // Copy to new race: a new race on another day with Final's course and no tracks.
+            // Copy to new race: a new race on another day with Final's course and no tracks. A blank
+            // name is refused and the dialog stays open.
             Answer(f =>
             {
                 Find<DateTimePicker>(f).Value = Day.AddDays(7).AddHours(9);
+                Find<TextBox>(f, t => t.Name == "tbEventName").Text = " ";
+                Answer(CloseMessage);
+                Find<Button>(f, b => b.Text == "Create Race").PerformClick();
+                Assert.Equal(DialogResult.None, f.DialogResult);
                 Find<TextBox>(f, t => t.Name == "tbEventName").Text = "Copy";
                 Find<Button>(f, b => b.Text == "Create Race").PerformClick();
             });
@@ -260,6 +265,15 @@ namespace SelnoRa.Tests
             Click(main, "btRaceEditor_Click");
             TrackLoader loader = Get<TrackLoader>(main, "mTrackLoader");
             EditRace edit = Find<EditRace>(loader);
+            TrackDataList tdl = Get<TrackDataList>(main, "mTrackDataList");
+
+            // The second of two starts chosen, then multiple starts turned off: Set Start sets the one start.
+            Get<CheckBox>(edit, "cbMultipleStarts").Checked = true;
+            Get<NumericUpDown>(edit, "nudNumStarts").Value = 2;
+            Get<ComboBox>(edit, "cmbSelectStart").SelectedIndex = 1;
+            Get<CheckBox>(edit, "cbMultipleStarts").Checked = false;
+            Click(edit, "HandleSetEventStart");
+            Assert.Equal(tdl.CurrentTrack.CurrentRecord.utc, tdl.EventData.StartTime);
 
             // Start tab: the start, a second start (gate 32, tried behind it), the lead-in and the finish.
             Get<Control>(edit, "tbStartTime").Text = "10:05:00";
@@ -277,6 +291,13 @@ namespace SelnoRa.Tests
             ListView marks = Get<ListView>(edit, "lvMarks");
             Assert.Equal(new[] { "Start Boat", "Start Pin", "1", "2A-2B", "Finish Boat", "Finish Pin", "Add Hazard" },
                 marks.Items.Cast<ListViewItem>().Select(i => i.Text).Take(7));
+            // Laid with the mouse from its pin, a line not yet laid takes the boat end first, then the pin.
+            marks.Items.Cast<ListViewItem>().First(i => i.Text == "Start Pin").Selected = true;
+            Invoke(edit, "HandleLayMark", null, EventArgs.Empty);
+            foreach (int x in new[] { 100, 140 })
+                Invoke(Get<TrackPlotter>(main, "trackPlot"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, 100, 0));
+            Assert.True(tdl.EventData.StartLineLaid);
+            Assert.True(tdl.EventData.StartBoat.Lon < tdl.EventData.StartPin.Lon);
             LayByPosition(edit, "Start Boat", 51.0, -1.0);
             LayByPosition(edit, "Start Pin", 51.0, -0.998);
             LayByPosition(edit, "1", 51.02, -0.999);

@@ -346,6 +346,20 @@ namespace SelnoRa.Tests
             string lReport = File.ReadAllText(ReportFactory.CreateRallyReporter(lEvent, "Rally Schedule").CreateHtmlReport());
             Assert.Contains("<td>10:01:00</td><td>Alpha</td>", lReport);
             Assert.Contains("<td>10:06:24</td>", lReport);
+
+            // Moving Bravo up takes Alpha's judged penalty down with Alpha.
+            lSchedule[0].Penalties.Add(new RallySchedule.BoatData.Penalty(5, "late"));
+            OnNextDialog(f =>
+            {
+                DataGridView lGrid = Find<DataGridView>(f);
+                lGrid.CurrentCell = lGrid.Rows[1].Cells[3];
+                Find<Button>(f, b => b.Name == "btMoveUp").PerformClick();
+                Find<Button>(f, b => b.Text == "OK").PerformClick();
+            });
+            btSchedule.PerformClick();
+            Assert.Equal("Bravo", lEvent.RallySchedule[0].BoatName);
+            Assert.Equal(0, lEvent.RallySchedule[0].JudgedPenalty);
+            Assert.Equal(5, lEvent.RallySchedule[1].JudgedPenalty);
         }
 
         [Fact]
