@@ -96,7 +96,7 @@ namespace SelnoRa.Tests
     }
 
     /// <summary>
-    /// Jobs C1-C10 and the analysis rules, on TestRace, through the views the main window joins.
+    /// Replay, plot and analysis jobs and the analysis rules, on TestRace, through the views the main window joins.
     /// </summary>
     public class AnalysisTests : IDisposable
     {
@@ -186,7 +186,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void C1_PlayPauseAndStepMoveEveryBoatAndTheTime()
+        public void PlayPauseAndStepMoveEveryBoatAndTheTime()
         {
             Button[] b;
             Label time;
@@ -250,7 +250,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void C2_ThrottleTimelineDragAndSync()
+        public void ThrottleTimelineDragAndSync()
         {
             Button[] b;
             Label time;
@@ -332,7 +332,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void C3_TrackCameraFollowsTheCurrentBoat()
+        public void TrackCameraFollowsTheCurrentBoat()
         {
             TrackPlotter plot = Plot();
             for (int i = 0; i < 5; i++)
@@ -363,7 +363,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void C4_ZoomTailAndTextChangeThePlot()
+        public void ZoomTailAndTextChangeThePlot()
         {
             TrackPlotter plot = Plot();
             Track alpha = mTdl.CurrentTrack;
@@ -387,7 +387,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void C5_StatsStripShowsTheCurrentBoat()
+        public void StatsStripShowsTheCurrentBoat()
         {
             DataGridView grid = Show(Grid(1));
             new NavStats(mTdl, grid);
@@ -418,7 +418,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void C6_SelectGridSortsByPlaceAndPicksTheClickedBoat()
+        public void SelectGridSortsByPlaceAndPicksTheClickedBoat()
         {
             SelectGrid grid = new SelectGrid { Dock = DockStyle.Fill, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.CellSelect, MultiSelect = false };
             grid.Columns.Add(new DataGridViewCheckBoxColumn());
@@ -459,7 +459,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void C7_TacksTabListsTheTacksOfTheLeg()
+        public void TacksTabListsTheTacksOfTheLeg()
         {
             ComboBox boats = new ComboBox();
             DataGridView grid = Grid(10);
@@ -494,7 +494,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void C8_LegsTabShowsTheLegsSailedSoFar()
+        public void LegsTabShowsTheLegsSailedSoFar()
         {
             DataGridView grid = Grid(11);
             CheckBox current = new CheckBox();
@@ -521,7 +521,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void C9_ChartsPlotEachBoatAgainstTime()
+        public void ChartsPlotEachBoatAgainstTime()
         {
             ComboBox chart1 = new ComboBox(), chart2 = new ComboBox();
             ChartAxisPanel axis = new ChartAxisPanel { Dock = DockStyle.Left, Width = 24 };
@@ -554,7 +554,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void C10_ReportsTabWritesAndOpensTheResults()
+        public void ReportsTabWritesAndOpensTheResults()
         {
             // With no program for .html files on this machine the tab says where the report is;
             // the box is closed here as the user would.

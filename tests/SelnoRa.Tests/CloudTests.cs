@@ -74,7 +74,7 @@ namespace SelnoRa.Tests
     }
 
     /// <summary>
-    /// The cloud jobs (A1-A4, H1-H10) against the stand-in.
+    /// The cloud jobs, and the start's client id, error reports and licence notice, against the stand-in.
     /// </summary>
     public class CloudTests : IClassFixture<CloudServerFixture>
     {

@@ -86,7 +86,7 @@ namespace SelnoRa.Tests
         }
 
         /// <summary>
-        /// B1: Load File reads each listed format into the track list, which the analysis then
+        /// Load File reads each listed format into the track list, which the analysis then
         /// takes; a broken file ends in the exception the Load File button shows, naming the file,
         /// and loads nothing.
         /// </summary>
@@ -181,7 +181,7 @@ namespace SelnoRa.Tests
         }
 
         /// <summary>
-        /// B2 and B3 (race): a race exported to TTZ is a race file by its name, as the command
+        /// A race exported to TTZ is a race file by its name, as the command
         /// line asks, and loads again with its event, course, wind and tracks; a track longer than
         /// MaxExportRecordCount is thinned.
         /// </summary>
@@ -214,7 +214,7 @@ namespace SelnoRa.Tests
         }
 
         /// <summary>
-        /// B3 (track and course): a track written to GPX and to NMEA, and a course written to
+        /// A track written to GPX and to NMEA, and a course written to
         /// GPX, load again with the same points.
         /// </summary>
         [Fact]
@@ -243,7 +243,7 @@ namespace SelnoRa.Tests
         }
 
         /// <summary>
-        /// B4: the Settings dialog's Google Earth export writes a KML file named after the race,
+        /// The Settings dialog's Google Earth export writes a KML file named after the race,
         /// with a line of each loaded track in its colour.
         /// </summary>
         [Fact]
@@ -264,7 +264,7 @@ namespace SelnoRa.Tests
         }
 
         /// <summary>
-        /// B5: the wind importer, given a CSV with TIME, BEARING and SPEEDKNOTS, sets the race's
+        /// The wind importer, given a CSV with TIME, BEARING and SPEEDKNOTS, sets the race's
         /// wind: each readable row at its time of day on the race's day, in race order.
         /// </summary>
         [Fact]
@@ -293,7 +293,7 @@ namespace SelnoRa.Tests
         }
 
         /// <summary>
-        /// B6 (behind gate 16, the Settings dialog made directly): a stat defined on the Custom
+        /// Behind gate 16, the Settings dialog made directly: a stat defined on the Custom
         /// Stats tab, its sample files, and their values imported into the loaded track and shown
         /// as a stats column.
         /// </summary>

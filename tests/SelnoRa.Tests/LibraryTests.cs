@@ -12,7 +12,7 @@ using Xunit;
 namespace SelnoRa.Tests
 {
     /// <summary>
-    /// Jobs D1-D7: the Library tab, its menus, notes, Create Races, the Race Editor, Track Tools and
+    /// The Library tab, its menus, notes, Create Races, the Race Editor, Track Tools and
     /// competitor schedules, driven through the main window as the program builds it, on a library
     /// in a temporary working folder; plus the library's path and name rules, course geometry and
     /// the handicap rules. Licence-gated parts are driven behind their checks.
@@ -50,7 +50,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void D4_CreateRacesMakesTwoRacesThatTheLibraryShows()
+        public void CreateRacesMakesTwoRacesThatTheLibraryShows()
         {
             MainForm main = OpenMain();
             TrackDataList tdl = Get<TrackDataList>(main, "mTrackDataList");
@@ -99,7 +99,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void D1_ClickingAnEventOrATrackLoadsItAndClearEmptiesTheView()
+        public void ClickingAnEventOrATrackLoadsItAndClearEmptiesTheView()
         {
             MainForm main = OpenMain();
             TrackDataList tdl = Get<TrackDataList>(main, "mTrackDataList");
@@ -131,7 +131,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void D2_LibraryMenusRenameLockDeleteOverlayCopyAndAutoplay()
+        public void LibraryMenusRenameLockDeleteOverlayCopyAndAutoplay()
         {
             MainForm main = OpenMain();
             TrackDataList tdl = Get<TrackDataList>(main, "mTrackDataList");
@@ -222,7 +222,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void D3_NotesNeedALicenceAndSavedNotesSurviveARestart()
+        public void NotesNeedALicenceAndSavedNotesSurviveARestart()
         {
             MainForm main = OpenMain();
             SaveRace(main, "Heat 1", 10, 50, Track("Alpha", "Red", 10, 60, 51.0));
@@ -257,7 +257,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void D5_RaceEditorKeepsStartsFinishCourseHazardAndCompetitors()
+        public void RaceEditorKeepsStartsFinishCourseHazardAndCompetitors()
         {
             MainForm main = OpenMain();
             SaveRace(main, "Heat 1", 10, 50, Track("Alpha", "Red", 10, 60, 51.0), Track("Bravo", "Blue", 10, 60, 51.001));
@@ -357,7 +357,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void D6_TrackToolsSmoothAndThinTheCurrentTrack()
+        public void TrackToolsSmoothAndThinTheCurrentTrack()
         {
             MainForm main = OpenMain();
             SaveRace(main, "Heat 1", 10, 50, Track("Alpha", "Red", 10, 60, 51.0));
@@ -385,7 +385,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void D7_ScheduleEditedInTheCsvEditorIsSavedAndAppliedToTheRace()
+        public void ScheduleEditedInTheCsvEditorIsSavedAndAppliedToTheRace()
         {
             Directory.CreateDirectory(TrackeeSchedule.SchedulePath);
             string file = Path.Combine(TrackeeSchedule.SchedulePath, TrackeeSchedule.PrimarySchedule);

@@ -15,7 +15,7 @@ using Xunit;
 namespace SelnoRa.Tests
 {
     /// <summary>
-    /// The Track Loader jobs (E1-E8), tried behind its licence gate: the loader window is created
+    /// The Track Loader jobs, tried behind its licence gate: the loader window is created
     /// as MainForm creates it and driven like the user, with the MTK logger stand-in
     /// (stubs/MtkLogger, started here as a child process on a pseudo-terminal) and an AMOD drive
     /// folder (stubs/AmodLogger); then the MTK log decoding and the rules of the raw track store.
@@ -196,7 +196,7 @@ namespace SelnoRa.Tests
         #endregion
 
         [Fact]
-        public void E1_LoaderListsRawTracks_FiltersNarrowTheList_SelectedRowIsPlotted()
+        public void LoaderListsRawTracks_FiltersNarrowTheList_SelectedRowIsPlotted()
         {
             RawTracks raw = new RawTracks();
             raw.AddTracksFromTrackData(Track("Kestrel", "Laser", Day, 20), TrackSplitMode.LoadedFile);
@@ -230,7 +230,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void E2_FileDroppedOnTheLoader_IsAddedAsJustLoadedSessions_BadFileWarns()
+        public void FileDroppedOnTheLoader_IsAddedAsJustLoadedSessions_BadFileWarns()
         {
             Open(new RawTracks());
             string bad = Path.Combine(mRoot, "broken.gpx");
@@ -252,7 +252,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void E3_EditTrack_NameColourCraftAndStartTime_InvalidNameIsRefused()
+        public void EditTrack_NameColourCraftAndStartTime_InvalidNameIsRefused()
         {
             RawTracks raw = new RawTracks();
             raw.AddTracksFromTrackData(Track("Kestrel", "Laser", Day, 20), TrackSplitMode.LoadedFile);
@@ -284,7 +284,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void E4_JoinTwoAdjacentTracks_DeleteDuplicateShortAndOldTracks()
+        public void JoinTwoAdjacentTracks_DeleteDuplicateShortAndOldTracks()
         {
             RawTracks raw = new RawTracks();
             raw.AddTracksFromTrackData(Track("Kestrel", "Laser", Day, 20), TrackSplitMode.LoadedFile);
@@ -336,7 +336,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void E5_SavePutsTheSelectedTrackIntoTheRacesItMatches()
+        public void SavePutsTheSelectedTrackIntoTheRacesItMatches()
         {
             EventData heat1 = SaveRace(EventData.EventType.YachtRace, "Heat 1", Day.AddMinutes(10), 30);
             SaveRace(EventData.EventType.YachtRace, "Heat 2", Day.AddHours(3), 30);
@@ -402,7 +402,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void E6_LoadTracksFromMtkLogger_ConnectsShowsDeviceDownloadsWithProgress()
+        public void LoadTracksFromMtkLogger_ConnectsShowsDeviceDownloadsWithProgress()
         {
             string log = StartMtk("Spray/Sloop/12");
             Open(new RawTracks());
@@ -428,7 +428,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void E6_LoadTracksFromAmodDrive_LocationPickedNamedAndDownloaded()
+        public void LoadTracksFromAmodDrive_LocationPickedNamedAndDownloaded()
         {
             string drive = Path.Combine(mRoot, "AMOD");
             Process.Start(new ProcessStartInfo("python3", "\"" + Stub("AmodLogger", "amod_drive.py") + "\" \"" + DataFile("two-sails.gpx") + "\" -d \"" + drive + "\"")
@@ -455,7 +455,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void E7_IntervalAndStopOnFullSet_LogErased_ResetNextGps()
+        public void IntervalAndStopOnFullSet_LogErased_ResetNextGps()
         {
             string log = StartMtk("");
             Open(new RawTracks());
@@ -482,7 +482,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void E8_SaveIdToGps_WritesTheName_InvalidNameIsRefused()
+        public void SaveIdToGps_WritesTheName_InvalidNameIsRefused()
         {
             string log = StartMtk("");
             Open(new RawTracks());

@@ -65,7 +65,7 @@ namespace SelnoRa.Tests
     }
 
     /// <summary>
-    /// G1 map tiles under the plot, G2 landmarks of the Settings dialog.
+    /// Map tiles under the plot, and the landmarks of the Settings dialog.
     /// </summary>
     [Collection("Maps")]
     public class MapsTests : IClassFixture<TileServerFixture>
@@ -146,7 +146,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void G1_MapModesDrawTilesFromServerThenFromCache()
+        public void MapModesDrawTilesFromServerThenFromCache()
         {
             Color street = Color.FromArgb(242, 239, 233), satellite = Color.FromArgb(36, 60, 44);
             TrackDataList tdl = NewTrackDataList(Path.Combine(mServer.Dir, "g1.xml"));
@@ -195,7 +195,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void G1_TileMathsAndCaches()
+        public void TileMathsAndCaches()
         {
             // Web Mercator tiles at the edges of the world and at a known place.
             TilePos london = TilePos.CreateFromLatLon(51.5074, -0.1278, 10);
@@ -242,7 +242,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void G2_SettingsLandmarksAddEditSearchImportDeleteAndKeep()
+        public void SettingsLandmarksAddEditSearchImportDeleteAndKeep()
         {
             string saveFile = Path.Combine(mServer.Dir, "g2.xml");
             SaveData saveData = new SaveData(saveFile);
@@ -303,7 +303,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void G2_ImportAndAreaRules()
+        public void ImportAndAreaRules()
         {
             SavedLandMarks landMarks = new SavedLandMarks(new SaveData(Path.Combine(mServer.Dir, "rules.xml")));
             landMarks.ImportFromKmlFile(DataFile("landmarks.kml"));

@@ -12,7 +12,7 @@ using Xunit;
 namespace SelnoRa.Tests
 {
     /// <summary>
-    /// The navigation rally jobs (F1-F6), tried behind the licence gate (the test's own call gives
+    /// The navigation rally jobs, tried behind the licence gate (the test's own call gives
     /// the process bit 64): the rally tab, the schedule, rules and penalty dialogs and the results
     /// tab are created as MainForm creates them and driven like the user; then the gate itself,
     /// the scoring and gate-crossing rules.
@@ -194,7 +194,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void F1_CreateRenameStartTimeAndInterval()
+        public void CreateRenameStartTimeAndInterval()
         {
             mTdl.EventData = NewRally("Bay");
             CreateRallyTab();
@@ -229,7 +229,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void F2_CourseOfTurnsAndGatesSavedAndReloaded()
+        public void CourseOfTurnsAndGatesSavedAndReloaded()
         {
             EventData lEvent = NewRally("Course");
             mTdl.EventData = lEvent;
@@ -308,7 +308,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void F3_ScheduleEditedAppliedAndPrinted()
+        public void ScheduleEditedAppliedAndPrinted()
         {
             EventData lEvent = GateRally();
             mTdl.EventData = lEvent;
@@ -363,7 +363,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void F4_RulesSetOnAGate()
+        public void RulesSetOnAGate()
         {
             EventData lEvent = GateRally();
             mTdl.EventData = lEvent;
@@ -391,7 +391,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void F5_ResultsTabScoresTracksAndJudgedPenaltyChangesScore()
+        public void ResultsTabScoresTracksAndJudgedPenaltyChangesScore()
         {
             EventData lEvent = GateRally();
             Schedule(lEvent, "Alpha", "Bravo");
@@ -443,7 +443,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void F6_NavRallySettingsPersist()
+        public void NavRallySettingsPersist()
         {
             SaveData lSaveData = new SaveData(Path.Combine(mRoot, "SaveData.xml"));
             new SavedSettings(lSaveData);

@@ -19,7 +19,7 @@ using Xunit;
 namespace SelnoRa.Tests
 {
     /// <summary>
-    /// The start and shell jobs (A1, A5-A8) through MainForm as Program creates it, in a scratch
+    /// The start and shell jobs through MainForm as Program creates it, in a scratch
     /// working folder, and the rules they rest on: geodesy, parsing and formatting, units, the
     /// settings' round trip through SaveData.xml and the player settings per event.
     /// </summary>
@@ -127,7 +127,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void A1_StartOpensTheMainWindowWithLibraryAndSelectTabsAndAnEmptyPlot()
+        public void StartOpensTheMainWindowWithLibraryAndSelectTabsAndAnEmptyPlot()
         {
             Directory.CreateDirectory(Path.Combine("Races", "2024", "Jun", "Sat1 Heat A"));
             MainForm form = Start();
@@ -145,7 +145,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void A5_GuideWithoutHelpFileSaysSo()
+        public void GuideWithoutHelpFileSaysSo()
         {
             MainForm form = Start();
             mClosed.Clear();
@@ -155,7 +155,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void A6_SettingsGeneralTabIsSavedByOkAndRestoredAtTheNextStart()
+        public void SettingsGeneralTabIsSavedByOkAndRestoredAtTheNextStart()
         {
             MainForm form = Start();
             Find<Button>(form, "btSettings").PerformClick();
@@ -194,7 +194,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void A7_ClosingSavesPlayerSettingsTreeStateAndSaveData()
+        public void ClosingSavesPlayerSettingsTreeStateAndSaveData()
         {
             Directory.CreateDirectory(Path.Combine("Races", "2024", "Jun", "Sat1 Heat A"));
             Directory.CreateDirectory(Path.Combine("Races", "2024", "Jul", "Sun7 Heat B"));
@@ -215,7 +215,7 @@ namespace SelnoRa.Tests
         }
 
         [Fact]
-        public void A8_FullscreenCollapsePaneAndShowResults()
+        public void FullscreenCollapsePaneAndShowResults()
         {
             // Show Results sits on the Nav Rally tab, behind the rally licence (bit 64).
             RallyTests.SetAppCode(64);
