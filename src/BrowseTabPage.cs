@@ -904,7 +904,7 @@ namespace SelnoRa.View
         }
         #endregion
 
-        #region Efent Handlers
+        #region Event Handlers
 
         /// <summary>
         /// Rebuilds as little as it can. A month given refreshes only that month's events. A null
