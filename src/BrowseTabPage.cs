@@ -334,7 +334,7 @@ namespace SelnoRa.View
                     node.Tag = en;
                     String eventPath = TrackLibrary.GetEventPath(aYearFolder, aMonthFolder, eventFolder);
                     bool isLocked = TrackLibrarian.IsEventLocked(eventPath);
-                    bool isInAutoClear = mTrackLibrarian.isEventInAutoPlayList(eventPath);
+                    bool isInAutoPlay = mTrackLibrarian.isEventInAutoPlayList(eventPath);
 
                     // Image index is 3 for a plain event, plus 1 when locked and plus 3 when in
                     // the autoplay list. For example, a locked event in the list gets 3 + 1 + 3 =
@@ -344,7 +344,7 @@ namespace SelnoRa.View
                     {
                         imageIndex += 1;
                     }
-                    if (isInAutoClear)
+                    if (isInAutoPlay)
                     {
                         imageIndex += 3;
                     }
@@ -379,7 +379,7 @@ namespace SelnoRa.View
 
             String eventPath = TrackLibrary.GetEventPath(el.Year, el.Month, el.EventName);
             bool isLocked = TrackLibrarian.IsEventLocked(eventPath);
-            bool isInAutoClear = mTrackLibrarian.isEventInAutoPlayList(eventPath);
+            bool isInAutoPlay = mTrackLibrarian.isEventInAutoPlayList(eventPath);
             // Bit 32 of the application code enables the autoplay and schedule items. Without it,
             // only an event that is already in the list can be changed, and only to remove it.
             bool isTT = (Register.AppCode & 32) != 0;
@@ -428,7 +428,7 @@ namespace SelnoRa.View
             menu.Items.Add("Import Wind Data", null, HandleImportWind).ImageIndex = 16;
             menu.Items[menuCount++].Tag = el;
 
-            if (isInAutoClear)
+            if (isInAutoPlay)
             {
                 menu.Items.Add("Remove from Autoplay list", null, HandleRemoveAutoPlay);
                 menu.Items[menuCount++].Tag = el;

@@ -260,7 +260,7 @@ namespace SelnoRa.View
       UploadRaceParms parms = ( mEventData == null ) ? null : mEventData.UploadParms;
 
       // A postponed race shows POSTPONED in place of the countdown.
-      bool saved = ( parms != null && parms.State == PublishState.Postponed );
+      bool postponed = ( parms != null && parms.State == PublishState.Postponed );
 
       // initialize ui
       //
@@ -275,7 +275,7 @@ namespace SelnoRa.View
         pnClock.Hide();
         mStopwatch.Stop();
       }
-      else if( saved )
+      else if( postponed )
       {
         lbRaceStart.Text = "POSTPONED";
         lbStartTimer.Text = "";

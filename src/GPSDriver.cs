@@ -374,7 +374,7 @@ namespace SelnoRa.View
     }
       #endregion Device Adornments
 
-    #region IDisposal
+    #region IDisposable
 
     ~GPSDriver()
     {
@@ -401,6 +401,6 @@ namespace SelnoRa.View
         GC.SuppressFinalize(this);
       }
     }    
-      #endregion IDisposal    
+      #endregion IDisposable    
   }
 }

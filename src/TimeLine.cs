@@ -385,10 +385,10 @@ namespace SelnoRa.View
 			if(vTrack == null)
 				return ;
 			
-			// Get total number of tracks
-			int iTotalTracks = vTrack.LastIndex - vTrack.FirstIndex ;
-			// Guards the divisions by iTotalTracks in the tick and boat positions.
-			if(iTotalTracks == 0) 
+			// Get total number of track points
+			int iTotalPoints = vTrack.LastIndex - vTrack.FirstIndex ;
+			// Guards the divisions by iTotalPoints in the tick and boat positions.
+			if(iTotalPoints == 0) 
 				return ;
 
 			// Setup boat
@@ -408,7 +408,7 @@ namespace SelnoRa.View
 				// Places the leg tick in proportion to its record index along the track. For
 				// example, with mBoatLen 30, xBoatSize 470, FirstIndex 0 and 1000 records, leg
 				// index 500 lands at 30 + 470*500/1000 = 265.
-				int iLegMark = mBoatLen + xBoatSize*(iLeg - vTrack.FirstIndex)/iTotalTracks ;
+				int iLegMark = mBoatLen + xBoatSize*(iLeg - vTrack.FirstIndex)/iTotalPoints ;
 
 				// The first leg fills the area before the start grey and marks it "S". The last
 				// leg fills the area after the finish and marks it "F".
@@ -450,7 +450,7 @@ namespace SelnoRa.View
 			}
 
 			// Draw boat path
-			int xBoatMark = mBoatOffset + xBoatSize*(vTrack.CurrentIndex-vTrack.FirstIndex)/iTotalTracks;
+			int xBoatMark = mBoatOffset + xBoatSize*(vTrack.CurrentIndex-vTrack.FirstIndex)/iTotalPoints;
 			int xTrackeeHeight = vMargin + xHeight/2 - 2 ;
 			// The boat sits at the current record's fraction of xBoatSize, on the same scale as
 			// the leg ticks.
@@ -603,17 +603,17 @@ namespace SelnoRa.View
 
 			int iWidth = this.ClientRectangle.Width - this.StatusWidth - 2*iMargin;
 			int iBoatSize = iWidth - mBoatLen ;
-			int iTotalTacks = vTrack.LastIndex - vTrack.FirstIndex ;
+			int iTotalPoints = vTrack.LastIndex - vTrack.FirstIndex ;
 			// A track with a single index, or a control narrower than the boat, would divide by
 			// zero.
-			if(iTotalTacks == 0 || iBoatSize <= 0)
+			if(iTotalPoints == 0 || iBoatSize <= 0)
 				return ;
 
-			// Calculate track to navigate to
-			int iNewTrack = vTrack.FirstIndex + ((aMouseX - (iMargin + mBoatOffset))*iTotalTacks) / iBoatSize ;
+			// Calculate the track point to navigate to
+			int iNewIndex = vTrack.FirstIndex + ((aMouseX - (iMargin + mBoatOffset))*iTotalPoints) / iBoatSize ;
 
 			// Navigate tracks
-			vTrack.Navigate(iNewTrack);
+			vTrack.Navigate(iNewIndex);
 		}
 	}
 }

@@ -127,10 +127,10 @@ namespace SelnoRa.Model
         /// tiles aXlatLon±aZoomLevel, aYlatLat±aZoomLevel at WebServer.TileZoom into aTdList; completes
         /// as Get2 with the filled list as context.
         /// </summary>
-        public int GetTracks(TrackDataList aTdList, DateTime aStart, TimeSpan aFinish, int aXlatLon, int aYlatLat, int aZoomLevel)
+        public int GetTracks(TrackDataList aTdList, DateTime aStart, TimeSpan aSpan, int aXlatLon, int aYlatLat, int aZoomLevel)
         {
             return Queue(WebServer.ServiceType.Get2, "Get tracks", aTdList,
-                Get("service/tracks?start=" + Iso(aStart) + "&span=" + (int)aFinish.TotalSeconds + "&x=" + aXlatLon
+                Get("service/tracks?start=" + Iso(aStart) + "&span=" + (int)aSpan.TotalSeconds + "&x=" + aXlatLon
                     + "&y=" + aYlatLat + "&z=" + aZoomLevel + "&zoom=" + WebServer.TileZoom),
                 delegate(WebCloudConnection aWcc) { AddTracks(aTdList, XElement.Parse(aWcc.ResponseText)); });
         }
