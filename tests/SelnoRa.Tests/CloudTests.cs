@@ -549,31 +549,27 @@ namespace SelnoRa.Tests
                 string csv = Path.Combine(Path.GetTempPath(), "archive-" + raceId + ".csv");
                 new WebClient().DownloadFile((string)typeof(CloudServicePanelGetRaceTracks).GetField("mArchiveUrl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel), csv);
                 ((CheckBox)Find(form, "cbReplaceExisting")).Checked = false;
-                ((CheckBox)Find(form, "cbMapNames")).Checked = true;
-                // As "Load CSV" does with the file the user picks.
+                // As "Load CSV" does with the file the user picks; then the two columns are chosen and Next pressed.
                 CsvReaderHelper reader = new CsvReaderHelper(csv);
-                typeof(CloudServicePanelGetRaceTracks).GetField("mCsvReader", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel, reader);
-                foreach (string combo in new[] { "cmbSource", "cmbTarget" })
-                    ((ComboBox)Find(form, combo)).Items.AddRange(reader.Headers.ToArray());
-                ((ComboBox)Find(form, "cmbSource")).SelectedIndex = reader.Headers.IndexOf("CloudName");
-                ((ComboBox)Find(form, "cmbTarget")).SelectedIndex = reader.Headers.IndexOf("BoatName");
-                Click(form, "btNext");
-                PumpUntil(() => Find(form, "btCancel").Text == "Close");
+                Action<CloudServiceForm, string, string> mapAndNext = (f, source, target) =>
+                {
+                    ((CheckBox)Find(f, "cbMapNames")).Checked = true;
+                    typeof(CloudServicePanelGetRaceTracks).GetField("mCsvReader", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f.Panel, reader);
+                    foreach (string combo in new[] { "cmbSource", "cmbTarget" })
+                        ((ComboBox)Find(f, combo)).Items.AddRange(reader.Headers.ToArray());
+                    ((ComboBox)Find(f, "cmbSource")).SelectedIndex = reader.Headers.IndexOf(source);
+                    ((ComboBox)Find(f, "cmbTarget")).SelectedIndex = reader.Headers.IndexOf(target);
+                    Click(f, "btNext");
+                    PumpUntil(() => Find(f, "btCancel").Text == "Close");
+                };
+                mapAndNext(form, "CloudName", "BoatName");
                 Assert.Equal("Added 2 new matching tracks", Find(form, "lbMessage").Text);
                 Assert.Equal(new[] { "Osprey", "Osprey Sailing", "Tern", "Tern II" }, names());
                 form.Close();
 
                 // Replace with the columns the wrong way round: no cloud name is in the map, so the race is kept.
                 form = ShowWizard(new GetRaceTracksController(race, librarian, "Club Race"));
-                panel = (CloudServicePanelGetRaceTracks)form.Panel;
-                ((CheckBox)Find(form, "cbMapNames")).Checked = true;
-                typeof(CloudServicePanelGetRaceTracks).GetField("mCsvReader", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel, reader);
-                foreach (string combo in new[] { "cmbSource", "cmbTarget" })
-                    ((ComboBox)Find(form, combo)).Items.AddRange(reader.Headers.ToArray());
-                ((ComboBox)Find(form, "cmbSource")).SelectedIndex = reader.Headers.IndexOf("BoatName");
-                ((ComboBox)Find(form, "cmbTarget")).SelectedIndex = reader.Headers.IndexOf("CloudName");
-                Click(form, "btNext");
-                PumpUntil(() => Find(form, "btCancel").Text == "Close");
+                mapAndNext(form, "BoatName", "CloudName");
                 Assert.Equal("No matching tracks were found", Find(form, "lbMessage").Text);
                 Assert.Equal(4, race.Count);
                 form.Close();
