@@ -61,7 +61,7 @@ namespace SelnoRa.View
 
         /// <summary>
         /// Working copy of the wind being edited. It is replaced by a clone of the current wind, or
-        /// by a history entry, and holds -1 as bearing when no wind is known.
+        /// by a copy of a history entry, and holds -1 as bearing when no wind is known.
         /// </summary>
         private WindData.WindEntry mWindEntry = WindData.EmptyWindEntry;
 
@@ -621,9 +621,8 @@ namespace SelnoRa.View
                         mTrackDataList.CurrentTrack.GotoTime(lDt.ToUniversalTime());
                     }
 
-                    // This holds the list entry itself, not a copy, so later edits to the bearing
-                    // change that entry.
-                    mWindEntry = lWe;
+                    // A copy, so edits to the bearing change the entry only when applied.
+                    mWindEntry = lWe.Clone();
                     mTbBearing.Text = mWindEntry.Bearing.ToString();
                     // Selecting a history entry turns the button into Delete until the list is
                     // rebuilt.

@@ -379,6 +379,15 @@ namespace SelnoRa.Tests
             Assert.InRange(Diff(paths, speeds), 20, 5000);         // only the labels change
             plot.ZoomIn();
             Assert.True(Diff(speeds, Paint(plot)) > 500);
+
+            // Wind history: a reading picked from the list and retyped is not changed until applied.
+            mTdl.EventData.Wind.SetWind(TestRace.Start.AddMinutes(10), 45, 20);
+            Call(plot, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 370, 80, 0));
+            plot.Controls.OfType<ListBox>().Single().SelectedIndex = 1;
+            TextBox bearing = plot.Controls.OfType<TextBox>().Single();
+            Assert.Equal("45", bearing.Text);
+            bearing.Text = "90";
+            Assert.Equal(45, mTdl.EventData.Wind.ListWindEntries()[1].Bearing);
         }
 
         static string[] Row(DataGridView aGrid, int aRow)
