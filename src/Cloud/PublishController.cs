@@ -69,7 +69,7 @@ namespace SelnoRa.View.Cloud
 		public override void Start(CloudServiceForm aForm)
 		{
 			base.Start(aForm);
-			this.LoginIfNeeded();
+			if (!this.LoginIfNeeded()) return;
             WebProfile profile;
 
             if (this.mCanPublishRegatta)

@@ -423,6 +423,15 @@ namespace SelnoRa.Tests
         {
             mServer.Run(delegate
             {
+                // Not signed in, the sign-in dialog closed unused: the wizard goes no further.
+                WebCloudService.Instance().Logout();
+                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+                closer.Tick += delegate { foreach (CloudWebForm f in Application.OpenForms.OfType<CloudWebForm>().ToList()) f.Close(); };
+                closer.Start();
+                CloudServiceForm unsigned = new CloudServiceForm(new PublishController(MakeRace("Evening Race", DateTime.UtcNow), "Evening Race", PublishState.RaceInProgress, ""));
+                closer.Stop();
+                Assert.Null(unsigned.Panel);
+
                 Assert.True(SignIn(mServer.Url, "frank", "pw"));
                 DateTime start = DateTime.UtcNow.AddMinutes(-2);
                 start = start.AddTicks(-(start.Ticks % TimeSpan.TicksPerSecond));
