@@ -115,9 +115,9 @@ namespace SelnoRa.View.Cloud
             }
             else
             {
-                // With no event data the window runs from the earliest to the latest first fix of
-                // the loaded tracks. If no track has data, min stays at now and max at the 2001
-                // seed, so the span is negative.
+                // With no event data the window runs from the earliest first fix to the latest last
+                // fix of the loaded tracks. If no track has data, min stays at now and max at the
+                // 2001 seed, so the span is negative.
                 DateTime lMinTime = DateTime.UtcNow;
                 DateTime lMaxTime = new DateTime(2001, 1, 1);
 
@@ -129,6 +129,7 @@ namespace SelnoRa.View.Cloud
                     {
                         DateTime lTime = lTrack[lTrack.FirstIndex].utc;
                         if (lTime < lMinTime) lMinTime = lTime;
+                        lTime = lTrack[lTrack.LastIndex].utc;
                         if (lTime > lMaxTime) lMaxTime = lTime;
                     }
                 }

@@ -582,6 +582,16 @@ namespace SelnoRa.Tests
                 Assert.Equal("No matching tracks were found", Find(form, "lbMessage").Text);
                 Assert.Equal(4, race.Count);
                 form.Close();
+
+                // With no event data the search spans the loaded track, from its first fix to its last.
+                TrackDataList loose = new TrackDataList();
+                loose.Add(new ConvertCsv(MakeRawTrack("Kestrel", start, 50.8, -1.3).FilePath).ConvertToTrackData(TrackSplitMode.NoSplit));
+                form = ShowWizard(new GetRaceTracksController(loose, librarian, "Kestrel"));
+                ((CheckBox)Find(form, "cbReplaceExisting")).Checked = false;
+                Click(form, "btNext");
+                PumpUntil(() => Find(form, "btCancel").Text == "Close");
+                Assert.Equal("Added 2 new matching tracks", Find(form, "lbMessage").Text);
+                form.Close();
                 WebCloudService.Instance().Logout();
             });
         }
