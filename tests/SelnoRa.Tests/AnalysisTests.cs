@@ -465,6 +465,10 @@ namespace SelnoRa.Tests
             Assert.False(mTdl.IsActive(0));
             Assert.Equal(CheckState.Indeterminate, all.CheckState);
             Assert.Equal("Charlie", mTdl.GetCompareTrackData().Trackee.Name);
+            // The page's timer outlives this test's form, whose disposal empties the grid: stop it,
+            // or a later test's message pump ticks it.
+            ((Timer)typeof(SelectTabPage).GetField("mTimer", System.Reflection.BindingFlags.NonPublic
+                | System.Reflection.BindingFlags.Instance).GetValue(page)).Stop();
         }
 
         [Fact]
